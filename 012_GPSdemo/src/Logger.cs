@@ -47,6 +47,7 @@ namespace GPSdemo
         private static bool m_firstwrite = true;
         private static Thread m_tlogger = null;
         private static bool m_bKeepThreadRunning = false;
+        private static ManualResetEvent m_stopSignal = new ManualResetEvent(false);
         #region events
         public event ErrorEventHandler ErrorMessageEvent;
         public event LoggerStoppedHandler LoggerStoppedEvent;
@@ -69,7 +70,7 @@ namespace GPSdemo
         #endregion
         #region constructors/destructor
         /// <summary>
-        /// Picks the storage card when its folder exists, else the device folder; this overrides
+        /// Picks the storage card when its folder exists, else the program's folder; this overrides
         /// any Filename set before construction.
         /// </summary>
         public Logger(Gps GPS)
@@ -81,7 +82,7 @@ namespace GPSdemo
             }
             else
             {
-                m_strFilePath = @"\Honeywell\GPSDemo.log";
+                m_strFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GPSDemo.log");
             }
         }
         /// <summary>
@@ -301,8 +302,8 @@ namespace GPSdemo
                 {
                     LogPosition();
                     // Interval is read each pass, so a new value takes effect after the current
-                    // sleep.
-                    System.Threading.Thread.Sleep(Interval);
+                    // wait; Stop ends the wait at once.
+                    m_stopSignal.WaitOne(Interval);
                 }
             }
             catch (ThreadAbortException)
@@ -367,6 +368,7 @@ namespace GPSdemo
                     // track details.
                     m_firstwrite = true;
 
+                    m_stopSignal.Reset();
                     m_tlogger.Start();
                 }
             }
@@ -378,12 +380,13 @@ namespace GPSdemo
             }
         }
         /// <summary>
-        /// Only asks the loop to finish; the thread may still write one more line and then sleep up
-        /// to one Interval before it ends.
+        /// Only asks the loop to finish and wakes it; the thread may still write one more line before
+        /// it ends.
         /// </summary>
         public void Stop()
         {
             m_bKeepThreadRunning = false;
+            m_stopSignal.Set();
         }
         #endregion
     }

@@ -942,7 +942,7 @@ namespace GPSdemo
             // heading1
             // 
             this.heading1.Bearing = 0;
-            this.heading1.DisplaySpeedIn = Heading.Heading.SpeedUnits.KNOTS;
+            this.heading1.DisplaySpeedIn = Heading.Heading.SpeedUnits.Knots;
             this.heading1.ForeColor = System.Drawing.Color.Lime;
             this.heading1.Location = new System.Drawing.Point(50, 8);
             this.heading1.Name = "heading1";
