@@ -113,7 +113,7 @@ namespace DEVICE_SETUP
             // Read-only stops typing, so the value changes only through the arrows within the set
             // range.
             m_EditGui.ReadOnly = true;
-            m_EditGui.Text = Value;
+            m_EditGui.Value = uint.Parse(Value);
             m_ValueGui.Text = Name;
         }
 
