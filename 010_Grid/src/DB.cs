@@ -42,7 +42,7 @@ namespace Grid
         public DB(string dir)
         {
             this.dir = dir;
-            path = dir + "\\raldanex.db";
+            path = Path.Combine(dir, "raldanex.db");
             db = this;
         }
 
@@ -58,11 +58,11 @@ namespace Grid
         {
             // On first run a shipped raldanex.start file is renamed to raldanex.db; an existing raldanex.db is
             // never overwritten.
-            if (!System.IO.File.Exists(dir + "\\raldanex.db"))
+            if (!System.IO.File.Exists(path))
             {
-                if (System.IO.File.Exists(dir + "\\raldanex.start"))
+                if (System.IO.File.Exists(Path.Combine(dir, "raldanex.start")))
                 {
-                    System.IO.File.Move(dir + "\\raldanex.start",dir + "\\raldanex.db");
+                    System.IO.File.Move(Path.Combine(dir, "raldanex.start"), path);
                 }
             }
 
@@ -295,9 +295,8 @@ namespace Grid
 
 
         /// <summary>
-        /// Adapters must exist, so this may only be called after a successful OpenDB; towary,
-        /// wielokody-independent opakowania and a null kontrahenci adapter when nieKontrahe is set
-        /// are not handled.
+        /// Adapters must exist, so this may only be called after a successful OpenDB; towary and
+        /// opakowania are not disposed, and kontrahenci is skipped when nieKontrahe left it unset.
         /// </summary>
         public void CloseDB()
         {
@@ -305,7 +304,7 @@ namespace Grid
 
             dokumenty.Dispose();
             pozycje.Dispose();
-            kontrahenci.Dispose();
+            if (kontrahenci != null) kontrahenci.Dispose();
             konfig.Dispose();
             typy.Dispose();
             tmp_bazy.Dispose();
@@ -425,7 +424,7 @@ namespace Grid
                 szErr = szErr.ToLower();
                 // A unique-key violation returns -2 and keeps the connection open; any other error
                 // closes the connection and returns -1.
-                if (szErr.Contains("unique key") || szErr.Contains("unique index"))
+                if (szErr.Contains("unique key") || szErr.Contains("unique index") || szErr.Contains("unique constraint"))
                 {
                     LastError = ex.Message;
                     LastErrorCode = -2;
@@ -677,7 +676,7 @@ namespace Grid
                                 
                 // The export store must already exist under the docs subfolder with all target
                 // tables; the connection string does not create the schema.
-                using (SQLiteConnection Connection = new SQLiteConnection("Data Source = " + dir + @"\docs\raldanex.db;version=3"))
+                using (SQLiteConnection Connection = new SQLiteConnection("Data Source = " + Path.Combine(dir, "docs", "raldanex.db") + ";version=3"))
                 {
                     Connection.Open();
 

@@ -11,7 +11,7 @@ namespace Grid
 {
     public static class multilangwich
     {
-        static string xmlFile = DB.db.dir+"\\language.xml";
+        static string xmlFile = System.IO.Path.Combine(DB.db.dir, "language.xml");
 
         public static bool ExistXML()
         {
