@@ -199,20 +199,20 @@ namespace raldanex
             // windows.
             if (Grid.ListEngine.leftStar == true)
             {
-                this.lbLeftStar.ForeColor = Grid.Defaults.colorFore;
+                this.lbLeftStar.ForeColor = Grid.def.colorFore;
             }
             else
             {
-                this.lbLeftStar.ForeColor = Grid.Defaults.colorNotEnabled;
+                this.lbLeftStar.ForeColor = Grid.def.colorNotEnabled;
             }
 
             if (Grid.ListEngine.rightStar == true)
             {
-                this.lbRightStar.ForeColor = Grid.Defaults.colorFore;
+                this.lbRightStar.ForeColor = Grid.def.colorFore;
             }
             else
             {
-                this.lbRightStar.ForeColor = Grid.Defaults.colorNotEnabled;
+                this.lbRightStar.ForeColor = Grid.def.colorNotEnabled;
             }
 		}
 	
@@ -275,11 +275,11 @@ namespace raldanex
 			
 			if (Grid.ListEngine.leftStar == true)
 			{
-				lbLeftStar.ForeColor = Grid.Defaults.colorFore;
+				lbLeftStar.ForeColor = Grid.def.colorFore;
 			}
 			else
 			{
-				lbLeftStar.ForeColor = Grid.Defaults.colorNotEnabled;
+				lbLeftStar.ForeColor = Grid.def.colorNotEnabled;
 			}
 		}
 
@@ -289,11 +289,11 @@ namespace raldanex
 			
 			if (Grid.ListEngine.rightStar == true)
 			{
-				lbRightStar.ForeColor = Grid.Defaults.colorFore;
+				lbRightStar.ForeColor = Grid.def.colorFore;
 			}
 			else
 			{
-				lbRightStar.ForeColor = Grid.Defaults.colorNotEnabled;
+				lbRightStar.ForeColor = Grid.def.colorNotEnabled;
 			}
 		}
 

@@ -360,8 +360,8 @@ namespace raldanex
             system.ScaleUp(false, this);
             system.MakeColor(this);
             // Set after MakeColor so these colours are the ones that stay.
-            this.lbCena.BackColor = Grid.Defaults.colorBack;
-            this.lbCena.ForeColor = Grid.Defaults.colorFore;
+            this.lbCena.BackColor = Grid.def.colorBack;
+            this.lbCena.ForeColor = Grid.def.colorFore;
             Grid.multilangwich.LoadLabels(this);
             this.lbIlosc.Text = system.FormatDecimal(this.lbIlosc.Text);
         }
@@ -381,9 +381,9 @@ namespace raldanex
             this.lbPole1.Text = row.Ispole1Null() ? "" : row.pole1;
             this.lbPole2.Text = row.Ispole2Null() ? "" : row.pole2;
             this.lbPole3.Text = row.Ispole3Null() ? "" : row.pole3;
-            this.lbp1.Text = Options.o.pole1;
-            this.lbp2.Text = Options.o.pole2;
-            this.lbp3.Text = Options.o.pole3;
+            this.lbp1.Text = Opcje.o.pole1;
+            this.lbp2.Text = Opcje.o.pole2;
+            this.lbp3.Text = Opcje.o.pole3;
             // Only a plain decimal with a comma, up to 6 digits before and 5 after, gets a dot,
             // e.g. "-12,50" becomes "-12.50"; any other text is shown unchanged.
             if (System.Text.RegularExpressions.Regex.IsMatch(lbPole1.Text, @"^[-]?[0-9]{1,6},[0-9]{1,5}$"))

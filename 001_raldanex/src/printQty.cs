@@ -34,7 +34,7 @@ namespace raldanex
             system.MakeColor(this);
             Grid.multilangwich.LoadLabels(this);
             // Set after MakeColor so this colour is the last one applied to the error label.
-            lbErrorMsg.ForeColor = new Grid.Defaults.ColorCompliedOverflow().back;
+            lbErrorMsg.ForeColor = new Grid.def.ColorCompliedOverflow().back;
 		}
 
         private void pcBack_Click(object sender, System.EventArgs e)
