@@ -15,11 +15,10 @@ namespace EZConfig_Editor
 	{
         public const string APP_TITLE = "EZConfig Editor";
         /// <summary>
-        /// Must stay in step with the literal path built in
-        /// CopyAllExmFromHoneywellDirectory2TempDirectory, which does not use this constant.
+        /// The device folders, rooted at the program's own folder.
         /// </summary>
-        public const string TEMP_HONEYWELL_Directory = "\\My Documents\\Honeywell";
-        public const string HONEYWELL_Directory = "\\Honeywell";
+        public static readonly string TEMP_HONEYWELL_Directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "My Documents", "Honeywell");
+        public static readonly string HONEYWELL_Directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Honeywell");
         public UICommon uiCommon;
         internal System.Windows.Forms.MenuItem menuItem19;
         internal System.Windows.Forms.MenuItem menuItem20;
@@ -162,7 +161,7 @@ namespace EZConfig_Editor
 					if(kind == "exm")
 					{
 						fl = UICommon.GetFilename(file);
-						finalFl = "\\My Documents\\Honeywell\\" + fl;
+						finalFl = Path.Combine(TEMP_HONEYWELL_Directory, fl);
 
 						// if the file exists, we need to delete it first.
 						if (File.Exists(finalFl))
@@ -804,7 +803,7 @@ namespace EZConfig_Editor
 		//////////////////
 		private void viewMenu_Popup(object sender, System.EventArgs e)
 		{
-			uiCommon.vieweMenu_Popup(sender,e);
+			uiCommon.viewMenu_Popup(sender,e);
 		}
 		private void showLocksMenuItem_Click(object sender, System.EventArgs e)
 		{
