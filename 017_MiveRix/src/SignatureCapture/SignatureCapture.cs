@@ -81,7 +81,7 @@ namespace SignatureCapture
 		private ImageTypes lastImageFilter = ImageTypes.jpg;
 		private string lastImageFilename = @"\Signature.jpg";
 		private string lastVectorFilename = @"\Signature.vec";
-		private string exmRfFileName = @"\Honeywell\DemoRFSettings.exm";
+		private string exmRfFileName = @"\Honeywell\DemoRfSettings.exm";
 		private string exmFileName = "\\Honeywell\\IqImageDemo.exe.config.exm";
 		private SocketCommunication socket = new SocketCommunication();
 		private String    startingHostAddress = defaultHostAddress;
@@ -612,8 +612,6 @@ namespace SignatureCapture
 			{
 				// write the exm RF Setting
 				exm = new ConfigurationManagerEXM(exmRfFileName);
-				// Host address and port are written every time, although they are not among the
-				// values OnClosing compares.
 				exm.WriteSetting(string.Format("{0}/Key[@id='{1}']", SignatureCaptureDemoSection, "IPAddress"), hostAddress);
 				exm.WriteSetting(string.Format("{0}/Key[@id='{1}']", SignatureCaptureDemoSection, "TCPPort"), imagePort.ToString());
 			}
@@ -657,20 +655,22 @@ namespace SignatureCapture
 			try
 			{
 				// verify the settings exm file exists
-				string executingAssembly = Assembly.GetExecutingAssembly().GetName().CodeBase;
+				string executingAssembly = Assembly.GetExecutingAssembly().Location;
 				string assemblyPath = Path.GetDirectoryName(executingAssembly);
 
 				string assemblyName = Assembly.GetExecutingAssembly().GetName().Name + ".exe.config.exm";
 				// The settings file is named after the executable. A ".default" copy next to the
 				// executable is copied over only when the file is missing, so user edits persist.
-				exmFileName = ipsmDirectory + "\\" + assemblyName;
+				// The IPSM folder is rooted at the executable's folder on this machine.
+				string ipsmPath = Directory.CreateDirectory(Path.Combine(assemblyPath, ipsmDirectory.TrimStart('\\'))).FullName;
+				exmFileName = Path.Combine(ipsmPath, assemblyName);
 				if(!File.Exists(exmFileName))
-					File.Copy(assemblyPath + "\\" + assemblyName + ".default", exmFileName, true);
+					File.Copy(Path.Combine(assemblyPath, assemblyName + ".default"), exmFileName, true);
 
 				// verify the RF Setting exm file exists
-				exmRfFileName = ipsmDirectory + @"\DemoRfSettings.exm";
+				exmRfFileName = Path.Combine(ipsmPath, "DemoRfSettings.exm");
 				if(!File.Exists(exmRfFileName))
-					File.Copy(assemblyPath + @"\DemoRfSettings.exm.default", exmRfFileName, true);
+					File.Copy(Path.Combine(assemblyPath, "DemoRfSettings.exm.default"), exmRfFileName, true);
 			}
 			catch(Exception error)
 			{
@@ -686,7 +686,9 @@ namespace SignatureCapture
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// check to see if the settings have changed
-			if(	(startingAutoSend != bAutoSend) ||
+			if(	(startingHostAddress != hostAddress) ||
+				(startingImagePort != imagePort) ||
+				(startingAutoSend != bAutoSend) ||
 				(startingEnableSend != bEnableSend) ||
 				(startingHideWarnings != bHideWarnings) ||
 				(startingRetryCount != nRetryCount) ||
@@ -955,7 +957,7 @@ namespace SignatureCapture
 		private void menuItemSendCurrent_Click(object sender, System.EventArgs e)
 		{
 			// define the file name
-			String fileName = string.Format( @"\{0}", "SigCtrlTmp.jpg");
+			String fileName = Path.Combine(Path.GetTempPath(), "SigCtrlTmp.jpg");
 
 			bool bFileExists = false;
 			if(bEnableSend == false)
@@ -992,7 +994,7 @@ namespace SignatureCapture
 						// makes none and reports failure.
 						for(int i = 0; (i <= nRetryCount) && !bSuccess; i++)
 						{
-							bSuccess = (socket.SendImgViaSocket(rgData, (int)fileInfo.Length, hostAddress, imagePort) == 0) ? true : false;
+							bSuccess = (socket.SendImgViaSocket(rgData, (int)fileInfo.Length, hostAddress, imagePort) == 1) ? true : false;
 						}
 
 						// did it work?
