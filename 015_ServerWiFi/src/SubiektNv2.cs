@@ -60,6 +60,9 @@ namespace ServerWiFi
             	sBuilder.InitialCatalog = Baza;            	
             	int? idUser = null;
             	
+                // The lookup needs the ERP's SQL server; where it can't be reached, idUser stays
+                // null too and the ERP's own login decides.
+                try {
                 using (SqlConnection conn = new SqlConnection(sBuilder.ConnectionString)) {
                 	conn.Open();                	
                 	StringBuilder strQry = new StringBuilder();
@@ -76,6 +79,7 @@ namespace ServerWiFi
                 	}
                 	conn.Close();
                 }
+                } catch (SqlException) { }
                 SubGT = new Navireo();
                 // idUser stays null when no operator address matches, and the login is then
                 // attempted without a user id.

@@ -10,6 +10,32 @@ namespace ADODB
     public enum CursorTypeEnum { adOpenUnspecified = -1, adOpenForwardOnly = 0, adOpenKeyset = 1, adOpenDynamic = 2, adOpenStatic = 3 }
     public enum LockTypeEnum { adLockUnspecified = -1, adLockReadOnly = 1, adLockPessimistic = 2, adLockOptimistic = 3, adLockBatchOptimistic = 4 }
     public enum ObjectStateEnum { adStateClosed = 0, adStateOpen = 1 }
+    public enum DataTypeEnum { adInteger = 3, adVarWChar = 202 }
+    public enum ParameterDirectionEnum { adParamInput = 1 }
+
+    public class Parameter
+    {
+        public string Name { get; set; }
+        public object Value { get; set; }
+    }
+
+    public class Parameters : List<Parameter>
+    {
+        public void Append(object Object) { Add((Parameter)Object); }
+    }
+
+    /// <summary>A parameterised statement: its "?" marks take the appended parameters in order.</summary>
+    public class Command
+    {
+        public object ActiveConnection { get; set; }
+        public string CommandText { get; set; }
+        public Parameters Parameters { get; } = new Parameters();
+
+        public Parameter CreateParameter(string Name, DataTypeEnum Type, ParameterDirectionEnum Direction, int Size, object Value)
+        {
+            return new Parameter { Name = Name, Value = Value };
+        }
+    }
 
     public class Connection
     {
@@ -31,12 +57,6 @@ namespace ADODB
             conn = null;
         }
 
-        /// <summary>Runs a statement that returns no rows.</summary>
-        public int Execute(string CommandText)
-        {
-            using (SQLiteCommand cmd = new SQLiteCommand(StandIn.TSql.ToSqlite(CommandText), conn))
-                return cmd.ExecuteNonQuery();
-        }
     }
 
     public class Field
@@ -78,19 +98,24 @@ namespace ADODB
         public void Open(object Source, object ActiveConnection, CursorTypeEnum CursorType = CursorTypeEnum.adOpenUnspecified, LockTypeEnum LockType = LockTypeEnum.adLockUnspecified, int Options = -1)
         {
             if (open) throw new InvalidOperationException("Operation is not allowed when the object is open.");
-            Connection c = (Connection)ActiveConnection;
+            Command command = Source as Command;
+            Connection c = (Connection)(command != null ? command.ActiveConnection : ActiveConnection);
             if (c == null || c.conn == null) throw new InvalidOperationException("The connection cannot be used to perform this operation.");
             names.Clear();
             rows.Clear();
-            using (SQLiteCommand cmd = new SQLiteCommand(StandIn.TSql.ToSqlite(Source.ToString()), c.conn))
-            using (SQLiteDataReader r = cmd.ExecuteReader())
+            using (SQLiteCommand cmd = new SQLiteCommand(StandIn.TSql.ToSqlite(command != null ? command.CommandText : Source.ToString()), c.conn))
             {
-                for (int i = 0; i < r.FieldCount; i++) names.Add(r.GetName(i));
-                while (r.Read())
+                if (command != null)
+                    foreach (Parameter p in command.Parameters) cmd.Parameters.Add(new SQLiteParameter { Value = p.Value ?? DBNull.Value });
+                using (SQLiteDataReader r = cmd.ExecuteReader())
                 {
-                    object[] row = new object[r.FieldCount];
-                    for (int i = 0; i < row.Length; i++) row[i] = StandIn.TSql.Value(r.GetValue(i));
-                    rows.Add(row);
+                    for (int i = 0; i < r.FieldCount; i++) names.Add(r.GetName(i));
+                    while (r.Read())
+                    {
+                        object[] row = new object[r.FieldCount];
+                        for (int i = 0; i < row.Length; i++) row[i] = StandIn.TSql.Value(r.GetValue(i));
+                        rows.Add(row);
+                    }
                 }
             }
             pos = 0;
