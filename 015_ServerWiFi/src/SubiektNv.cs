@@ -5,10 +5,8 @@ using System.Text;
 using ADODB;
 using System.Data;
 using System.Data.SqlServerCe;
-using Dictionary_ods;
 using InsERT;
 using System.Data.SqlClient;
-using CheckBoxComboBox;
 using API_ServerTerm;
 
 namespace ServerWiFi {
@@ -18,14 +16,14 @@ namespace ServerWiFi {
         /// <summary>
         /// Login state shared across instances.
         /// </summary>
-        public static bool gm_zalogowany = false;
-        public static string Msg;
+        public static bool gm_zalogowany { get { return WiFiServer.gm_zalogowany; } set { WiFiServer.gm_zalogowany = value; } }
+        public static string Msg { get { return WiFiServer.Msg; } set { WiFiServer.Msg = value; } }
         public const string title = "DLL Navireo";
 
-        public bool niePokazuj = false;
+        public bool niePokazuj { get { return WiFiServer.Main.z_ustawien("niePokazujDok").ToLower() == "true"; } }
         //nie pokazuj dokumentów
 
-        public bool tylko_z_ean = false;
+        public bool tylko_z_ean { get { return WiFiServer.Main.tylko_z_ean; } }
         //tylko towary z EAN
 
         private InsERT.Navireo SubNV;
