@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Grid.DB;
+using static Grid.DB;
 using System.Linq;
 using Grid;
 
@@ -15,13 +15,13 @@ namespace raldanex
         public Int32 pid;
         private string ean;
         private Int32 pid_bazy_tow;
-        private Ui.Listy.Lista lista;
+        private raldanex.Listy.Lista lista;
 
         /// <summary>
         /// ean is the scanned code to link. pid_bazy_tow and lista are passed on to the new-article
         /// editor.
         /// </summary>
-        public CoPokazac(string ean, Int32 pid_bazy_tow, Ui.Listy.Lista lista, bool noweOkno)
+        public CoPokazac(string ean, Int32 pid_bazy_tow, raldanex.Listy.Lista lista, bool noweOkno)
         {
             this.ean = ean;
             this.pid_bazy_tow = pid_bazy_tow;
@@ -36,7 +36,7 @@ namespace raldanex
 
         private void Towar_KeyDown(object sender, KeyEventArgs e)
         {
-            Laser.ScanerResult scanerResult = Laser.IfScanerReading(e.KeyValue);
+            Laser.ScanerResult scanerResult = Laser.IfScanerReading(e.KeyValue, false);
             if (e.KeyCode == Keys.Escape || scanerResult == Laser.ScanerResult.esc)
                 Close();
         }

@@ -1,5 +1,4 @@
 using Grid;
-using BelneVex;
 
 namespace raldanex
 {

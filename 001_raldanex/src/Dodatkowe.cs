@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Grid;
-using BelneVex;
 
 namespace raldanex
 {
@@ -87,8 +86,8 @@ namespace raldanex
         public void Show1()
         {
             
-            l2.Text = Grid.Opcje.o.pole2;
-            l3.Text = Grid.Opcje.o.pole3;
+            l2.Text = Opcje.o.pole2;
+            l3.Text = Opcje.o.pole3;
 
             esKeyboard1.EnterPress = Enter;
             // The Enter key of the on-screen keyboard confirms the entry, and the scanner is

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 
-using Ui.Listy;
+using raldanex.Listy;
 using Grid;
 using System.Linq;
 
@@ -340,7 +340,7 @@ namespace raldanex
             this.muWyslijwszystkie = new System.Windows.Forms.Label();
             this.muAnuluj = new System.Windows.Forms.Label();
             this.msUsun = new System.Windows.Forms.Label();
-            this.lista = new Ui.Listy.Lista();
+            this.lista = new raldanex.Listy.Lista();
             this.lbWartosc = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 

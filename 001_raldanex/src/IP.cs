@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Grid.DB;
+using static Grid.DB;
 
 namespace raldanex
 {

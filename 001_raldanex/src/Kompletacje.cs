@@ -10,7 +10,7 @@ namespace raldanex
 {
     public class Kompletacje : Form
     {
-        Ui.Listy.Lista lista;
+        raldanex.Listy.Lista lista;
         /// <summary>
         /// These hidden labels only hold texts for the header, footer, menus and messages.
         /// </summary>
@@ -28,7 +28,7 @@ namespace raldanex
 
         void InitializeComponent()
         {
-            this.lista = new Ui.Listy.Lista();
+            this.lista = new raldanex.Listy.Lista();
             this.etTytul = new System.Windows.Forms.Label();
             this.etPozycji = new System.Windows.Forms.Label();
             this.muOtworz = new System.Windows.Forms.Label();
@@ -204,31 +204,31 @@ namespace raldanex
             // label's Text only once, here.
             Grid.multilangwich.LoadLabels(this);
 
-            var menuOtworz = new Ui.Listy.menuItem(muOtworz.Text, lista.engine);
+            var menuOtworz = new raldanex.Listy.menuItem(muOtworz.Text, lista.engine);
             menuOtworz.menuAction = this.Otworz;
             lista.AddMenuItem(menuOtworz);
 
-            var menuZakoncz = new Ui.Listy.menuItem(muZakoncz.Text, lista.engine);
+            var menuZakoncz = new raldanex.Listy.menuItem(muZakoncz.Text, lista.engine);
             menuZakoncz.menuAction = this.Zakoncz;
             lista.AddMenuItem(menuZakoncz);
 
-            var menuUsun = new Ui.Listy.menuItem(muUsun.Text, lista.engine);
+            var menuUsun = new raldanex.Listy.menuItem(muUsun.Text, lista.engine);
             menuUsun.menuAction = this.Usun;
             lista.AddMenuItem(menuUsun);
 
-            var menuWyslij = new Ui.Listy.menuItem(muWyslij.Text, lista.engine);
+            var menuWyslij = new raldanex.Listy.menuItem(muWyslij.Text, lista.engine);
             menuWyslij.menuAction = this.Wyslij;
             lista.AddMenuItem(menuWyslij);
 
-            var menuWyslijWszystko = new Ui.Listy.menuItem(muWyslijWszysko.Text, lista.engine);
+            var menuWyslijWszystko = new raldanex.Listy.menuItem(muWyslijWszysko.Text, lista.engine);
             menuWyslijWszystko.menuAction = this.WyslijWszystko;
             lista.AddMenuItem(menuWyslijWszystko);
 
-            var menuOpakowania = new Ui.Listy.menuItem(muOpakowania.Text, lista.engine);
+            var menuOpakowania = new raldanex.Listy.menuItem(muOpakowania.Text, lista.engine);
             menuOpakowania.menuAction = this.Opakowania;
             lista.AddMenuItem(menuOpakowania);
 
-            var menuAnuluj = new Ui.Listy.menuItem(muAnuluj.Text, lista.engine);
+            var menuAnuluj = new raldanex.Listy.menuItem(muAnuluj.Text, lista.engine);
             menuAnuluj.menuAction = this.Anuluj;
             lista.AddMenuItem(menuAnuluj);
         }
@@ -239,7 +239,7 @@ namespace raldanex
         {
             // Init returns the list to use, so the field is replaced, and the header and footer
             // are set up only after it.
-            lista = lista.Init(false, new Ui.Listy.itemKompletacja(true), Total, this, true);
+            lista = lista.Init(false, new raldanex.Listy.itemKompletacja(true), Total, this, true);
 
             lista.engine.SelectedItem = Selected;
 
@@ -269,7 +269,7 @@ namespace raldanex
         {
             // In demo mode nothing more can be loaded once the list already holds more than one
             // job.
-            if (license.IfDemo() && lista.engine.GetNoAllItems() > 1)
+            if (license.IfDemo(null) && lista.engine.GetNoAllItems() > 1)
                 return;
 
             WiFi wiFi = new WiFi(Komunikacja.RodzajDokumentu.KompletacjeWczytanie);
@@ -467,7 +467,7 @@ namespace raldanex
 
         private void Kompletacje_KeyDown(object sender, KeyEventArgs e)
         {
-            var ret = Laser.IfScanerReading(e.KeyValue);
+            var ret = Laser.IfScanerReading(e.KeyValue, false);
 
             // Both the Escape key and a scanner escape code close the screen the same way as the
             // back arrow.

@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Grid;
-using Grid.DB;
-using Grid.ListEngine;
+using static Grid.DB;
+using static Grid.ListEngine;
 using raldanex.Listy;
 
 namespace raldanex {
@@ -33,7 +33,7 @@ namespace raldanex {
             // screen through KeyDown.
             system.ClearMessages(this);
             
-            Grid.Laser.EnableLaser(null, 0, true);
+            Laser.EnableLaser(null, 0, true);
             this.rodzajDok = rodzajDok;
             InitializeComponent();
             system.ScaleUp(false, this);

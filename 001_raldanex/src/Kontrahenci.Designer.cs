@@ -28,7 +28,7 @@ namespace raldanex
         /// </summary>
         private void InitializeComponent()
         {
-            this.lista = new Ui.Listy.Lista();
+            this.lista = new raldanex.Listy.Lista();
             this.lbKontrahenci = new System.Windows.Forms.Label();
             this.etPozycji = new System.Windows.Forms.Label();
             this.SuspendLayout();
@@ -80,7 +80,7 @@ namespace raldanex
 
         #endregion
 
-        private Ui.Listy.Lista lista;
+        private raldanex.Listy.Lista lista;
         private System.Windows.Forms.Label lbKontrahenci;
         private System.Windows.Forms.Label etPozycji;
     }

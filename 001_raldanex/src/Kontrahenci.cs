@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Grid.ListEngine;
+using static Grid.ListEngine;
 
 namespace raldanex
 {
@@ -28,7 +28,7 @@ namespace raldanex
             Grid.multilangwich.LoadLabels(this);
             // Init returns the list to use, so it replaces the field before the header and footer
             // are set on it.
-            lista = lista.Init(false, new Ui.Listy.itemKontrahent(true), Total, this, false);
+            lista = lista.Init(false, new raldanex.Listy.itemKontrahent(true), Total, this, false);
 
             lista.Header1.PngLeft = raldanex.Properties.Resources.left;
             lista.Header1.PngLeftEvent = new EventHandler(Back);
@@ -56,7 +56,7 @@ namespace raldanex
         {
             // When downloading is turned off, only the message is shown and the list is left as it
             // is.
-            if (Options.o.niePoberzKontrahentow)
+            if (Opcje.o.niePoberzKontrahentow)
             {
                 MessageBox.Show("Pobieranie kontrahentów wyłaczone w Opcje/Towary");
                 return;
@@ -95,7 +95,7 @@ namespace raldanex
 
         private void Kontrahenci_KeyDown(object sender, KeyEventArgs e)
         {
-            Laser.ScanerResult scanerResult = Laser.IfScanerReading(e.KeyValue);
+            Laser.ScanerResult scanerResult = Laser.IfScanerReading(e.KeyValue, false);
             if (e.KeyCode == Keys.Escape || scanerResult == Laser.ScanerResult.esc)
             {
                 Back(null, null);

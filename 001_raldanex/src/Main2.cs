@@ -17,7 +17,7 @@ namespace raldanex
             system.ScaleUp(false, this);
             system.MakeColor(this);
             Grid.multilangwich.LoadLabels(this);
-            if (Options.o.demo) lbVer.Text = "Demo ";
+            if (Opcje.o.demo) lbVer.Text = "Demo ";
             else
             {
                 string[] _l = system.AssemblyVersion.Split('.');
@@ -47,9 +47,9 @@ namespace raldanex
         private void btOpcje_Click(object sender, EventArgs e)
         {
             system.Sound(@"klawisz.wav");
-            if (Options.o.pincode != "")
+            if (Opcje.o.pincode != "")
             {
-                Pin p = new Pin(Options.o.pincode);
+                Pin p = new Pin(Opcje.o.pincode);
                 p.ShowDialog();
                 // A null pin shows the login error, an empty one returns silently; either way the
                 // settings form is not opened.
@@ -60,11 +60,11 @@ namespace raldanex
                 }
             }
 
-            Options o = new Options(false);
+            Opcje o = new Opcje(false);
             o.ShowDialog();
             // Demo state is re-read after settings close, since that dialog may have changed it.
-            Options.o.demo = license.IfDemo(null);
-            if (Options.o.demo) lbVer.Text = "Demo ";
+            Opcje.o.demo = license.IfDemo(null);
+            if (Opcje.o.demo) lbVer.Text = "Demo ";
             else
             {
                 string[] _l = system.AssemblyVersion.Split('.');

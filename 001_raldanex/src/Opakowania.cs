@@ -1,4 +1,4 @@
-using Ui.Listy;
+using raldanex.Listy;
 using Grid;
 using System;
 using System.ComponentModel;
@@ -162,7 +162,7 @@ namespace raldanex
         {
             // Init returns the list that is used from here on. pid must be set before this call,
             // since the item source is built from it.
-            lista = lista.Init(false, new Ui.Listy.itemOpakowania(this.pid), new ListEngine.DTotal(this.Total), this, true);
+            lista = lista.Init(false, new raldanex.Listy.itemOpakowania(this.pid), new ListEngine.DTotal(this.Total), this, true);
             lista.Header1.PngLeft = Resources.left;
             lista.Header1.PngLeftEvent = Back;
 

@@ -362,7 +362,7 @@ namespace raldanex
             }
 
             // Demo licence allows at most 10 lines.
-            if (license.IfDemo()) if (lista.engine.GetNoAllItems() > 9) return;
+            if (license.IfDemo(null)) if (lista.engine.GetNoAllItems() > 9) return;
           
             lista.Suspend();
 

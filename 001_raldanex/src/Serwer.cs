@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Grid;
-using Grid.DB;
+using static Grid.DB;
 using static System.Convert;
 
 namespace raldanex

@@ -213,9 +213,9 @@ namespace raldanex
 
             Grid.multilangwich.LoadLabels(this);
 
-            this.tbZnacznikKonca.Text = Options.o.znacznikKoncaEan;
-            this.tbStartEan.Text = Options.o.pozycjaStartuEan.ToString();
-            this.tbEndEan.Text = Options.o.pozycjaStopuEan.ToString();
+            this.tbZnacznikKonca.Text = Opcje.o.znacznikKoncaEan;
+            this.tbStartEan.Text = Opcje.o.pozycjaStartuEan.ToString();
+            this.tbEndEan.Text = Opcje.o.pozycjaStopuEan.ToString();
             Laser.EnableLaser(this, 6, true);
             // Fires GotFocus, so the keyboard starts bound to the end-marker box.
             this.tbZnacznikKonca.Focus();
@@ -235,13 +235,13 @@ namespace raldanex
             if (this.tbStartEan.Text.Trim() == "") { this.tbStartEan.Text = "0"; }
             if (this.tbEndEan.Text.Trim() == "") { this.tbEndEan.Text = "0"; }
 
-            // Options.o is set before SaveOption, so the in-memory and stored values match.
-            Options.o.znacznikKoncaEan = this.tbZnacznikKonca.Text;
-            Options.o.pozycjaStartuEan = Convert.ToInt32(this.tbStartEan.Text);
-            Options.o.pozycjaStopuEan = Convert.ToInt32(this.tbEndEan.Text);
-            Options.SaveOption(Options.o.znacznikKoncaEan, "znacznikKoncaEan");
-            Options.SaveOption(Options.o.pozycjaStartuEan, "pozycjaStartuEan");
-            Options.SaveOption(Options.o.pozycjaStopuEan, "pozycjaStopuEan");
+            // Opcje.o is set before SaveOption, so the in-memory and stored values match.
+            Opcje.o.znacznikKoncaEan = this.tbZnacznikKonca.Text;
+            Opcje.o.pozycjaStartuEan = Convert.ToInt32(this.tbStartEan.Text);
+            Opcje.o.pozycjaStopuEan = Convert.ToInt32(this.tbEndEan.Text);
+            Opcje.SaveOption(Opcje.o.znacznikKoncaEan, "znacznikKoncaEan");
+            Opcje.SaveOption(Opcje.o.pozycjaStartuEan, "pozycjaStartuEan");
+            Opcje.SaveOption(Opcje.o.pozycjaStopuEan, "pozycjaStopuEan");
         }
 
         /// <summary>

@@ -163,7 +163,7 @@ namespace raldanex
 
                         // In demo mode with more than 15 items, the alarm still sounds but the
                         // create-item dialog is not offered.
-                        if (license.IfDemo() && i > 15)
+                        if (license.IfDemo(null) && i > 15)
                             return;
                         int kwzDef = 0;
                         try
@@ -173,7 +173,7 @@ namespace raldanex
                             kwzDef = Convert.ToInt32(Grid.DB.db.raldanex.dokumenty.Where(p => p.rodzaj == 1).First().pid);
                         }
                         catch { }
-                        Nowy nowy = new Nowy(ean, kwzDef);
+                        Nowy nowy = new Nowy(ean, kwzDef, null, false);
                         nowy.ShowDialog();
                         Laser.EnableLaser(this, 2, true);
                         // A positive pid means the item was created, so the loop searches again
@@ -246,7 +246,7 @@ namespace raldanex
         }
         private void Sprawdzarka_KeyDown(object sender, KeyEventArgs e)
         {
-            Laser.ScanerResult b = Laser.IfScanerReading(e.KeyValue);
+            Laser.ScanerResult b = Laser.IfScanerReading(e.KeyValue, false);
             // Escape from the keyboard, or the scanner's escape result, acts like the back button.
             if (e.KeyCode == Keys.Escape || b == Laser.ScanerResult.esc)
             {

@@ -121,7 +121,7 @@ namespace raldanex
                 Opcje.SaveOption("getData", "order");
                 Opcje.SaveOption(id, "getDataPid");
                 Wymiana();
-                var dok = db.raldanex.dokumenty.Where(r => r.rodzaj == 3 && (id < 0 || (!r.Isid_serverNull() && r.id_server == id)));
+                var dok = db.raldanex.dokumenty.Where(r => r.rodzaj == 3 && (id < 0 || (!r.IsNull("id_server") && r.id_server == id)));
                 if (dok.Any()) retPid = (int)dok.Max(r => r.pid);
             }
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Grid;
-using Grid.DB;
+using static Grid.DB;
 
 namespace raldanex.Listy
 {

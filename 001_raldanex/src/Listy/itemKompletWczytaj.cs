@@ -30,7 +30,7 @@ namespace raldanex.Listy
         {
             components = null;
             InitializeComponent();
-            UI.UI.ScaleUp(false, this);
+            system.ScaleUp(false, this);
             onPaint = ItemList_onPaint;
         }
 

@@ -25,8 +25,8 @@ namespace raldanex.Listy {
 
         private void InitializeComponent()
         {
-            this.dbnazwa = new Grid.myLabel();
-            this.dbnip = new Grid.myLabel();
+            this.dbnazwa = new myLabel();
+            this.dbnip = new myLabel();
             this.SuspendLayout();
             // 
             // dbnazwa

@@ -82,7 +82,7 @@ namespace raldanex.Listy
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.dbean = new Grid.myLabel(this.components);
+            this.dbean = new myLabel(this.components);
             this.SuspendLayout();
             // 
             // dbean

@@ -124,7 +124,7 @@ namespace raldanex.Listy
 
             // Painting goes through this delegate, which OnPaint calls, so it must be set before
             // the first paint or OnPaint fails.
-            onPaint = new PaintEventHandler(this.ItemList_onPaint);
+            onPaint = new System.EventHandler(this.ItemList_onPaint);
         }
 
         protected override void OnPaint(PaintEventArgs e)

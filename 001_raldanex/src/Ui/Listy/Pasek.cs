@@ -4,7 +4,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Ui.Listy
+namespace raldanex.Listy
 {
     /// <summary>
     /// Top bar laid out for 240 by 40. Empty captions and icons stay hidden until their setters
@@ -64,8 +64,8 @@ namespace Ui.Listy
         /// <summary>
         /// Assigning a handler resets the caption to the normal colour.
         /// </summary>
-        public EventHandler SmoolLabel1Event { get { return smoolLabel1Event; } set { lb1_1_SmallLeft.ForeColor = Grid.Defaults.colorFore; smoolLabel1Event = value; } }
-        public EventHandler SmoolLabel2Event { get { return smoolLabel2Event; } set { lb2_1_SmallLeft.ForeColor = Grid.Defaults.colorFore; smoolLabel2Event = value; } }
+        public EventHandler SmoolLabel1Event { get { return smoolLabel1Event; } set { lb1_1_SmallLeft.ForeColor = Grid.def.colorFore; smoolLabel1Event = value; } }
+        public EventHandler SmoolLabel2Event { get { return smoolLabel2Event; } set { lb2_1_SmallLeft.ForeColor = Grid.def.colorFore; smoolLabel2Event = value; } }
 
         public Bitmap PngLeft { set
             {
@@ -224,7 +224,7 @@ namespace Ui.Listy
             {
                 // Any colour other than colorClickedLabel counts as not highlighted. The colour
                 // changes before the handler runs, so the handler sees the new state.
-                if (lb1_1_SmallLeft.ForeColor == Grid.Defaults.colorClickedLabel) lb1_1_SmallLeft.ForeColor = Grid.Defaults.colorFore; else lb1_1_SmallLeft.ForeColor = Grid.Defaults.colorClickedLabel;
+                if (lb1_1_SmallLeft.ForeColor == Grid.def.colorClickedLabel) lb1_1_SmallLeft.ForeColor = Grid.def.colorFore; else lb1_1_SmallLeft.ForeColor = Grid.def.colorClickedLabel;
                 smoolLabel1Event(sender, e); 
             }            
         }
@@ -232,7 +232,7 @@ namespace Ui.Listy
         {
             if (smoolLabel2Event != null)
             {
-                if (lb2_1_SmallLeft.ForeColor == Grid.Defaults.colorClickedLabel) lb2_1_SmallLeft.ForeColor = Grid.Defaults.colorFore; else lb2_1_SmallLeft.ForeColor = Grid.Defaults.colorClickedLabel;
+                if (lb2_1_SmallLeft.ForeColor == Grid.def.colorClickedLabel) lb2_1_SmallLeft.ForeColor = Grid.def.colorFore; else lb2_1_SmallLeft.ForeColor = Grid.def.colorClickedLabel;
                 smoolLabel2Event(sender, e);
             }
         }

@@ -1,0 +1,295 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Grid;
+
+namespace raldanex
+{
+    /// <summary>
+    /// The program's options: o holds them, loaded from the konfig table by Opcje(true) and written
+    /// one by one by SaveOption (rows of typ 'toServer', which the server reads too). Opcje(false)
+    /// is the settings menu.
+    /// </summary>
+    public class Opcje : Form
+    {
+        public class Wartosci
+        {
+            public bool szybkie, skanujPole1, niePoberzKontrahentow, iloscWeEAN, blokujEan, wagowe, nieSklejaj, jmPomoc,
+                sort1, noweBez, kasujZero, dzwiek, blokujObce, wibrator, tylkoMag, UsunZeroweKompletacje, noweWkompletacji,
+                wyswietlPole1, ukryjIloscKompletacje, snKodDostawcy, findPole1, demo, dodatkowe;
+            public decimal ilosc = 1;
+            public int trybRFID, freqRFRID, cena, cenaZak, port = 8080, timeout = 50, papier, drukarka, predkosc, ilePoPrzec,
+                linia1 = 1, linia2 = 2, linia3, linia4, linia5, pozycjaStartuEan, pozycjaStopuEan, p2Kodu, p1Wagi1, p2Wagi1,
+                p1Wagi2, p2Wagi2, ostatniNumerDok;
+            public string ip = "", pole1 = "", pole2 = "", pole3 = "", wymiary = "", sygnatura = "", prefiks = "", sufix = "",
+                dataInstalacji = "", terminal = "", klucz = "", znacznikKoncaEan = "", randomSN = "", sn2 = "",
+                domyslnaNazwa = "", com = "", pincode = "";
+        }
+
+        public static Wartosci o = new Wartosci();
+        public static bool isRFID;
+
+        public Opcje()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// true: loads o from konfig, no screen; false: the settings menu.
+        /// </summary>
+        public Opcje(bool load)
+        {
+            if (load)
+            {
+                foreach (FieldInfo f in typeof(Wartosci).GetFields())
+                {
+                    var row = DB.db.raldanex.konfig.LastOrDefault(r => r.opcja == f.Name);
+                    if (row == null || row.IswartoscNull()) continue;
+                    try
+                    {
+                        f.SetValue(o, Convert.ChangeType(row.wartosc.Trim(), f.FieldType, CultureInfo.InvariantCulture));
+                    }
+                    catch { }
+                }
+                ItemList.SetLines(o.linia1, o.linia2, o.linia3, o.linia4, o.linia5);
+                return;
+            }
+            system.ClearMessages(this);
+            InitializeComponent();
+            system.ScaleUp(false, this);
+            system.MakeColor(this);
+            multilangwich.LoadLabels(this);
+        }
+
+        public static void SaveOption(string value, string name)
+        {
+            var konfig = DB.db.raldanex.konfig;
+            var row = konfig.LastOrDefault(r => r.opcja == name);
+            if (row == null)
+            {
+                row = konfig.NewkonfigRow();
+                row.opcja = name;
+                konfig.AddkonfigRow(row);
+            }
+            row.wartosc = value ?? "";
+            row.typ = "toServer";
+            DB.db.konfig.Update(row);
+        }
+
+        public static void SaveOption(bool value, string name)
+        {
+            SaveOption(value.ToString(), name);
+        }
+
+        public static void SaveOption(int value, string name)
+        {
+            SaveOption(value.ToString(CultureInfo.InvariantCulture), name);
+        }
+
+        public static void SaveOption(decimal value, string name)
+        {
+            SaveOption(value.ToString(CultureInfo.InvariantCulture), name);
+        }
+
+        void Otworz(Form f)
+        {
+            system.Sound("klawisz.wav");
+            f.ShowDialog();
+            system.ClearMessages(this);
+        }
+
+        void btSkanowanie_Click(object sender, EventArgs e) { Otworz(new Skanowanie1()); }
+        void btTowary_Click(object sender, EventArgs e)
+        {
+            Otworz(new TowaryO());
+            ItemList.SetLines(o.linia1, o.linia2, o.linia3, o.linia4, o.linia5);
+        }
+        void btSerwer_Click(object sender, EventArgs e) { Otworz(new Serwer()); }
+        void btAktywacja_Click(object sender, EventArgs e) { Otworz(new Aktywacja()); }
+
+        void pcBack_Click(object sender, EventArgs e)
+        {
+            system.Sound("klawisz.wav");
+            Close();
+        }
+
+        void Opcje_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape) pcBack_Click(null, null);
+        }
+
+        #region Designer
+        private void InitializeComponent()
+        {
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.lbOpcje = new System.Windows.Forms.Label();
+            this.pcBack = new raldanex.png();
+            this.btSkanowanie = new System.Windows.Forms.Label();
+            this.btTowary = new System.Windows.Forms.Label();
+            this.btSerwer = new System.Windows.Forms.Label();
+            this.btAktywacja = new System.Windows.Forms.Label();
+            this.panel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // panel1
+            // 
+            this.panel1.BackColor = System.Drawing.Color.FromArgb(86, 112, 154);
+            this.panel1.Controls.Add(this.lbOpcje);
+            this.panel1.Controls.Add(this.pcBack);
+            this.panel1.Location = new System.Drawing.Point(0, 0);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(240, 40);
+            // 
+            // lbOpcje
+            // 
+            this.lbOpcje.Font = new System.Drawing.Font("Segoe UI", 11F, System.Drawing.FontStyle.Bold);
+            this.lbOpcje.ForeColor = System.Drawing.Color.White;
+            this.lbOpcje.Location = new System.Drawing.Point(40, 10);
+            this.lbOpcje.Name = "lbOpcje";
+            this.lbOpcje.Size = new System.Drawing.Size(160, 20);
+            this.lbOpcje.Tag = "lbSettings";
+            this.lbOpcje.Text = "Opcje";
+            this.lbOpcje.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // 
+            // pcBack
+            // 
+            this.pcBack.Image = Properties.Resources.left;
+            this.pcBack.Location = new System.Drawing.Point(2, 4);
+            this.pcBack.Name = "pcBack";
+            this.pcBack.Size = new System.Drawing.Size(32, 32);
+            this.pcBack.Click += new System.EventHandler(this.pcBack_Click);
+            Przycisk(this.btSkanowanie, "btSkanowanie", "btScanOptions", "Skanowanie", 50, this.btSkanowanie_Click);
+            Przycisk(this.btTowary, "btTowary", "btArticlesOptions", "Towary", 110, this.btTowary_Click);
+            Przycisk(this.btSerwer, "btSerwer", "btServerOptions", "Serwer", 170, this.btSerwer_Click);
+            Przycisk(this.btAktywacja, "btAktywacja", "btActivation", "Aktywacja", 230, this.btAktywacja_Click);
+            // 
+            // Opcje
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(240, 320);
+            this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.KeyPreview = true;
+            this.Location = new System.Drawing.Point(0, 0);
+            this.Name = "Opcje";
+            this.Tag = "Options";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Opcje_KeyDown);
+            this.panel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        void Przycisk(System.Windows.Forms.Label l, string name, string tag, string text, int y, EventHandler click)
+        {
+            l.BackColor = System.Drawing.Color.FromArgb(86, 112, 154);
+            l.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Bold);
+            l.ForeColor = System.Drawing.Color.White;
+            l.Location = new System.Drawing.Point(10, y);
+            l.Name = name;
+            l.Size = new System.Drawing.Size(220, 50);
+            l.Tag = tag;
+            l.Text = text;
+            l.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            l.Click += click;
+            this.Controls.Add(l);
+        }
+
+        private System.Windows.Forms.Panel panel1;
+        private System.Windows.Forms.Label lbOpcje;
+        private raldanex.png pcBack;
+        private System.Windows.Forms.Label btSkanowanie;
+        private System.Windows.Forms.Label btTowary;
+        private System.Windows.Forms.Label btSerwer;
+        private System.Windows.Forms.Label btAktywacja;
+        #endregion
+    }
+
+    /// <summary>
+    /// An options page of yes/no options (Skanowanie5, Towary2): one check box per option field
+    /// of Opcje.o, saved on Back or Escape.
+    /// </summary>
+    public class OpcjeStrona : Form
+    {
+        string[] pola;
+        png[] pola_cb;
+
+        /// <param name="opcje">field name, label Tag, label text; three strings per option</param>
+        protected OpcjeStrona(string tag, string tytulTag, string tytul, params string[] opcje)
+        {
+            pola = Enumerable.Range(0, opcje.Length / 3).Select(i => opcje[3 * i]).ToArray();
+            pola_cb = new png[pola.Length];
+            Panel panel1 = new Panel(), panel2 = new Panel();
+            panel1.BackColor = panel2.BackColor = System.Drawing.Color.FromArgb(86, 112, 154);
+            panel1.Size = new System.Drawing.Size(240, 40);
+            panel2.Location = new System.Drawing.Point(0, 42);
+            panel2.Size = new System.Drawing.Size(240, 278);
+            png pcBack = new png();
+            pcBack.Image = Properties.Resources.left;
+            pcBack.Location = new System.Drawing.Point(2, 4);
+            pcBack.Name = "pcBack";
+            pcBack.Size = new System.Drawing.Size(32, 32);
+            pcBack.Click += new EventHandler(pcBack_Click);
+            panel1.Controls.Add(pcBack);
+            panel1.Controls.Add(Etykieta("lbTytul", tytulTag, tytul, 40, 10, 160, 11F));
+            for (int i = 0; i < pola.Length; i++)
+            {
+                panel2.Controls.Add(Etykieta("lb" + pola[i], opcje[3 * i + 1], opcje[3 * i + 2], 5, 20 + 45 * i, 190, 10F));
+                pola_cb[i] = new png();
+                pola_cb[i].CheckBoxIcon = true;
+                pola_cb[i].Location = new System.Drawing.Point(200, 10 + 45 * i);
+                pola_cb[i].Name = "cb" + pola[i];
+                pola_cb[i].Size = new System.Drawing.Size(32, 32);
+                panel2.Controls.Add(pola_cb[i]);
+            }
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = AutoScaleMode.Dpi;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(240, 320);
+            this.Controls.Add(panel1);
+            this.Controls.Add(panel2);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.KeyPreview = true;
+            this.Tag = tag;
+            this.WindowState = FormWindowState.Maximized;
+            this.KeyDown += new KeyEventHandler(OpcjeStrona_KeyDown);
+
+            system.ScaleUp(true, this);
+            system.MakeColor(this);
+            multilangwich.LoadLabels(this);
+            for (int i = 0; i < pola.Length; i++)
+                pola_cb[i].SetCheckBox((bool)typeof(Opcje.Wartosci).GetField(pola[i]).GetValue(Opcje.o));
+        }
+
+        static Label Etykieta(string name, string tag, string text, int x, int y, int w, float size)
+        {
+            Label l = new Label();
+            l.Font = new System.Drawing.Font("Segoe UI", size, size > 10F ? System.Drawing.FontStyle.Bold : System.Drawing.FontStyle.Regular);
+            l.ForeColor = System.Drawing.Color.White;
+            l.Location = new System.Drawing.Point(x, y);
+            l.Name = name;
+            l.Size = new System.Drawing.Size(w, 20);
+            l.Tag = tag;
+            l.Text = text;
+            return l;
+        }
+
+        void pcBack_Click(object sender, EventArgs e)
+        {
+            for (int i = 0; i < pola.Length; i++)
+            {
+                typeof(Opcje.Wartosci).GetField(pola[i]).SetValue(Opcje.o, pola_cb[i].GetCheckBoxState());
+                Opcje.SaveOption(pola_cb[i].GetCheckBoxState(), pola[i]);
+            }
+            Close();
+        }
+
+        void OpcjeStrona_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape) pcBack_Click(null, null);
+        }
+    }
+}
