@@ -42,7 +42,7 @@ namespace WiFiDriver
         {
 
             string PathApp = Application.ExecutablePath;
-            string[] aPathApp = PathApp.Split('\\');
+            string[] aPathApp = PathApp.Split('\\', '/');
             // download.exe
             if (aPathApp[aPathApp.Length - 1] == "download.exe") WFMagDos = true;
             
@@ -51,7 +51,7 @@ namespace WiFiDriver
             // OtherGM renames the warehouse files there.
             if (Application.StartupPath.ToUpper().Contains("DCOLL"))
             {
-                dcoll = "DCOLL\\";
+                dcoll = "DCOLL" + Path.DirectorySeparatorChar;
             }
 
             Produkty = dcoll + Produkty;
@@ -191,7 +191,7 @@ namespace WiFiDriver
             if (StrFlags[0] == 'y')
             {
                 // Nazwy plikow z data i godzina
-                string Dataczas = System.DateTime.Now.ToString();
+                string Dataczas = System.DateTime.Now.ToString().Replace('/', '-');
                 if (File.Exists(Wielokody))
                 {
                     string PlikWielokod = dcoll + "wielokod_" + Dataczas + ".txt";
@@ -513,21 +513,21 @@ namespace WiFiDriver
             {
                 if (Import)
                 {
-                    if (File.Exists("DCOLL\\mgr_a.txt"))
+                    if (File.Exists(dcoll + "mgr_a.txt"))
                     {
-                        if (DeleteFile("DCOLL\\mgr_a.txt") == false) return false;
+                        if (DeleteFile(dcoll + "mgr_a.txt") == false) return false;
                     }
-                    if (MoveFile("DCOLL\\kody.txt", "DCOLL\\mgr_a.txt") == false) return false;
+                    if (MoveFile(dcoll + "kody.txt", dcoll + "mgr_a.txt") == false) return false;
                 }
 
                 if (!Import)
                 {
-                    if (File.Exists("DCOLL\\produkty.txt"))
+                    if (File.Exists(dcoll + "produkty.txt"))
                     {
-                        if (DeleteFile("DCOLL\\produkty.txt") == false) return false;
+                        if (DeleteFile(dcoll + "produkty.txt") == false) return false;
                     }
 
-                    if (File.Exists("DCOLL\\mgs_a.txt") == false)
+                    if (File.Exists(dcoll + "mgs_a.txt") == false)
                     {
                         MessageBox.Show("Brak pliku: DCOLL\\MGS_A.TXT z towarami !", Title
                             , MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -535,7 +535,7 @@ namespace WiFiDriver
                         return false;
                     }
 
-                    if (MoveFile("DCOLL\\mgs_a.txt", "DCOLL\\produkty.txt") == false) return false;
+                    if (MoveFile(dcoll + "mgs_a.txt", dcoll + "produkty.txt") == false) return false;
                 }
             }
 
@@ -552,7 +552,7 @@ namespace WiFiDriver
         {
             if (WFMagDos == true)
             {
-                Produkty = "AXED\\cennik.txt";
+                Produkty = Path.Combine("AXED", "cennik.txt");
                 Kody = "a";
             }
         }
@@ -689,7 +689,7 @@ namespace WiFiDriver
         void MsgErr(string Msg)
         {
             string PathApp = Application.ExecutablePath;
-            string[] aPathApp = PathApp.Split('\\');
+            string[] aPathApp = PathApp.Split('\\', '/');
             string Sterownik = aPathApp[aPathApp.Length - 1];
 
             if (IfVistaWin7() == true)
