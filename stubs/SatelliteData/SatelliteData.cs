@@ -44,11 +44,12 @@ namespace SatelliteData
     {
         public DegreesMinutesSeconds(double decimalDegrees)
         {
-            double value = Math.Abs(decimalDegrees);
+            // In whole microseconds of arc, so that 52°30'12" does not come out as 11.999999".
+            double seconds = Math.Round(Math.Abs(decimalDegrees) * 3600, 6);
             IsPositive = decimalDegrees >= 0;
-            Degrees = (int)value;
-            Minutes = (int)((value - Degrees) * 60);
-            Seconds = (value - Degrees) * 3600 - Minutes * 60;
+            Degrees = (int)(seconds / 3600);
+            Minutes = (int)((seconds - Degrees * 3600) / 60);
+            Seconds = seconds - Degrees * 3600 - Minutes * 60;
         }
 
         public int Degrees { get; }
