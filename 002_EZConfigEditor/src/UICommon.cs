@@ -41,7 +41,7 @@ namespace EZConfig_Editor
 		}
 
 		XmlConfigDoc XCD { get { return xTree.XCD; } }
-		bool OnList { get { return xList.Focused; } }
+		bool OnList { get { return frm.ActiveControl != null && (frm.ActiveControl == xList || xList.Contains(frm.ActiveControl)); } }
 
 		/// <summary>The element an edit acts on: the list's selected key, or the tree's section.</summary>
 		XmlElement Target { get { return OnList ? xList.SelectedKey : xTree.SelectedElement; } }
