@@ -11,7 +11,7 @@ namespace Grid
         public DSelectedItem SelectedItem;
         public DTotal Total;
         public DChangeSelected ChangeSelected;
-        public enum WhoSeleckted { Laser, Mouse, laser, SKO, auto, Lister, Grid, pozycje, kodyKreskowe };
+        public enum WhoSeleckted { Laser, Mouse, laser = Laser, auto = Laser, kodyKreskowe = Laser, Lister = Laser, SKO = Mouse, Grid = Mouse, pozycje = Mouse };
         public delegate void DSelectedItem(int pid, WhoSeleckted whoSelected, string ean);
         public delegate void DTotal(int totalItems, int lp);
         public delegate void DChangeSelected(int lp);
