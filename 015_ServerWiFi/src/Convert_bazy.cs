@@ -19,7 +19,7 @@ namespace ServerWiFi
         // Zrobienie kopi zapasowej przed konwersja bazy danych
         public bool MakeBackUp()
         {
-            string pathBak = "conver_bak_ver_" + NumerVersji + ".sdf";
+            string pathBak = Path.Combine(DB.GetDBDir(), "conver_bak_ver_" + NumerVersji + ".sdf");
 
             if (File.Exists(pathBak))
             {
@@ -29,7 +29,7 @@ namespace ServerWiFi
             {
                 // Returns false only when the copy did not appear on disk. An exception thrown by
                 // File.Copy is not caught here.
-                File.Copy("terminal_pc.sdf", pathBak, true);
+                File.Copy(DB.activeDBPath, pathBak, true);
                 if (!File.Exists(pathBak))
                 {
                     MessageBox.Show("Błąd kopiowania pliku terminal_pc.sdf -> " + pathBak, ServerWiFi.Properties.Resources.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);

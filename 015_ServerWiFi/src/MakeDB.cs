@@ -33,7 +33,7 @@ namespace ServerWiFi
             
             // Opening raldanex.db sets the static DB.raldanexConn, which SetKonfig and the import and
             // export steps all use. It has to come first.
-            if (!db.OpenDB(Application.StartupPath+"\\raldanex.db", out DB.raldanexConn)) return false;
+            if (!db.OpenDB(System.IO.Path.Combine(Application.StartupPath, "raldanex.db"), out DB.raldanexConn)) return false;
             db.CompresDB();
 
             if (!db.OpenDB(out DB.serverConn)) return false;
@@ -993,9 +993,7 @@ namespace ServerWiFi
         {
             NumRec = 0;
             NumBytes = 0;
-            // The buffer is fixed at 50000 bytes. At 93 bytes per record, including the contractor
-            // record, that is room for 537 records before BlockCopy throws.
-            byte[] Source = new byte[50000];
+            byte[] Source;
             byte[] strBytes = new byte[20];
 
             if (!db.OpenDB(out DB.serverConn)) return null;
@@ -1004,6 +1002,8 @@ namespace ServerWiFi
             DataTable dtBazy = db.GetDTFromDB("SELECT COUNT(produkty.pid) AS ile_poz, bazy.id_bazy_api, bazy.nazwa, bazy.id, bazy.wyslana, bazy.rodzaj FROM bazy INNER JOIN produkty ON bazy.id = produkty.id GROUP BY bazy.id_bazy_api, bazy.nazwa, bazy.id, bazy.wyslana, bazy.rodzaj", DB.serverConn);
 
             NumRec = dtBazy.Rows.Count;
+            // 93 bytes a record, the contractor record included
+            Source = new byte[(NumRec + 1) * 93];
 
             int ilePozycji = 0;
 

@@ -22,7 +22,7 @@ namespace ServerWiFi
         /// location. Starting the program from another folder changes where language files are
         /// looked for.
         /// </summary>
-        public static string XML_DIRECTORY = Directory.GetCurrentDirectory() + @"\languages";
+        public static string XML_DIRECTORY = Path.Combine(Directory.GetCurrentDirectory(), "languages");
         public const string DEFAULT_LANGUAGE = "pl";
         private const string PARAM_SERVER_LANGUAGE = "server_language";
         private const string XML_FILE_BEGINNING = "language_";
@@ -634,7 +634,7 @@ namespace ServerWiFi
                 // The path is "language_" plus the language plus ".xml" in the languages
                 // directory. A NotSupportedException from the path is silently ignored, and the
                 // file is then not written. Other IO errors propagate.
-                xDoc.Save(XML_DIRECTORY + @"\" + XML_FILE_BEGINNING + language + ".xml");
+                xDoc.Save(Path.Combine(XML_DIRECTORY, XML_FILE_BEGINNING + language + ".xml"));
             }
             catch (NotSupportedException)
             {

@@ -8,7 +8,7 @@ using System.Data;
 using System.Drawing;
 using ServerWiFi.Properties;
 using System.Net.Sockets;
-using CheckBoxComboBox;
+using Import_eksport;
 
 
 namespace ServerWiFi
@@ -254,8 +254,7 @@ namespace ServerWiFi
             if (dialog.FileName != "")
             {
                 Directory.SetCurrentDirectory(m_curent_directory);
-                // File.Copy does not overwrite, so choosing an existing file throws.
-                File.Copy(DB.GetDBDir() + "\\terminal_pc.sdf", dialog.FileName);
+                File.Copy(DB.activeDBPath, dialog.FileName, true);
             }
             Directory.SetCurrentDirectory(m_curent_directory);    
          }

@@ -22,7 +22,7 @@ namespace ServerWiFi
             TextDictionary.ReplaceControlText(label3, TextDictionary.GetText("stock"));
             TextDictionary.ReplaceControlText(this, TextDictionary.GetText("documents_import"));
         }
-        public suDokum(Subiekt su)
+        public suDokum(GM su)
         {
             InitializeComponent();
 

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using ServerWiFi;
+using ServerWiFi.Properties;
+
+namespace Import_eksport
+{
+    public enum typExport { kompletacje, dokumenty }
+
+    public enum ExtraFieldtype { produkt, kontrahent, dokument }
+
+    /// <summary>
+    /// Eksport dokumentów do plików programu magazynowego (kody.ok, nowe.ok, TXT, Excel XML)
+    /// </summary>
+    public static class IE
+    {
+        /// <summary>Kolumny eksportu TXT (comboKol1..8) i ich pola w poz_dok</summary>
+        public static readonly string[] Kolumny = { "brak", "kod", "nazwa", "ilość", "cena", "pole1", "pole2", "pole3", "symbol", "jm" };
+        static readonly string[] Pola = { "", "ean", "nazwa", "ilosc", "cena", "pole1", "pole2", "pole3", "symbol", "jm" };
+        public static readonly string[] Separatory = { "tabulator", "średnik", "przecinek" };
+        static readonly string[] ZnakiSeparatora = { "\t", ";", "," };
+
+        public static string PolishLetter(string s)
+        {
+            const string pl = "ąćęłńóśźżĄĆĘŁŃÓŚŹŻ", ascii = "acelnoszzACELNOSZZ";
+            StringBuilder sb = new StringBuilder(s);
+            for (int i = 0; i < sb.Length; i++)
+            {
+                int k = pl.IndexOf(sb[i]);
+                if (k >= 0) sb[i] = ascii[k];
+            }
+            return sb.ToString();
+        }
+
+        static string Ustaw(DB baza, string nazwa)
+        {
+            return baza.GetUstawStr(nazwa);
+        }
+
+        /// <summary>
+        /// Folder eksportu z ustawień; w trybie sterownika bieżący folder. Null: użytkownik zrezygnował.
+        /// </summary>
+        static string Folder(DB baza)
+        {
+            if (WiFiServer.Main != null && WiFiServer.Main.Driver) return Directory.GetCurrentDirectory();
+            if (Ustaw(baza, "radioButton5") == "True")
+            {
+                using (FolderBrowserDialog fb = new FolderBrowserDialog())
+                    return fb.ShowDialog() == DialogResult.OK ? fb.SelectedPath : null;
+            }
+            string folder = Ustaw(baza, "textBox12");
+            return Ustaw(baza, "radioButton6") == "True" && folder != "" ? folder : Directory.GetCurrentDirectory();
+        }
+
+        /// <summary>
+        /// Wiersze TXT pozycji dokumentów w kolumnach i z separatorem z ustawień (domyślnie: kod, ilość, tabulator)
+        /// </summary>
+        static List<string> Wiersze(DB baza, string where)
+        {
+            List<string> pola = new List<string>();
+            for (int k = 1; k <= 8; k++)
+            {
+                int i = Array.IndexOf(Kolumny, Ustaw(baza, "comboKol" + k));
+                if (i > 0) pola.Add(Pola[i]);
+            }
+            if (pola.Count == 0) pola.AddRange(new[] { "ean", "ilosc" });
+            int s = Array.IndexOf(Separatory, Ustaw(baza, "comboSep"));
+            string sep = ZnakiSeparatora[Math.Max(s, 0)];
+            DataTable dt = baza.GetDTFromDB("SELECT * FROM poz_dok WHERE " + where + " ORDER BY id, pid");
+            return dt.Rows.Cast<DataRow>().Select(r => string.Join(sep, pola.Select(p => Liczba(r[p])))).ToList();
+        }
+
+        static string Liczba(object o)
+        {
+            return o is decimal ? ((decimal)o).ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) : o.ToString();
+        }
+
+        static void Zapisz(string path, IEnumerable<string> lines)
+        {
+            File.WriteAllLines(path, lines, Encoding.GetEncoding(1250));
+        }
+
+        /// <summary>
+        /// Eksport dokumentu pid do kody.ok (nowe towary do nowe.ok) lub do arkusza Excel XML
+        /// </summary>
+        public static bool makeKody(string pid, bool auto)
+        {
+            DB baza = new DB();
+            if (!baza.OpenDB()) return false;
+            try
+            {
+                string folder = Folder(baza);
+                if (folder == null) return false;
+                string kody = Path.Combine(folder, "kody.ok");
+                if (File.Exists(kody))
+                {
+                    if (!auto) MessageBox.Show(TextDictionary.GetText("file_kody_ok_used_by_another_process"), Resources.Title);
+                    return false;
+                }
+                int id = Convert.ToInt32(pid);
+                bool noweTowary = Convert.ToInt32(baza.GetValueSQL("SELECT COUNT(pid) FROM produkty WHERE id <= 0")) > 0;
+                if (Ustaw(baza, "radioButton4") == "True")
+                {
+                    expXLS xls = new expXLS();
+                    xls.ExportDoc(Path.Combine(folder, "kody.xml"), new List<int> { id }, Ustaw(baza, "radioButton7") == "True" ? expXLS.TypeExp.OnlyItems : expXLS.TypeExp.HeaderFooter);
+                    if (noweTowary) xls.ExportNewArt(Path.Combine(folder, "nowe.xml"));
+                    return true;
+                }
+                Zapisz(kody, Wiersze(baza, "id = " + id));
+                if (noweTowary)
+                    Zapisz(Path.Combine(folder, "nowe.ok"), baza.GetDTFromDB("SELECT ean, nazwa, cena FROM produkty WHERE id <= 0 ORDER BY pid").Rows.Cast<DataRow>()
+                        .Select(r => r["ean"] + "\t" + r["nazwa"] + "\t" + Liczba(r["cena"])));
+                return true;
+            }
+            finally
+            {
+                baza.CloseDB();
+            }
+        }
+
+        /// <summary>
+        /// Eksport wszystkich kompletacji (lub dokumentów) do jednego pliku TXT;
+        /// true, gdy użytkownik chce usunąć wyeksportowane dokumenty
+        /// </summary>
+        public static bool ExportKody(typExport typ)
+        {
+            DB baza = new DB();
+            if (!baza.OpenDB()) return false;
+            string where = "id IN (SELECT pid FROM dokumenty WHERE kosz = 0 AND kompletacja = " + (typ == typExport.kompletacje ? 1 : 0) + ")";
+            List<string> wiersze = Wiersze(baza, where);
+            string folder = wiersze.Count == 0 ? null : Folder(baza);
+            baza.CloseDB();
+            if (wiersze.Count == 0)
+            {
+                MessageBox.Show(TextDictionary.GetText("lack_of_marked_documents"), Resources.Title);
+                return false;
+            }
+            if (folder == null) return false;
+            Zapisz(Path.Combine(folder, typ + ".txt"), wiersze);
+            return MessageBox.Show(TextDictionary.GetText("question_export_success_delete_documents"), Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+    }
+}

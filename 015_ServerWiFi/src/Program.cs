@@ -1,0 +1,30 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace ServerWiFi
+{
+    static class Program
+    {
+        /// <summary>
+        /// Dane demonstracyjne programu nexo (Nexo.cs)
+        /// </summary>
+        public static bool nexo;
+
+        [STAThread]
+        static void Main(string[] args)
+        {
+            // Jedna kopia serwera; sterownik (018_WiFiDriver) sprawdza ten mutex
+            bool nowy;
+            using (Mutex mutex = new Mutex(true, "WiFiSerwer_telnelix_soft", out nowy))
+            {
+                if (!nowy) return;
+                Application.EnableVisualStyles();
+                Convert_bazy convert = new Convert_bazy();
+                if (!convert.MakeBackUp() || !convert.ConverOldToNew()) return;
+                TextDictionary.ComplementXmlDictionaries();
+                Application.Run(new WiFiServer(false));
+            }
+        }
+    }
+}
