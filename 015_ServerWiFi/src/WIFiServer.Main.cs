@@ -272,7 +272,7 @@ namespace ServerWiFi
 
         private void zakonczToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (MessageBox.Show(TextDictionary.GetText("question_close_program") ?? "Zakończyć pracę serwera?", Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (MessageBox.Show(TextDictionary.GetText("question_end_app"), Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 CloseProgramWithoutAsk();
         }
 
@@ -368,7 +368,7 @@ namespace ServerWiFi
         private void btUsunBazy_Click(object sender, EventArgs e)
         {
             List<int> ids = (from DataGridViewRow r in dgBazy.Rows where Convert.ToBoolean(r.Cells["clCheckBazy"].Value) select Convert.ToInt32(r.Cells["id_baz"].Value)).ToList();
-            if (ids.Count == 0 || MessageBox.Show(TextDictionary.GetText("question_delete_marked_documents") ?? "Usunąć?", Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+            if (ids.Count == 0 || MessageBox.Show(TextDictionary.GetText("question_delete_marked_documents"), Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
             DB.db.OpenDB();
             foreach (int id in ids.Where(DelAllowed))
             {
@@ -445,7 +445,7 @@ namespace ServerWiFi
             List<int> pids = new List<int>();
             if (sender == null)
                 pids.AddRange(from DataGridViewRow r in dgHeaderKompl.Rows select Convert.ToInt32(r.Cells["dok_pid"].Value));
-            else if (dgDokum.CurrentRow != null && MessageBox.Show(TextDictionary.GetText("question_delete_marked_documents") ?? "Usunąć?", Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            else if (dgDokum.CurrentRow != null && MessageBox.Show(TextDictionary.GetText("question_delete_marked_documents"), Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 pids.Add(Convert.ToInt32(dgDokum.CurrentRow.Cells["clPidDok"].Value));
             Dokument dok = new Dokument(null, 0);
             foreach (int pid in pids) dok.usunDok(pid);
