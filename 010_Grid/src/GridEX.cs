@@ -459,9 +459,13 @@ namespace Grid
             // MouseDown1.
             if (rightClick) { return; }            
             def.Sound("klawisz.wav");
+            // A tap on a label of the row reaches here with the label as sender (under Mono
+            // labels raise Click too); the row is the ItemList that holds it.
+            Control row = sender as Control;
+            while (row != null && !(row is ItemList)) row = row.Parent;
             if (engine != null)
             {
-                int pos = (sender as ItemList).noItem;
+                int pos = (row as ItemList).noItem;
                 // Turns the tapped slot into a table position relative to the highlight, wrapped
                 // to the range 1..dbItems. For example, lp 5 with selected 1 and a tap on slot 3
                 // gives 7.
@@ -473,7 +477,7 @@ namespace Grid
             }
             else
             {
-                itemList.SelectedItem(sender as ItemList);
+                itemList.SelectedItem(row as ItemList);
             }
             if (DisableMenu != null)
                 DisableMenu();
