@@ -89,7 +89,8 @@ namespace raldanex
                 Stan(msBlad.Text, 0);
                 MessageBox.Show(msBlad.Text + "\n" + ex.Message);
             }
-            Close();
+            // Ends the modal dialog (a Close while it is being shown disposes it under Mono).
+            DialogResult = DialogResult.OK;
         }
 
         /// <summary>
@@ -116,10 +117,14 @@ namespace raldanex
             else
                 ids = db.raldanex.tmp_bazy.Where(r => r.rodzaj != 3).Select(r => r.id_server).ToArray();
 
+            // The kind the chosen list is taken as when the server knows none: picking orders
+            // from their list, else an article list.
+            int rodzaj = k.completing || rodzajDok == Komunikacja.RodzajDokumentu.KompletacjeWczytanie ? 3 : 1;
             foreach (int id in ids)
             {
                 Opcje.SaveOption("getData", "order");
                 Opcje.SaveOption(id, "getDataPid");
+                Opcje.SaveOption(rodzaj, "rodzaj");
                 Wymiana();
                 var dok = db.raldanex.dokumenty.Where(r => r.rodzaj == 3 && (id < 0 || (!r.IsNull("id_server") && r.id_server == id)));
                 if (dok.Any()) retPid = (int)dok.Max(r => r.pid);
