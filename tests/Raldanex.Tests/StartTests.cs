@@ -59,5 +59,40 @@ namespace Raldanex.Tests
             Assert.True(File.Exists(Path.Combine(dir, "raldanex.db")));
             Assert.Equal("Demo", caption.Trim());
         }
-    }
+    
+        static byte[] Rekord(int id, string nazwa, int ile, bool wyslana, int rodzaj)
+        {
+            return BitConverter.GetBytes(id).Concat(System.Text.Encoding.Unicode.GetBytes(nazwa.PadRight(40)))
+                .Concat(BitConverter.GetBytes(ile)).Concat(new[] { (byte)(wyslana ? 1 : 0) }).Concat(BitConverter.GetBytes(rodzaj)).ToArray();
+        }
+
+        /// <summary>
+        /// The server's list of article lists (93-byte records, or the single byte 1 for none)
+        /// fills tmp_bazy, which the transfer picker lists.
+        /// </summary>
+        [Fact]
+        public void ListOfArticleListsFillsTmpBazy()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "raldanex-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "raldanex.start"), Path.Combine(dir, "raldanex.start"));
+            var db = new Grid.DB(dir);
+            Assert.True(db.OpenDB());
+
+            byte[] odp = Rekord(5, "Baza główna", 120, true, 1).Concat(Rekord(0, "Kontrahenci", 2, false, 5)).ToArray();
+            Assert.Equal(2, WiFi.ZapiszBazy(odp));
+            var rows = db.GetDTFromDB("SELECT id_server, nazwa, ile_poz, pobrany, rodzaj FROM tmp_bazy ORDER BY pid").Rows;
+            Assert.Equal(new object[] { 5L, "Baza główna", 120L, true, 1L }, rows[0].ItemArray.Select(Norm));
+            Assert.Equal(new object[] { 0L, "Kontrahenci", 2L, false, 5L }, rows[1].ItemArray.Select(Norm));
+
+            Assert.Equal(0, WiFi.ZapiszBazy(new byte[] { 1 }));
+            Assert.Equal(0L, Convert.ToInt64(db.GetValueSQL("SELECT COUNT(*) FROM tmp_bazy")));
+            db.CloseDB();
+        }
+
+        static object Norm(object o)
+        {
+            return o is string || o is bool ? o : (object)Convert.ToInt64(o);
+        }
+}
 }

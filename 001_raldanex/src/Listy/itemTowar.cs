@@ -75,7 +75,7 @@ namespace raldanex.Listy
 			l.ForeColor = System.Drawing.Color.Black;
 			l.Location = new System.Drawing.Point(x, y);
 			l.Name = name;
-			l.Size = new System.Drawing.Size(w, bold ? 16 : 15);
+			l.Size = new System.Drawing.Size(w, bold ? 18 : 15);
 			l.Tag = tag;
 			l.Text = text;
 			this.Controls.Add(l);
@@ -107,7 +107,7 @@ namespace raldanex.Listy
 			this.dbcena.ForeColor = System.Drawing.Color.Black;
 			this.dbcena.Location = new System.Drawing.Point(177, 5);
 			this.dbcena.Name = "dbcena";
-			this.dbcena.Size = new System.Drawing.Size(60, 16);
+			this.dbcena.Size = new System.Drawing.Size(60, 18);
 			this.dbcena.Tag = "ttPrice";
 			this.dbcena.Text = "Cena";
 			this.dbcena.TextAlign = System.Drawing.ContentAlignment.TopCenter;
