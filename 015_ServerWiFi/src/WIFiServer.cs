@@ -382,6 +382,7 @@ namespace ServerWiFi
                         DB.db.SqlCmd("DELETE FROM dokumenty WHERE pid = " + pids[i]);
                         // Positions are linked to their document through poz_dok.id.
                         DB.db.SqlCmd("DELETE FROM poz_dok WHERE id = "+pids[i]);
+                        DB.db.SqlCmd("DELETE FROM opakowania WHERE pid_dok = " + pids[i]);
                         end.Add(i);
                     }
                 }
@@ -419,7 +420,7 @@ namespace ServerWiFi
             if (e != null)
                 wybor_dokumentu2(e.RowIndex);
             else
-                wybor_dokumentu(-1);
+                wybor_dokumentu2(-1);
         }
 
         private void tbKosz_Enter(object sender, EventArgs e)

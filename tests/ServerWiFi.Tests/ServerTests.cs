@@ -150,24 +150,33 @@ namespace ServerWiFi.Tests
         }
 
         [Fact]
-        public void RecycleBin_RestoresADocumentAndEmptyingDeletesItsPositionsAndPackaging()
+        public void RecycleBin_RestoresDeletesCheckedAndEmptiesWithPositionsAndPackaging()
         {
             WiFiServer main = Server.New();
             Server.Sql(Dokument + "UPDATE dokumenty SET kosz = 1;" +
                 "INSERT INTO dokumenty (nazwa, kompletacja, typ, kosz) VALUES ('WZ 2', 0, 'WZ', 1);" +
-                "INSERT INTO poz_dok (id, ean, ilosc) VALUES (2, '9', 1); INSERT INTO opakowania (ean, pid_dok) VALUES ('op', 2);");
+                "INSERT INTO poz_dok (id, ean, ilosc) VALUES (2, '9', 1); INSERT INTO opakowania (ean, pid_dok) VALUES ('op', 2);" +
+                "INSERT INTO dokumenty (nazwa, kompletacja, typ, kosz) VALUES ('WZ 3', 0, 'WZ', 1);" +
+                "INSERT INTO poz_dok (id, ean, ilosc) VALUES (3, '8', 1); INSERT INTO opakowania (ean, pid_dok) VALUES ('op', 3);");
             main.Show();
             DataGridView kosz = Server.Get<DataGridView>(main, "dgDokumentyKosz");
             Server.Call(main, "tbKosz_Enter", null, EventArgs.Empty);
-            Assert.Equal(2, kosz.RowCount);
+            Assert.Equal(3, kosz.RowCount);
             kosz.Rows[0].Selected = true;
             Server.Call(main, "btPrzywroc_Click", null, EventArgs.Empty);
             Assert.Equal(0, Server.Value("SELECT kosz FROM dokumenty WHERE pid = 1"));
-            Assert.Equal(1, kosz.RowCount);
+            Assert.Equal(2, kosz.RowCount);
 
-            Server.Boxes(DialogResult.Yes, () => Server.Call(main, "btOproznij_Click", null, EventArgs.Empty));
-            Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM dokumenty WHERE pid = 2"));
+            kosz["check2", 0].Value = "1";
+            Server.Boxes(DialogResult.Yes, () => Server.Call(main, "btUsunKosz_Click", null, EventArgs.Empty));
+            Assert.Equal(1, kosz.RowCount);
             Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM poz_dok WHERE id = 2"));
+            Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM opakowania WHERE pid_dok = 2"));
+
+            Server.Call(main, "tbKosz_Enter", null, EventArgs.Empty);
+            Server.Boxes(DialogResult.Yes, () => Server.Call(main, "btOproznij_Click", null, EventArgs.Empty));
+            Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM dokumenty WHERE pid = 3"));
+            Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM poz_dok WHERE id = 3"));
             Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM opakowania"));
             main.Close();
         }
