@@ -14,9 +14,10 @@ namespace ServerWiFi
         [STAThread]
         static void Main(string[] args)
         {
-            // Jedna kopia serwera; sterownik (018_WiFiDriver) sprawdza ten mutex
+            // Jedna kopia serwera (pod Mono nazwany mutex obowiązuje tylko w procesie,
+            // więc sprawdzenie sterownika 018_WiFiDriver i tak go nie widzi)
             bool nowy;
-            using (Mutex mutex = new Mutex(true, "WiFiSerwer_telnelix_soft", out nowy))
+            using (Mutex mutex = new Mutex(true, "WiFiSerwer", out nowy))
             {
                 if (!nowy) return;
                 Application.EnableVisualStyles();
