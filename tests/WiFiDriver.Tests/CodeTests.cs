@@ -1,9 +1,11 @@
 using System;
+using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
-using WiFiDriver;
+using ServerWiFi;
 using Xunit;
 
 namespace WiFiDriver.Tests
@@ -13,17 +15,18 @@ namespace WiFiDriver.Tests
     public class CodeTests : IDisposable
     {
         static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
-        static DialogResult answer = DialogResult.Yes;
         readonly string before = Directory.GetCurrentDirectory();
         readonly string dir = Path.Combine(Path.GetTempPath(), "wifidriver-" + Guid.NewGuid().ToString("N"));
 
         static CodeTests()
         {
-            // Every message box the driver shows is answered at once.
+            // Every message box the driver shows is answered "Yes" at once; in the server's window
+            // the user sends the chosen document.
             Application.Idle += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                    f.DialogResult = answer;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+                    if (f is WiFiServer) ((Button)typeof(WiFiServer).GetField("btWyslijKompl", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                    else f.DialogResult = DialogResult.Yes;
             };
         }
 
@@ -97,6 +100,29 @@ namespace WiFiDriver.Tests
             Assert.False(File.Exists("kody.ok"));   // "Yes": the document is taken, the server's file goes
         }
 
+        [Fact]
+        public void WithoutKodyOkTheServersWindowSendsTheChosenDocumentAndDeletesIt()
+        {
+            DB.activeDBPath = Path.Combine(dir, "terminal_pc.sdf");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "terminal_pc.sdf"), DB.activeDBPath);
+            DB.db = new DB();
+            // The server upgrades the shipped database at its start (Convert_bazy is internal to it).
+            object convert = Activator.CreateInstance(typeof(DB).Assembly.GetType("ServerWiFi.Convert_bazy"));
+            Assert.True((bool)convert.GetType().GetMethod("ConverOldToNew").Invoke(convert, null));
+            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + DB.activeDBPath))
+            using (SQLiteCommand cmd = new SQLiteCommand("INSERT INTO dokumenty (nazwa, kompletacja, typ, kosz) VALUES ('PZ 1', 0, 'PZ', 0);" +
+                "INSERT INTO poz_dok (id, ean, nazwa, ilosc, ilosc_gm) VALUES (1, '5901234123457', 'Mąka', 4, 4)", c))
+            {
+                c.Open();
+                cmd.ExecuteNonQuery();
+                Assert.Equal(0, new Code(new[] { "/i" }).ErrLevel);
+                cmd.CommandText = "SELECT kosz FROM dokumenty";
+                Assert.Equal(1L, Convert.ToInt64(cmd.ExecuteScalar()));   // "Yes": UsunDokum put it in the bin
+            }
+            Assert.Equal(new[] { "5901234123457\t4" }, File.ReadAllLines("kody.txt"));
+            Assert.False(File.Exists("kody.ok"));
+        }
+
         // The mode comes from the program's own folder, so this runs the built program from a
         // DCOLL folder, on a display of its own where Enter answers each message box.
         [Fact]
@@ -120,11 +146,14 @@ namespace WiFiDriver.Tests
 
         void Run(string args)
         {
-            ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a bash -c 'mono DCOLL/WiFiDriver.exe " + args +
-                " & while kill -0 $! 2>/dev/null; do sleep 1; xdotool key Return; done'")
+            ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a -n " + new Random().Next(200, 2000) + " bash -c 'mono DCOLL/WiFiDriver.exe " + args +
+                " & while kill -0 $! 2>/dev/null; do sleep 1; xdotool key Return; done; wait $!'")
             { WorkingDirectory = dir, UseShellExecute = false };
             using (Process run = Process.Start(start))
+            {
                 Assert.True(run.WaitForExit(60000));
+                Assert.Equal(0, run.ExitCode);
+            }
         }
     }
 }
