@@ -13,7 +13,7 @@ namespace WiFiDriver
             // The server holds a named mutex of this name; if this process can acquire it within
             // 100 ms, the server is not running. The user is only warned and the driver carries on
             // either way.
-            Mutex mutex = new Mutex(true, "WiFiSerwer_telnelix_soft");
+            Mutex mutex = new Mutex(true, "WiFiSerwer");
             if (mutex.WaitOne(100) == true)
             {
                 mutex.Close(); // To gdy Sterownik zostanie uruchomiony niezależnie od Serwera              
