@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlServerCe;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -143,6 +145,86 @@ namespace Import_eksport
             if (folder == null) return false;
             Zapisz(Path.Combine(folder, typ + ".txt"), wiersze);
             return MessageBox.Show(TextDictionary.GetText("question_export_success_delete_documents"), Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// Przejęcie plików sterownika z folderu importu TXT (ustawienia): produkty.ok (lub plik z ustawień)
+        /// staje się listą towarów nazwaną jak plik (bazy rodzaj 1, poprzednia lista o tej nazwie jest zastępowana)
+        /// z kodami dodatkowymi z wielokod.ok, kontrahenci.ok zastępuje kontrahentów. Przejęte pliki są usuwane,
+        /// by sterownik mógł eksportować ponownie. True: coś wczytano.
+        /// </summary>
+        public static bool ImportOk()
+        {
+            DB baza = new DB();
+            SqlCeConnection conn;
+            if (!baza.OpenDB(out conn)) return false;
+            try
+            {
+                string folder = Ustaw(baza, "tbImportPath"), plik = Ustaw(baza, "tbImportFile");
+                if (Ustaw(baza, "rbImportTxt") != "True" || !Directory.Exists(folder)) return false;
+                string produkty = Path.Combine(folder, plik == "" ? "produkty.ok" : plik), wielokod = Path.Combine(folder, "wielokod.ok"), kontrahenci = Path.Combine(folder, "kontrahenci.ok");
+                if (!File.Exists(produkty) && !File.Exists(kontrahenci)) return false;
+                char sep = ZnakiSeparatora[Math.Max(Array.IndexOf(Separatory, Ustaw(baza, "cbImportSeparator")), 0)][0];
+                // kolumny ean, nazwa, ilość, cena, pole1-3: "kolumna - N", "brak"; bez ustawienia jak plik sterownika
+                int[] k = new[] { "Ean", "Nazwa", "Ilosc", "Cena", "Pole1", "Pole2", "Pole3" }.Select(n => Ustaw(baza, "cbImport" + n))
+                    .Select((s, i) => s == "" ? (i < 4 ? i : -1) : s.StartsWith("kolumna") ? s[s.Length - 1] - '1' : -1).ToArray();
+                using (SqlCeTransaction tr = conn.BeginTransaction())
+                using (SqlCeCommand cmd = new SqlCeCommand("", conn))
+                {
+                    if (File.Exists(kontrahenci))
+                    {
+                        Sql(cmd, "DELETE FROM kontrahenci");
+                        foreach (string[] w in Czytaj(kontrahenci, sep)) Sql(cmd, "INSERT INTO kontrahenci (nazwa, nip) VALUES (@p0, @p1)", Pole(w, 0), Pole(w, 1));
+                    }
+                    if (File.Exists(produkty))
+                    {
+                        string nazwa = Path.GetFileNameWithoutExtension(produkty);
+                        Sql(cmd, "DELETE FROM produkty WHERE id IN (SELECT id FROM bazy WHERE nazwa = @p0 AND rodzaj = 1)", nazwa);
+                        Sql(cmd, "DELETE FROM wielo_kody WHERE id IN (SELECT id FROM bazy WHERE nazwa = @p0 AND rodzaj = 1)", nazwa);
+                        Sql(cmd, "DELETE FROM bazy WHERE nazwa = @p0 AND rodzaj = 1", nazwa);
+                        Sql(cmd, "INSERT INTO bazy (nazwa, rodzaj, status, wyslana) VALUES (@p0, 1, 0, 0)", nazwa);
+                        int id = Convert.ToInt32(baza.GetValueSQL("SELECT @@identity FROM bazy", conn));
+                        foreach (string[] w in Czytaj(produkty, sep))
+                            Sql(cmd, "INSERT INTO produkty (id, ean, nazwa, ilosc, cena, pole1, pole2, pole3) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
+                                id, Pole(w, k[0]), Pole(w, k[1]), Dziesietna(Pole(w, k[2])), Dziesietna(Pole(w, k[3])), Pole(w, k[4]), Pole(w, k[5]), Pole(w, k[6]));
+                        if (File.Exists(wielokod))
+                            foreach (string[] w in Czytaj(wielokod, sep)) Sql(cmd, "INSERT INTO wielo_kody (ean, ean_dod, id) VALUES (@p0, @p1, @p2)", Pole(w, 0), Pole(w, 1), id);
+                    }
+                    tr.Commit();
+                }
+                File.Delete(kontrahenci);
+                if (File.Exists(produkty)) File.Delete(wielokod);
+                File.Delete(produkty);
+                return true;
+            }
+            finally
+            {
+                baza.CloseDB();
+            }
+        }
+
+        static IEnumerable<string[]> Czytaj(string path, char sep)
+        {
+            return File.ReadAllLines(path, Encoding.GetEncoding(1250)).Where(l => l.Trim() != "").Select(l => l.Split(sep)).ToList();
+        }
+
+        static string Pole(string[] w, int i)
+        {
+            return i >= 0 && i < w.Length ? w[i].Trim() : "";
+        }
+
+        static decimal Dziesietna(string s)
+        {
+            decimal d;
+            return decimal.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : 0;
+        }
+
+        static void Sql(SqlCeCommand cmd, string sql, params object[] p)
+        {
+            cmd.CommandText = sql;
+            cmd.Parameters.Clear();
+            for (int i = 0; i < p.Length; i++) cmd.Parameters.AddWithValue("@p" + i, p[i]);
+            cmd.ExecuteNonQuery();
         }
     }
 }
