@@ -76,6 +76,8 @@ namespace raldanex
             row.wartosc = value ?? "";
             row.typ = "toServer";
             DB.db.konfig.Update(row);
+            // A new row keeps the dataset's negative pid; it is read back as the database numbered it.
+            if (row.pid < 0) DB.db.konfig.Fill(konfig);
         }
 
         public static void SaveOption(bool value, string name)

@@ -201,6 +201,7 @@ namespace raldanex
 
         public static void ScaleUp(bool main, Form form)
         {
+            form.StartPosition = FormStartPosition.Manual;
             ScaleUp(main, form, form);
         }
 

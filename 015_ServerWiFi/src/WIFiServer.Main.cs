@@ -37,7 +37,7 @@ namespace ServerWiFi
         public string OptimaXmlDir = "";
         public StreamWriter SWLog;
         public string m_curent_directory;
-        public const int DomyslnyPort = 5000, DomyslnyTimeout = 30;
+        public const int DomyslnyPort = 8080, DomyslnyTimeout = 50;
 
         int lastState;
         bool zamknij;
