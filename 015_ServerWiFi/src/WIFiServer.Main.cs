@@ -236,6 +236,7 @@ namespace ServerWiFi
         #region Okno
         private void timer1_Tick(object sender, EventArgs e)
         {
+            if (!tranmisja && IE.ImportOk()) Log("Wczytano pliki sterownika z folderu importu");
             if (lastState == StateOfThread) return;
             lastState = StateOfThread;
             lbStatus.Text = Msg;
