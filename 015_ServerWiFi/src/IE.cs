@@ -163,7 +163,9 @@ namespace Import_eksport
                 string folder = Ustaw(baza, "tbImportPath"), plik = Ustaw(baza, "tbImportFile");
                 if (Ustaw(baza, "rbImportTxt") != "True" || !Directory.Exists(folder)) return false;
                 string produkty = Path.Combine(folder, plik == "" ? "produkty.ok" : plik), wielokod = Path.Combine(folder, "wielokod.ok"), kontrahenci = Path.Combine(folder, "kontrahenci.ok");
-                if (!File.Exists(produkty) && !File.Exists(kontrahenci)) return false;
+                // pliki obecne teraz: sterownik może dopisać następne w trakcie wczytywania
+                bool sąKontrahenci = File.Exists(kontrahenci), sąProdukty = File.Exists(produkty);
+                if (!sąProdukty && !sąKontrahenci) return false;
                 char sep = ZnakiSeparatora[Math.Max(Array.IndexOf(Separatory, Ustaw(baza, "cbImportSeparator")), 0)][0];
                 // kolumny ean, nazwa, ilość, cena, pole1-3: "kolumna - N", "brak"; bez ustawienia jak plik sterownika
                 int[] k = new[] { "Ean", "Nazwa", "Ilosc", "Cena", "Pole1", "Pole2", "Pole3" }.Select(n => Ustaw(baza, "cbImport" + n))
@@ -171,12 +173,12 @@ namespace Import_eksport
                 using (SqlCeTransaction tr = conn.BeginTransaction())
                 using (SqlCeCommand cmd = new SqlCeCommand("", conn))
                 {
-                    if (File.Exists(kontrahenci))
+                    if (sąKontrahenci)
                     {
                         Sql(cmd, "DELETE FROM kontrahenci");
                         foreach (string[] w in Czytaj(kontrahenci, sep)) Sql(cmd, "INSERT INTO kontrahenci (nazwa, nip) VALUES (@p0, @p1)", Pole(w, 0), Pole(w, 1));
                     }
-                    if (File.Exists(produkty))
+                    if (sąProdukty)
                     {
                         string nazwa = Path.GetFileNameWithoutExtension(produkty);
                         Sql(cmd, "DELETE FROM produkty WHERE id IN (SELECT id FROM bazy WHERE nazwa = @p0 AND rodzaj = 1)", nazwa);
@@ -192,9 +194,9 @@ namespace Import_eksport
                     }
                     tr.Commit();
                 }
-                File.Delete(kontrahenci);
-                if (File.Exists(produkty)) File.Delete(wielokod);
-                File.Delete(produkty);
+                if (sąKontrahenci) File.Delete(kontrahenci);
+                if (sąProdukty) File.Delete(wielokod);
+                if (sąProdukty) File.Delete(produkty);
                 return true;
             }
             finally
