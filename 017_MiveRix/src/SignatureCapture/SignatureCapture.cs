@@ -655,7 +655,7 @@ namespace SignatureCapture
 			try
 			{
 				// verify the settings exm file exists
-				string executingAssembly = Assembly.GetExecutingAssembly().Location;
+				string executingAssembly = new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath;
 				string assemblyPath = Path.GetDirectoryName(executingAssembly);
 
 				string assemblyName = Assembly.GetExecutingAssembly().GetName().Name + ".exe.config.exm";
