@@ -91,6 +91,9 @@ namespace raldanex
             // Toggled before base.OnClick, so Click handlers see the new state through
             // GetCheckBoxState.
             if (CheckBoxIcon) SetCheckBox(!checkedBox);
+            // A handler may wait in a loop of its own (a module screen): the pointer is let go
+            // first, so that the screen it opens gets the taps.
+            Capture = false;
 			base.OnClick(e);
 		}
 
