@@ -2303,7 +2303,7 @@ namespace ServerWiFi
 
             string osKtoreDoDoc = ust.z_ustawien("subiekt_ceny");
             string osKtoreDleKogoDoDoc = ust.z_ustawien("subiekt_magazyny_docelowy");
-            DataTable dataT = baza.GetDTFromDB("SELECT pid FROM dokumenty WHERE kosz = 0", DB.serverConn);
+            DataTable dataT = baza.GetDTFromDB("SELECT pid FROM dokumenty WHERE kosz = 0", conn);
 
             for (int i = 0; i < dataT.Rows.Count; i++)
             {
@@ -2321,7 +2321,6 @@ namespace ServerWiFi
                 // Type 101 (RW+PW) and -25 (inventory) are handled elsewhere and skipped here.
                 if (idType == 101 || idType == -25)//w Subiekcie - zmiany lub inwentaryzacja
                 {
-                    baza.CloseDB();
                     continue;
                 }
                 // magazyn z ktorego jest dokument

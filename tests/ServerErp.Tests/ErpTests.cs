@@ -1,0 +1,231 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Windows.Forms;
+using ServerWiFi;
+using ServerWiFi.Tests;
+using Xunit;
+
+namespace ServerErp.Tests
+{
+    /// <summary>ERP stand-in databases made from their stand-in's schema file with rows of the test;
+    /// the server's database and message boxes through the server tests' helper.</summary>
+    static class Erp
+    {
+        public static string NewErp(string name, string schema, string rows)
+        {
+            string path = Path.Combine(Server.Dir, name + ".db");
+            if (File.Exists(path)) File.Delete(path);
+            Server.Sql(path, File.ReadAllText(Path.Combine(Server.Dir, schema)) + rows);
+            return path;
+        }
+
+        public static double Number(string file, string sql) { return Convert.ToDouble(Server.Value(file, sql)); }
+        public static double Number(string sql) { return Number(DB.activeDBPath, sql); }
+    }
+
+    [Collection("server")]
+    public class SubiektTests
+    {
+        const string Rows = @"
+INSERT INTO pd_Uzytkownik (uz_Id, uz_Nazwisko, uz_Imie, uz_IdMagazynu, uz_Haslo) VALUES (1, 'Kowalski', 'Jan', 0, 'tajne');
+INSERT INTO sl_Magazyn VALUES (1, 'MAG', 'Magazyn', 1);
+INSERT INTO sl_Magazyn VALUES (2, 'SKL', 'Sklep', 0);
+INSERT INTO tw__Towar (tw_Id, tw_Symbol, tw_Nazwa, tw_PodstKodKresk) VALUES (1, 'MLEKO', 'Mleko 1l', '5900000000011');
+INSERT INTO tw__Towar (tw_Id, tw_Symbol, tw_Nazwa, tw_PodstKodKresk) VALUES (2, 'CHLEB', 'Chleb', '5900000000028');
+INSERT INTO tw_Cena (tc_IdTowar, tc_CenaNetto0, tc_CenaBrutto1, tc_CenaNetto2) VALUES (1, 2.5, 3.2, 2.4);
+INSERT INTO tw_Cena (tc_IdTowar, tc_CenaNetto0, tc_CenaBrutto1, tc_CenaNetto2) VALUES (2, 3.0, 4.1, 2.9);
+INSERT INTO tw_Stan VALUES (1, 1, 10, 0);
+INSERT INTO tw_Stan VALUES (2, 1, 5, 0);
+INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);";
+
+        string erp;
+
+        SubiektNv2 LoggedIn()
+        {
+            Server.New();
+            erp = Erp.NewErp("subiekt", "InsERT.schema.sql", Rows);
+            SubiektNv2 gm = new SubiektNv2();
+            Assert.True(gm.Login("127.0.0.1", "subiekt", "Jan Kowalski", "tajne", "sa", "", "false", 1));
+            DB.db.OpenDB();
+            gm.SendType(DB.db);
+            return gm;
+        }
+
+        /// <summary>A handheld document as MakeDB stores it: dokumenty with its poz_dok rows.</summary>
+        static int HandheldDocument(string typ, bool kompletacja, string nazwa, params string[] eanQty)
+        {
+            Server.Sql("INSERT INTO dokumenty (nazwa, nazwa_terminal, typ, kompletacja, id_mag, kosz) VALUES ('" + nazwa + "', 'T1', '" + typ + "', " + (kompletacja ? 1 : 0) + ", 1, 0)");
+            int pid = (int)Server.Value("SELECT max(pid) FROM dokumenty");
+            for (int i = 0; i < eanQty.Length; i += 2)
+                Server.Sql("INSERT INTO poz_dok (id, ean, ilosc, nazwa, symbol) VALUES (" + pid + ", '" + eanQty[i] + "', " + eanQty[i + 1] + ", '', '')");
+            return pid;
+        }
+
+        static int TypeId(string typ) { return (int)Server.Value("SELECT id FROM typy WHERE typ = '" + typ + "'"); }
+
+        [Fact]
+        public void Login_TakesTheOperatorsPasswordOnly()
+        {
+            LoggedIn();
+            Assert.False(new SubiektNv2().Login("127.0.0.1", "subiekt", "Jan Kowalski", "zle", "sa", "", "false", 1));
+            Assert.False(new SubiektNv2().Login("127.0.0.1", "brak", "Jan Kowalski", "tajne", "sa", "", "false", 1));
+        }
+
+        [Fact]
+        public void SendArticle_CopiesTheErpArticlesWithStockAndPriceIntoTheList()
+        {
+            SubiektNv2 gm = LoggedIn();
+            Server.Sql("INSERT INTO bazy (id, nazwa, status) VALUES (1, 'Subiekt', 1); INSERT INTO konfig_bazy (nr_bazy, zrodlo, stany_ujemne, stany_zerowe, stany_dodatnie, cena, baza_gm, pole1, pole2, pole3) VALUES (1, 0, 1, 1, 1, 1, 'subiekt', 0, 0, 0); INSERT INTO konfig_magazyny VALUES (1, 1);");
+            Assert.Equal(2, gm.CountRecordInGM(1));
+            Assert.True(gm.SendArticle(1));
+            Assert.Equal(10.0, Erp.Number("SELECT ilosc FROM produkty WHERE id = 1 AND ean = '5900000000011'"));
+            Assert.Equal(4.1, Erp.Number("SELECT cena FROM produkty WHERE id = 1 AND symbol = 'CHLEB'"));
+        }
+
+        [Fact]
+        public void MakeDokument_ReceiptBecomesAnErpDocumentWithItsPositionsAndStock()
+        {
+            SubiektNv2 gm = LoggedIn();
+            int pid = HandheldDocument("PZ", false, "PZ z kolektora", "5900000000011", "3", "5900000000028", "2.5");
+            int id = gm.MakeDokument(TypeId("PZ"), 1, 0, 0, pid, true, false, 7, true, "T1");
+            Assert.True(id > -1);
+            Assert.Equal(10, Server.Value(erp, "SELECT dok_Typ FROM dok__Dokument WHERE dok_Id = " + id));
+            Assert.Equal(7, Server.Value(erp, "SELECT dok_PlatnikId FROM dok__Dokument WHERE dok_Id = " + id));
+            Assert.Equal(2.5, Erp.Number(erp, "SELECT ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = " + id + " AND ob_TowId = 2"));
+            Assert.Equal(13.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 1 AND st_MagId = 1"));
+        }
+
+        [Fact]
+        public void MakeDokument_StockTakingSetsTheCountedStock()
+        {
+            SubiektNv2 gm = LoggedIn();
+            int pid = HandheldDocument("IW", false, "Inwentaryzacja", "5900000000011", "4");
+            Assert.True(gm.MakeDokument(TypeId("IW"), 1, 0, 0, pid, true, false, 0, true, "T1") > -1);
+            Assert.Equal(4.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 1 AND st_MagId = 1"));
+            Assert.Equal(29, Server.Value(erp, "SELECT dok_Typ FROM dok__Dokument"));
+        }
+
+        [Fact]
+        public void MakeDok_PriceLevel_NetNumbersGiveTheLevelAndTheContractorsLevelWins()
+        {
+            SubiektNv2 gm = LoggedIn();
+            int pid = HandheldDocument("WZ", false, "WZ", "5900000000011", "1");
+            int bez = gm.MakeDokument(TypeId("WZ"), 1, 0, 12, pid, true, false, 0, true, "T1");
+            int zKontrahentem = gm.MakeDokument(TypeId("WZ"), 1, 0, 12, pid, true, false, 7, true, "T1");
+            Assert.Equal(2, Server.Value(erp, "SELECT dok_PoziomCenyId FROM dok__Dokument WHERE dok_Id = " + bez));
+            Assert.Equal(3, Server.Value(erp, "SELECT dok_PoziomCenyId FROM dok__Dokument WHERE dok_Id = " + zKontrahentem));
+        }
+
+        [Fact]
+        public void MakeAutoDokuments_PostsTheServersDocumentsAndRemovesThem()
+        {
+            SubiektNv2 gm = LoggedIn();
+            int inw = HandheldDocument("IW", false, "Inwentaryzacja", "5900000000011", "1");
+            int pid = HandheldDocument("PW", false, "PW z kolektora", "5900000000028", "6");
+            Server.Boxes(DialogResult.OK, () => gm.MakeAutoDokuments(0));
+            Assert.Equal(11.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 2 AND st_MagId = 1"));
+            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + pid));
+            Assert.Equal(0, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + inw));
+        }
+
+        [Fact]
+        public void ShowDocs_TakesTheErpsDocumentsAsPickingOrders()
+        {
+            SubiektNv2 gm = LoggedIn();
+            int pid = HandheldDocument("ZK", false, "ZK", "5900000000011", "2");
+            int id = gm.MakeDokument(TypeId("ZK"), 1, 0, 0, pid, true, false, 7, true, "T1");
+            string numer = (string)Server.Value(erp, "SELECT dok_NrPelny FROM dok__Dokument WHERE dok_Id = " + id);
+            bool ok = false;
+            Server.Boxes(DialogResult.OK, () => ok = gm.ShowDocs(true, false, false, -8, 1));
+            Assert.True(ok);
+            Assert.Equal(5, Server.Value("SELECT rodzaj FROM bazy WHERE nazwa = '" + numer + "'"));
+            Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = '" + numer + "' AND ean = '5900000000011'"));
+        }
+    }
+
+    [Collection("server")]
+    public class NexoTests
+    {
+        const string Rows = @"
+INSERT INTO Uzytkownicy (Id, Nazwa, Login, Haslo, Osoba_Id) VALUES (1, 'Jan Kowalski', 'jan', 'tajne', 1);
+INSERT INTO Magazyny VALUES (1, 'MAG', 'Magazyn');
+INSERT INTO Podmioty VALUES (5, 'ABC', '1234567890');
+INSERT INTO PoziomyCen VALUES (1, 'Detaliczna');
+INSERT INTO Cenniki VALUES (3, 1);
+INSERT INTO JednostkiMiar VALUES (1, 'szt.');
+INSERT INTO Asortymenty (Id, Symbol, Nazwa, CenaEwidencyjna) VALUES (1, 'MLEKO', 'Mleko 1l', 2.5);
+INSERT INTO JednostkiMiarAsortymentow VALUES (11, 1, 1, 1);
+INSERT INTO KodyKreskowe VALUES (1, '5900000000011', 11);
+INSERT INTO PozycjeCennika VALUES (1, 3, 1, 2.6, 3.2);
+INSERT INTO StanyMagazynowe (Asortyment_Id, Magazyn_Id, IloscDostepna) VALUES (1, 1, 10);";
+
+        static string erp;
+
+        static NexoGM gm;
+
+        /// <summary>One NexoGM, as in the server: it keeps its log file open.</summary>
+        static NexoGM LoggedIn()
+        {
+            Server.New();
+            if (gm == null)
+            {
+                erp = Erp.NewErp("nexo", "InsERT.Moria.schema.sql", Rows);
+                Environment.SetEnvironmentVariable("NEXO_PODMIOT", erp);
+                gm = new NexoGM();
+            }
+            Assert.True(gm.Login("", "", "jan", "tajne", "", "", "false", 1));
+            DB.db.OpenDB();
+            gm.SendType(DB.db);
+            return gm;
+        }
+
+        [Fact]
+        public void SendArticle_CopiesTheErpArticlesWithPriceListPriceIntoTheList()
+        {
+            NexoGM gm = LoggedIn();
+            Server.Sql("INSERT INTO bazy (id, nazwa, status) VALUES (1, 'nexo', 1); INSERT INTO konfig_bazy (nr_bazy, zrodlo, stany_ujemne, stany_zerowe, stany_dodatnie, cena, baza_gm, pole1, pole2, pole3) VALUES (1, 1, 1, 1, 1, 2000003, '', 0, 0, 0);");
+            Assert.Equal(1, gm.CountRecordInGM(1));
+            Assert.True(gm.SendArticle(1));
+            Assert.Equal(3.2, Erp.Number("SELECT cena FROM produkty WHERE id = 1 AND ean = '5900000000011'"));
+        }
+
+        [Fact]
+        public void MakeAutoDokuments_TurnsAReceiptIntoAnErpReceipt()
+        {
+            NexoGM gm = LoggedIn();
+            Server.Sql("INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('ABC', '', 5); INSERT INTO dokumenty (nazwa, typ, kompletacja, id_mag, id_kontrah, kosz) VALUES ('PZ', 'PZ', 0, 1, 5, 0);");
+            int pid = (int)Server.Value("SELECT max(pid) FROM dokumenty");
+            Server.Sql("INSERT INTO poz_dok (id, ean, ilosc, symbol) VALUES (" + pid + ", '5900000000011', 4, 'MLEKO')");
+            gm.MakeAutoDokuments(0);
+            Assert.Equal(4.0, Erp.Number(erp, "SELECT Ilosc FROM PozycjeDokumentu INNER JOIN Dokumenty ON Dokumenty.Id = Dokument_Id WHERE Symbol = 'PZ' AND Podmiot_Id = 5"));
+            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + pid));
+        }
+    }
+
+    [Collection("server")]
+    public class OptimaTests
+    {
+        [Fact]
+        public void XmlImport_TakesADocumentFromTheFolderAsAList()
+        {
+            Server.New();
+            Erp.NewErp("optima", "MelnoRio.schema.sql", @"
+INSERT INTO Operatorzy VALUES ('ADMIN', 'tajne');
+INSERT INTO Kontrahenci VALUES (9, 'ABC', 'ABC sp. z o.o.', '');
+INSERT INTO Towary (Twr_TwrId, Twr_Kod, Twr_Nazwa, Twr_EAN) VALUES (1, 'MLEKO', 'Mleko 1l', '5900000000011');
+INSERT INTO TwrZasoby VALUES (1, 1, 7);");
+            Assert.False(Optima.Zaloguj("ADMIN", "zle", "optima"));
+            Assert.True(Optima.Zaloguj("ADMIN", "tajne", "optima"));
+            string dir = Path.Combine(Path.GetTempPath(), "optima_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "fa.xml"), "<ROOT><DOKUMENT><NUMER_PELNY>FA/1/2026</NUMER_PELNY><ODBIORCA><KOD>ABC</KOD></ODBIORCA><POZYCJE><POZYCJA><KOD>MLEKO</KOD><NAZWA>Mleko 1l</NAZWA><EAN>5900000000011</EAN><PO_RABACIE_WAL_DOKUMENTU>3.20</PO_RABACIE_WAL_DOKUMENTU><ILOSC>2</ILOSC></POZYCJA></POZYCJE></DOKUMENT></ROOT>");
+            WiFiServer.Main.OptimaXmlDir = dir;
+            for (int i = 0; i < 3; i++) OptimaXmlImport.ImportDokument();
+            Assert.False(File.Exists(Path.Combine(dir, "fa.xml")));
+            Assert.Equal(9, Server.Value("SELECT id_kontrah FROM bazy WHERE nazwa = 'FA/1/2026'"));
+            Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = 'FA/1/2026' AND ean = '5900000000011'"));
+            Assert.Equal("7", Server.Value("SELECT pole3 FROM produkty WHERE ean = '5900000000011'"));
+        }
+    }
+}
