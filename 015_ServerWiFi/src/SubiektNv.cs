@@ -1324,7 +1324,7 @@ namespace ServerWiFi {
             // A missing template, or one made for another ERP database than the one logged in,
             // gives an empty query. Callers treat that as "nothing to export".
             if (dr == null) return "";
-            if ((string)dr["baza_gm"] != nazwaBazy) return "";
+            if (dr["baza_gm"] as string != nazwaBazy) return "";
             // noCeny in 0..19 overrides the configured price level. -1 means use konfig_bazy.cena.
             // Either way the column is "tc_CenaNetto"/"tc_CenaBrutto" followed by the number.
             if (noCeny >= 0 && noCeny < 20) {

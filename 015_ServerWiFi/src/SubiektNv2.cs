@@ -257,7 +257,7 @@ namespace ServerWiFi
             }
             if (dr == null)
                 return "";
-            if ((string)dr["baza_gm"] != nazwaBazy)
+            if (dr["baza_gm"] as string != nazwaBazy)
                 return "";
 
             //nr ceny

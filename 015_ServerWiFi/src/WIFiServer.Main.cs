@@ -53,6 +53,15 @@ namespace ServerWiFi
             Icon = notifyIcon1.Icon = Resources.ikona;
             Text = Resources.Title;
             z_ustawien();
+            // Program magazynowy z ustawień (gm): Optima albo adapter GM o tej nazwie
+            switch (z_ustawien("gm"))
+            {
+                case "Optima": optima = true; break;
+                case "Navireo": gm = new SubiektNv2(); break;
+                case "Subiekt Nv": gm = new SubiektNv(); break;
+                case "Subiekt nexo": gm = new NexoGM(); break;
+            }
+            subiekt = gm != null;
             if (Driver)
             {
                 tabControl1.SelectedTab = tpKompl;
@@ -65,6 +74,7 @@ namespace ServerWiFi
             odswiez_bazy();
             odswiez_nowe();
             if (z_ustawien("serwerWlaczony") != "False") StartServer();
+            new Thread(OptimaXmlImport.StartXMLImport) { IsBackground = true }.Start();
             timer1.Enabled = true;
             timer5.Enabled = true;
         }

@@ -78,6 +78,8 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             SubiektNv2 gm = LoggedIn();
             Server.Sql("INSERT INTO bazy (id, nazwa, status) VALUES (1, 'Subiekt', 1); INSERT INTO konfig_bazy (nr_bazy, zrodlo, stany_ujemne, stany_zerowe, stany_dodatnie, cena, baza_gm, pole1, pole2, pole3) VALUES (1, 0, 1, 1, 1, 1, 'subiekt', 0, 0, 0); INSERT INTO konfig_magazyny VALUES (1, 1);");
             Assert.Equal(2, gm.CountRecordInGM(1));
+            Server.Sql("INSERT INTO konfig_bazy (nr_bazy, cena, pole1, pole2, pole3) VALUES (2, 1, 0, 0, 0)");
+            Assert.Equal(0, gm.CountRecordInGM(2));
             Assert.True(gm.SendArticle(1));
             Assert.Equal(10.0, Erp.Number("SELECT ilosc FROM produkty WHERE id = 1 AND ean = '5900000000011'"));
             Assert.Equal(4.1, Erp.Number("SELECT cena FROM produkty WHERE id = 1 AND symbol = 'CHLEB'"));
