@@ -202,6 +202,8 @@ namespace raldanex
         public static void ScaleUp(bool main, Form form)
         {
             form.StartPosition = FormStartPosition.Manual;
+            // A form shown again comes to the top, as on the device.
+            form.VisibleChanged += (s, e) => { if (form.Visible) form.BringToFront(); };
             ScaleUp(main, form, form);
         }
 
