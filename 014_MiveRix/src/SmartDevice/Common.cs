@@ -178,10 +178,12 @@ namespace MiveRix.SmartDevice
                 //=============================================================
                 // Set up the application's directory
                 //=============================================================
-                string codeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
+                string codeBase = new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath;
                 // CodeBase is the path of the running assembly, so this is the folder the
                 // executable was started from, where the .default files are looked for.
                 m_ExeDirectory = Path.GetDirectoryName(codeBase);
+                // The IPSM folder is rooted at the executable's folder on this machine.
+                m_IpsmDirectory = Directory.CreateDirectory(Path.Combine(m_ExeDirectory, m_IpsmDirectory.TrimStart('\\'))).FullName;
 
                 //=============================================================
                 // Setup the application configuration file
@@ -193,11 +195,11 @@ namespace MiveRix.SmartDevice
                 // to the Honeywell folder. The .default file is set to the same
                 // attributes by the preprocessing OS script. However, the newly
                 // copied .exm will need to be read/write too.
-                m_AppConfigExm = IpsmDirectory + "\\" + AppConfigExmName;
+                m_AppConfigExm = Path.Combine(IpsmDirectory, AppConfigExmName);
                 // The default is copied only when no file exists yet, so settings saved on an
                 // earlier run are never overwritten at startup.
                 if (!File.Exists(AppConfigExm))
-                    File.Copy(ExeDirectory + "\\" + AppConfigExmName + ".default", AppConfigExm, true);
+                    File.Copy(Path.Combine(ExeDirectory, AppConfigExmName + ".default"), AppConfigExm, true);
 
                 // Ensure true read-write access
                 FileInfo f = new FileInfo(AppConfigExm);
@@ -214,11 +216,11 @@ namespace MiveRix.SmartDevice
                 //=============================================================
                 // Setup the RFSetup configuration file
                 //=============================================================
-                m_RfSettingsExm = IpsmDirectory + "\\DemoRfSettings.exm";
+                m_RfSettingsExm = Path.Combine(IpsmDirectory, "DemoRfSettings.exm");
                 // Same first-run rule as the application file: the RF settings default is copied
                 // only when no file exists yet.
                 if (!File.Exists(m_RfSettingsExm))
-                    File.Copy(ExeDirectory + "\\DemoRfSettings.exm.default", m_RfSettingsExm, true);
+                    File.Copy(Path.Combine(ExeDirectory, "DemoRfSettings.exm.default"), m_RfSettingsExm, true);
 
                 // Ensure true read-write access
                 FileInfo g = new FileInfo(m_RfSettingsExm);

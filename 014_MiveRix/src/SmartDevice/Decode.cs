@@ -474,7 +474,7 @@ namespace MiveRix.SmartDevice
                     }
                     // The AutoScan setting is written from the menu check state, which both
                     // branches above have just set.
-                    Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='AutoScan']", this.mnuitmScanAutomatic.Checked.ToString().ToLower());
+                    Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='AutoScan']", this.mnuitmScanAutomatic.Checked.ToString().ToLower());
                 }
                 catch (Exception err)
                 {
@@ -495,16 +495,13 @@ namespace MiveRix.SmartDevice
                 // Set the aimer duration.
                 oAimerTimer = new System.Windows.Forms.Timer();
                 oAimerTimer.Tick += new EventHandler(oAimer_Tick);
-                // m_AimerDuration is still 0 at this point because the settings are read later.
-                // The trigger handler sets the real interval before enabling this timer.
-                oAimerTimer.Interval = this.m_AimerDuration;
+                // The trigger handler sets the interval before enabling this timer.
 
-                // Settings are read only on Windows CE. On other platforms the fields keep their
-                // defaults.
-                if (System.Environment.OSVersion.Platform == System.PlatformID.WinCE)
+                // Settings are read on Windows CE and on this machine.
+                if (System.Environment.OSVersion.Platform == System.PlatformID.WinCE || System.Environment.OSVersion.Platform == System.PlatformID.Unix)
                 {
                     // if backup configuration file doesn't exists then disable.
-                    if (File.Exists(Startup.Common.ExeDirectory + "\\" + Startup.Common.AppConfigExmName + ".default") == false)
+                    if (File.Exists(Path.Combine(Startup.Common.ExeDirectory, Startup.Common.AppConfigExmName + ".default")) == false)
                     {
                         this.mnuitmFileRestoreDefaults.Enabled = false;
                     }
@@ -548,7 +545,7 @@ namespace MiveRix.SmartDevice
                 // Set the form and control attributes.
                 this.txtBarcodeData.Left = 0;
                 this.txtBarcodeData.Width = Screen.PrimaryScreen.WorkingArea.Width;
-                if (Startup.Common.Platform == Startup.VersionInfo.PlatformType.PocketPC)
+                if (Startup.Common.Platform == Common.OS_Platform.PocketPC)
                 {
                     this.txtBarcodeData.Top = 0;
                     this.txtBarcodeData.Height = Screen.PrimaryScreen.WorkingArea.Height - 26;
@@ -578,7 +575,7 @@ namespace MiveRix.SmartDevice
         {
             try
             {
-                if (e.KeyCode == System.Windows.Forms.Keys.Print) // Trigger Key
+                if (e.KeyCode == System.Windows.Forms.Keys.PrintScreen) // Trigger Key
                 {
                     // The handler unsubscribes itself so that auto-repeat KeyDown events from a
                     // held trigger do not start more scans. Decode_KeyUp subscribes it again.
@@ -620,7 +617,7 @@ namespace MiveRix.SmartDevice
         {
             try
             {
-                if (e.KeyCode == System.Windows.Forms.Keys.Print) // Trigger Key
+                if (e.KeyCode == System.Windows.Forms.Keys.PrintScreen) // Trigger Key
                 {
                     // Check for the Auto Scan Delay and resume sacn
                     if (this.ResumeAutoScanFlag)
@@ -674,7 +671,7 @@ namespace MiveRix.SmartDevice
         {
             try
             {
-                if (Startup.Common.ConfirmAction(Startup.Common.Action.RestoreDefaults) == true)
+                if (Startup.Common.ConfirmAction(Common.Action.RestoreDefaults) == true)
                 {
                     if (this.mnuitmScanAutomatic.Checked)
                     {
@@ -684,7 +681,7 @@ namespace MiveRix.SmartDevice
                     }
                     // The .default copy overwrites the live settings file. The read-only attribute
                     // is then cleared, so that later WriteSetting calls can save to it.
-                    File.Copy(Startup.Common.ExeDirectory + "\\" + Startup.Common.AppConfigExmName + ".default", Startup.Common.AppConfigExm, true);
+                    File.Copy(Path.Combine(Startup.Common.ExeDirectory, Startup.Common.AppConfigExmName + ".default"), Startup.Common.AppConfigExm, true);
                     FileInfo appConfigExm = new FileInfo(Startup.Common.AppConfigExm);
                     if ((appConfigExm.Attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                     {
@@ -721,9 +718,10 @@ namespace MiveRix.SmartDevice
         {
             try
             {
-                // The log file sits at the root of the device file system. An existing log is
-                // appended to rather than replaced.
-                using (StreamWriter configLog = !File.Exists("\\ScanDemo.Config.txt") ? File.CreateText("\\ScanDemo.Config.txt") : File.AppendText("\\ScanDemo.Config.txt"))
+                // The log file sits in the settings folder. An existing log is appended to rather
+                // than replaced.
+                string configLogName = Path.Combine(Startup.Common.IpsmDirectory, "ScanDemo.Config.txt");
+                using (StreamWriter configLog = !File.Exists(configLogName) ? File.CreateText(configLogName) : File.AppendText(configLogName))
                 {
                     DecodeVersionInfo decodeVersion = new DecodeVersionInfo();
                     string curDT = DateTime.Now.ToString("MM-dd-yyyy hh:mm:ss tt -> ");
@@ -881,7 +879,7 @@ namespace MiveRix.SmartDevice
         {
             mnuitmFileAutoSend.Checked = !mnuitmFileAutoSend.Checked;
             m_RF_AutoSend = mnuitmFileAutoSend.Checked;
-            Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='AutoSend']", mnuitmFileAutoSend.Checked.ToString().ToLower());
+            Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='AutoSend']", mnuitmFileAutoSend.Checked.ToString().ToLower());
         }
 
         private void mnuitmScanAutomatic_Click(object sender, System.EventArgs e)
@@ -907,7 +905,7 @@ namespace MiveRix.SmartDevice
             try
             {
                 mnuitmScanContinuous.Checked = !mnuitmScanContinuous.Checked;
-                Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='ContinuousScan']", mnuitmScanContinuous.Checked.ToString().ToLower());
+                Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='ContinuousScan']", mnuitmScanContinuous.Checked.ToString().ToLower());
             }
             catch (Exception err)
             {
@@ -938,7 +936,7 @@ namespace MiveRix.SmartDevice
             {
                 MenuItem decodeModeOption = (MenuItem)sender;
                 decodeModeOption.Checked = true;
-                Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='Property']/Section[@name='Decode']/Key[@id='DecodeMode']", m_CurrentDecodeModeEnum);
+                Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='Property']/Section[@name='Decode']/Key[@id='DecodeMode']", m_CurrentDecodeModeEnum);
                 this.SetDecodeMode();
             }
             catch (Exception err)
@@ -952,7 +950,7 @@ namespace MiveRix.SmartDevice
             try
             {
                 this.mnuitmSetupSound.Checked = !this.mnuitmSetupSound.Checked;
-                Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='Sound']", this.mnuitmSetupSound.Checked.ToString().ToLower());
+                Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='Sound']", this.mnuitmSetupSound.Checked.ToString().ToLower());
             }
             catch (Exception err)
             {
@@ -989,7 +987,7 @@ namespace MiveRix.SmartDevice
                 // Only write in setup
                 if (sender != null)
                 {
-                    Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='ViewStatistics']", mnuitmSetupViewStatistics.Checked.ToString().ToLower());
+                    Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='ViewStatistics']", mnuitmSetupViewStatistics.Checked.ToString().ToLower());
                 }
             }
             catch (Exception err)
@@ -1002,7 +1000,7 @@ namespace MiveRix.SmartDevice
         {
             try
             {
-                Startup.Common.DisplayForm(Startup.Common.ApplicationForm.RFSetup);
+                Startup.Common.DisplayForm(Common.ApplicationForm.RFSetup);
             }
             catch (Exception err)
             {
@@ -1021,7 +1019,7 @@ namespace MiveRix.SmartDevice
                     this.oDecodeAssembly.CancelScanBarcode();
                 }
 
-                Startup.Common.DisplayForm(Startup.Common.ApplicationForm.Symbology);
+                Startup.Common.DisplayForm(Common.ApplicationForm.Symbology);
             }
             catch (Exception err)
             {
@@ -1061,7 +1059,7 @@ namespace MiveRix.SmartDevice
             try
             {
                 string AutoScanDelay = this.nupdnSeconds.Value.ToString();
-                Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='AutoScanDelay']", AutoScanDelay);
+                Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='AutoScanDelay']", AutoScanDelay);
                 this.SetAutoScanDelay(AutoScanDelay);
                 // Cancel is reused only to restore the controls and hide the panel, after the new
                 // value has been saved and applied.
@@ -1244,7 +1242,7 @@ namespace MiveRix.SmartDevice
                         // decode event, not from a key handler. Continuous scanning re-arms only
                         // while the trigger is still held; once it is released, the scan is
                         // cancelled instead.
-                        short keyState = WinAPI.sysGetAsyncKeyState((int)Keys.Print);
+                        short keyState = WinAPI.sysGetAsyncKeyState((int)Keys.PrintScreen);
                         if (keyState == 0)
                         {
                             this.oDecodeAssembly.CancelScanBarcode();
@@ -1359,7 +1357,7 @@ namespace MiveRix.SmartDevice
             {
                 System.Collections.Specialized.NameValueCollection nameValue;
                 // Configuration attributes './General'
-                nameValue = Startup.Common.ReadSection(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']");
+                nameValue = Startup.Common.ReadSection(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']");
                 this.m_AimerDuration = Convert.ToInt32(nameValue.Get("AimerDuration"));
                 this.m_AimerDelay = Convert.ToInt32(nameValue.Get("AimerDelay"));
                 this.mnuitmFileAutoSend.Checked = (nameValue.Get("AutoSend") == "true") ? true : false;
@@ -1390,7 +1388,7 @@ namespace MiveRix.SmartDevice
                 mnuitmSetupViewStatistics_Click(null, EventArgs.Empty);
 
                 // Configuration settings stored in other location (RfSettings.exm)
-                nameValue = Startup.Common.ReadSection(Startup.Common.ExmFileTypes.RfSettings, "ConfigDoc/Section[@name='ScanDemo']");
+                nameValue = Startup.Common.ReadSection(Common.ExmFileTypes.RfSettings, "ConfigDoc/Section[@name='ScanDemo']");
                 m_RF_IP_Address = nameValue.Get("IPAddress");
                 m_RF_TCP_Port = nameValue.Get("TCPPort");
             }
@@ -1409,13 +1407,13 @@ namespace MiveRix.SmartDevice
             {
                 System.Collections.Specialized.NameValueCollection nameValue;
 
-                nameValue = Startup.Common.ReadSection(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='Property']/Section[@name='Decode']");
+                nameValue = Startup.Common.ReadSection(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='Property']/Section[@name='Decode']");
                 m_CurrentDecodeModeEnum = nameValue.Get("DecodeMode");
                 m_ScanTimeout = Convert.ToInt32(nameValue.Get("ScanTimeout"));
                 nameValue.Clear();
 
                 // Configuration attributes './Property/Device'
-                nameValue = Startup.Common.ReadSection(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='Property']/Section[@name='Device']");
+                nameValue = Startup.Common.ReadSection(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='Property']/Section[@name='Device']");
             }
             catch (Exception err)
             {
@@ -1481,7 +1479,7 @@ namespace MiveRix.SmartDevice
                         // Retrieve the current scan timeout from the settings file.
                         StringBuilder scanTimeoutXpath = new StringBuilder();
                         scanTimeoutXpath.Append("ConfigDoc/Section[@name='Property']/Section[@name='Decode']/Key[@id='ScanTimeout']");
-                        int scanTimeout = Convert.ToInt32(Startup.Common.ReadSetting(Startup.Common.ExmFileTypes.Application, scanTimeoutXpath.ToString()));
+                        int scanTimeout = Convert.ToInt32(Startup.Common.ReadSetting(Common.ExmFileTypes.Application, scanTimeoutXpath.ToString()));
                         //set scan timeout
                         oDecodeAssembly.ScanTimeout = scanTimeout;
                     }
@@ -1549,8 +1547,8 @@ namespace MiveRix.SmartDevice
             try
             {
                 // The delay is converted from seconds to milliseconds; the dialog's maximum of 120
-                // becomes 120000. A value of 0 is passed to the timer unchanged.
-                oTimer.Interval = Convert.ToInt32(l_AutoScanDelay) * 1000;
+                // becomes 120000. A value of 0 scans again at once (a timer needs at least 1 ms).
+                oTimer.Interval = Math.Max(1, Convert.ToInt32(l_AutoScanDelay) * 1000);
             }
             catch (Exception err)
             {
@@ -1613,9 +1611,9 @@ namespace MiveRix.SmartDevice
             {
                 SocketCommunication oSocketSession = new SocketCommunication();
                 string strErrorMsg = string.Empty;
-                // The string "\00" is a single NUL character appended to the data as a terminator
+                // The string "\0" is a single NUL character appended to the data as a terminator
                 // before sending. It modifies the caller's StringBuilder.
-                l_Data.Append("\00");
+                l_Data.Append("\0");
                 try
                 {
                     oSocketSession.SendMsgViaSocket(l_Data.ToString(), RF_IP_Address, Convert.ToInt32(RF_TCP_Port));
@@ -1671,12 +1669,12 @@ namespace MiveRix.SmartDevice
                 if (bGoodRead)
                 {
                     m_strSuccessWave = openWaveFileDlg.FileName;
-                    Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='GoodWav']", m_strSuccessWave);
+                    Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='GoodWav']", m_strSuccessWave);
                 }
                 else
                 {
                     m_strFailureWave = openWaveFileDlg.FileName;
-                    Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='BadWav']", m_strFailureWave);
+                    Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='BadWav']", m_strFailureWave);
                 }
                 bResult = true;
             }
@@ -1714,7 +1712,7 @@ namespace MiveRix.SmartDevice
         private void menuItem2_Click(object sender, EventArgs e)
         {
             this.mnuitmVibrate.Checked = !mnuitmVibrate.Checked;
-            Startup.Common.WriteSetting(Startup.Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='Vibrate']", this.mnuitmVibrate.Checked.ToString().ToLower());
+            Startup.Common.WriteSetting(Common.ExmFileTypes.Application, "ConfigDoc/Section[@name='General']/Key[@id='Vibrate']", this.mnuitmVibrate.Checked.ToString().ToLower());
         }
     }
 }

@@ -12,7 +12,7 @@ namespace MiveRix.SmartDevice
     /// Settings screen hosting the symbology configurator, which reads and writes the application's
     /// EXM file.
     /// </summary>
-    public class Symbology : BaseForm
+    public class Symbology : Startup.BaseForm
     {
         // Designer Variables
         private System.Windows.Forms.MenuItem mnuitmClose;
@@ -71,7 +71,7 @@ namespace MiveRix.SmartDevice
                 InitializeComponent();
 
                 // Set the path to the EXM used by DLR for Windows CE
-                if (Environment.OSVersion.Platform == PlatformID.WinCE)
+                if (Environment.OSVersion.Platform == PlatformID.WinCE || Environment.OSVersion.Platform == PlatformID.Unix)
                 {
                     ctlSymbologyConfigurator.ExmFilePathName = Startup.Common.AppConfigExm;
                 }

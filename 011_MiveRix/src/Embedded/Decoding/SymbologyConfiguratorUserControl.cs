@@ -195,7 +195,7 @@ namespace MiveRix.Embedded.Decoding
 			{
 				InitializeComponent();
 
-				if( Environment.OSVersion.Platform == PlatformID.WinCE)
+				if( Environment.OSVersion.Platform == PlatformID.WinCE || Environment.OSVersion.Platform == PlatformID.Unix)
 				{
 					oLocale = new Localization();
 					oLocale.SetResourceFile("MiveRix.Embedded.Decoding.Locale",Assembly.GetExecutingAssembly());
