@@ -114,7 +114,9 @@ namespace MiveRix.Embedded.Decoding
             { "rss", new[] { "y", "]e0" } },
             { "aztec", new[] { "z", "]z0" } },
         };
-        // The input file is shared by every DecodeAssembly of the process, as the one scanner is.
+        // The input file is shared by every DecodeAssembly of the process, as the one scanner is;
+        // another file starts at its first line.
+        static string inputPath;
         static int nextLine;
 
         readonly Device device = new Device();
@@ -209,6 +211,11 @@ namespace MiveRix.Embedded.Decoding
             string path = Environment.GetEnvironmentVariable("SCAN_INPUT");
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
                 return null;
+            if (path != inputPath)
+            {
+                inputPath = path;
+                nextLine = 0;
+            }
             string[] lines = File.ReadAllLines(path);
             return nextLine < lines.Length ? lines[nextLine++] : null;
         }
