@@ -462,6 +462,8 @@ namespace Grid
             // A tap on a label of the row reaches here with the label as sender (under Mono
             // labels raise Click too); the row is the ItemList that holds it.
             Control row = sender as Control;
+            // The pointer is let go first: the row's handler may wait on the screen it opens.
+            row.Capture = false;
             while (row != null && !(row is ItemList)) row = row.Parent;
             if (engine != null)
             {
