@@ -481,8 +481,9 @@ namespace ServerWiFi
         /// <param name="e"></param>
         private void timer5_Tick(object sender, EventArgs e)
         {
-            // Nothing runs while a transmission is in progress, so the tick is simply skipped.
-            if (!WiFiServer.tranmisja)
+            // Nothing runs while a transmission is in progress or no ERP adapter is chosen, so the
+            // tick is simply skipped.
+            if (!WiFiServer.tranmisja && gm != null)
             {
                 if (this.autoDokumenty)
                 {
