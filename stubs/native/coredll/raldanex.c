@@ -63,6 +63,7 @@ static KeySym keysym(int vk)
     case 38: return XK_Up;
     case 39: return XK_Right;
     case 40: return XK_Down;
+    case 44: return XK_Print;
     case 46: return XK_Delete;
     }
     return NoSymbol;
