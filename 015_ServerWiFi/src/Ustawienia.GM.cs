@@ -38,7 +38,7 @@ namespace ServerWiFi
 
         private void butOk_Click(object sender, EventArgs e)
         {
-            Optima.Zaloguj(textBox4.Text, textBox5.Text, textBox3.Text);
+            Optima.Zaloguj(textBox5.Text, textBox4.Text, textBox3.Text);
             ZapamietajLogowanie(checkBox2, panel1);
             label10.Text = WiFiServer.optima_zaloguj ? "Zalogowano" : "Nie zalogowano";
         }

@@ -175,6 +175,10 @@ namespace ServerWiFi
             radioButton3_Click(null, null);
             radioButton5_Click(null, null);
             rbImportTxt_CheckedChanged(null, null);
+            // Logowanie do programu magazynowego wybranego w ustawieniach (gm)
+            optimaPanel.Visible = WiFiServer.optima;
+            subiektPanel.Visible = !WiFiServer.optima;
+            gbNexo.Visible = WiFiServer.Main != null && WiFiServer.Main.gm is NexoGM;
             PokazStan();
         }
 
