@@ -66,19 +66,17 @@ namespace ServerWiFi
                 {
                     if (WiFiServer.optima_zaloguj || WiFiServer.gm_zalogowany)
                    {
-                        if (WiFiServer.optima)
+                        try
                         {
-                            try
+                            bool odswiezanie = (bool)db.GetValueSQL("SELECT odswiezanie FROM konfig_bazy WHERE nr_bazy = " + pidBazy);
+                            if (odswiezanie == true)
                             {
-                                bool odswiezanie = (bool)db.GetValueSQL("SELECT odswiezanie FROM konfig_bazy WHERE nr_bazy = " + pidBazy);
-                                if (odswiezanie == true)
-                                {
-                                    Optima.SendArticle(pidBazy);
-                                    db.OpenDB();
-                                }
+                                if (WiFiServer.optima) Optima.SendArticle(pidBazy);
+                                else WiFiServer.Main.gm.SendArticle(pidBazy);
+                                db.OpenDB();
                             }
-                            catch { }                 
                         }
+                        catch { }
                         WiFiServer.StateOfThread++;
                         WiFiServer.Msg = DateTime.Now + " Pobrano baze z GM: " + pidBazy.ToString();
                         

@@ -236,9 +236,8 @@ namespace ServerWiFi
                     return false;
 
                 db.OpenDB(out Conn);
-                // Records the time of the last successful import. The date is put into the SQL
-                // text as DateTime.ToString() produces it.
-                db.SqlCmd("UPDATE bazy SET data='" + DateTime.Now + "' WHERE id=" + idBazy, Conn);
+                // Records the time of the last successful import.
+                db.SqlCmd("UPDATE bazy SET data='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE id=" + idBazy, Conn);
                 db.CloseDB();
 
                 // Counts rows read from goods only, not barcodes or units.

@@ -331,8 +331,7 @@ pk2, ref pk3, rRs, rRs2, cnn, Twr_Id );
                     File.Delete( xmlFiles.Rows[d]["file"].ToString() );
                     xmlFiles.Rows.RemoveAt( d );
 
-                    // DateTime.Now is written in the current culture's format.
-                    oDB.SqlCmd( "UPDATE bazy SET data='" + DateTime.Now + "' WHERE id=" + r, cDB ); // zmiana daty bazy
+                    oDB.SqlCmd( "UPDATE bazy SET data='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE id=" + r, cDB ); // zmiana daty bazy
                 }
             }
             if ( cnn != null ) try 

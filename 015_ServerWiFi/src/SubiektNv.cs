@@ -401,7 +401,7 @@ namespace ServerWiFi {
                     rRs.Close();
                 }
                 // The export time is stored as text in the local culture's date format.
-                mDb.SqlCmd("UPDATE bazy SET data='" + DateTime.Now + "' WHERE id=" + ID_BAZY, cnn);
+                mDb.SqlCmd("UPDATE bazy SET data='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE id=" + ID_BAZY, cnn);
                 #endregion
             }
             catch (Exception ex) {

@@ -687,7 +687,7 @@ namespace ServerWiFi
                     rRs.Close();
                 }
 
-                baza.SqlCmd("UPDATE bazy SET data='" + System.DateTime.Now + "' WHERE id=" + ID_BAZY, conn);
+                baza.SqlCmd("UPDATE bazy SET data='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE id=" + ID_BAZY, conn);
             }
             catch (Exception e)
             {

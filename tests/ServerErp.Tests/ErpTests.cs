@@ -86,6 +86,32 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
+        public void Exchange_HandheldGetsTheErpsArticlesOfItsList()
+        {
+            SubiektNv2 gm = LoggedIn();
+            Server.Sql("INSERT INTO bazy (id, nazwa, status, rodzaj) VALUES (1, 'Subiekt', 1, 1); INSERT INTO konfig_bazy (nr_bazy, zrodlo, stany_ujemne, stany_zerowe, stany_dodatnie, cena, baza_gm, pole1, pole2, pole3) VALUES (1, 0, 1, 1, 1, 1, 'subiekt', 0, 0, 0); INSERT INTO konfig_magazyny VALUES (1, 1);");
+            int port = Server.FreePort();
+            Server.Sql("INSERT INTO ustawienia (nazwa, wartosc) VALUES ('port', '" + port + "')");
+            string hh = Server.Handheld("INSERT INTO konfig (opcja, wartosc, typ) VALUES ('order', 'getData', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('getDataPid', '1', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('terminal', 'T1', 'toServer');");
+            WiFiServer.Main.gm = gm;
+            WiFiServer.subiekt = WiFiServer.gm_zalogowany = true;
+            WiFiServer.Main.StartServer();
+            try
+            {
+                File.WriteAllBytes(hh, Server.Request(port, 2, File.ReadAllBytes(hh)));
+            }
+            finally
+            {
+                WiFiServer.Main.StopServer();
+                WiFiServer.subiekt = WiFiServer.gm_zalogowany = false;
+            }
+            Assert.Equal(10.0, Erp.Number(hh, "SELECT ilosc_gm FROM towary WHERE ean = '5900000000011'"));
+            Assert.Equal(4.1, Erp.Number(hh, "SELECT cena FROM towary WHERE ean = '5900000000028'"));
+        }
+
+        [Fact]
         public void MakeDokument_ReceiptBecomesAnErpDocumentWithItsPositionsAndStock()
         {
             SubiektNv2 gm = LoggedIn();
