@@ -158,7 +158,7 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void ShowDocs_TakesTheErpsDocumentsAsPickingOrders()
+        public void ShowDocs_TakesTheErpsDocumentsAsPickingOrders_AndDokKomSendsThemBackCounted()
         {
             SubiektNv2 gm = LoggedIn();
             int pid = HandheldDocument("ZK", false, "ZK", "5900000000011", "2");
@@ -169,6 +169,11 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             Assert.True(ok);
             Assert.Equal(5, Server.Value("SELECT rodzaj FROM bazy WHERE nazwa = '" + numer + "'"));
             Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = '" + numer + "' AND ean = '5900000000011'"));
+
+            int kompletacja = HandheldDocument("ZK", true, numer, "5900000000011", "5");
+            gm.DokKom(kompletacja);
+            Assert.Equal(5.0, Erp.Number(erp, "SELECT ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = " + id));
+            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + kompletacja));
         }
     }
 
