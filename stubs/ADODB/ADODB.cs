@@ -10,7 +10,7 @@ namespace ADODB
     public enum CursorTypeEnum { adOpenUnspecified = -1, adOpenForwardOnly = 0, adOpenKeyset = 1, adOpenDynamic = 2, adOpenStatic = 3 }
     public enum LockTypeEnum { adLockUnspecified = -1, adLockReadOnly = 1, adLockPessimistic = 2, adLockOptimistic = 3, adLockBatchOptimistic = 4 }
     public enum ObjectStateEnum { adStateClosed = 0, adStateOpen = 1 }
-    public enum DataTypeEnum { adInteger = 3, adVarWChar = 202 }
+    public enum DataTypeEnum { adInteger = 3, adNumeric = 131, adVarWChar = 202 }
     public enum ParameterDirectionEnum { adParamInput = 1 }
 
     public class Parameter
@@ -34,6 +34,19 @@ namespace ADODB
         public Parameter CreateParameter(string Name, DataTypeEnum Type, ParameterDirectionEnum Direction, int Size, object Value)
         {
             return new Parameter { Name = Name, Value = Value };
+        }
+
+        /// <summary>Runs an action statement (INSERT, UPDATE, DELETE); RecordsAffected takes the row count.</summary>
+        public Recordset Execute(out object RecordsAffected, ref object Parameters, int Options = -1)
+        {
+            Connection c = (Connection)ActiveConnection;
+            if (c == null || c.conn == null) throw new InvalidOperationException("The connection cannot be used to perform this operation.");
+            using (SQLiteCommand cmd = new SQLiteCommand(StandIn.TSql.ToSqlite(CommandText), c.conn))
+            {
+                foreach (Parameter p in this.Parameters) cmd.Parameters.Add(new SQLiteParameter { Value = p.Value ?? DBNull.Value });
+                RecordsAffected = cmd.ExecuteNonQuery();
+            }
+            return new Recordset();
         }
     }
 

@@ -13,6 +13,7 @@ namespace StandIn
             sql = Regex.Replace(sql, @"\bRIGHT\(([^,()]+),\s*(\d+)\)", "substr($1, -$2)", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bSTR\(([^,()]+),\s*(\d+),\s*(\d+)\)", "printf('%$2.$3f', $1)", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bISNULL\(", "ifnull(", RegexOptions.IgnoreCase);
+            sql = Regex.Replace(sql, @"@@IDENTITY\b", "last_insert_rowid()", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bGETDATE\(\)", "datetime('now','localtime')", RegexOptions.IgnoreCase);
             Match top = Regex.Match(sql, @"^\s*SELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
             if (top.Success)

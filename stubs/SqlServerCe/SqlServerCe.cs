@@ -62,7 +62,7 @@ namespace System.Data.SqlServerCe
         public SqlCeConnection Connection { get; set; }
         public SqlCeParameterCollection Parameters { get; private set; }
 
-        SQLiteCommand Prepare()
+        internal SQLiteCommand Prepare()
         {
             inner.Connection = Connection.Inner;
             inner.CommandText = SqlCe.Translate(CommandText);
@@ -82,6 +82,8 @@ namespace System.Data.SqlServerCe
         {
             inner = new SQLiteDataAdapter(SqlCe.Translate(selectCommandText), connection.Inner);
         }
+
+        public SqlCeDataAdapter(SqlCeCommand selectCommand) { inner = new SQLiteDataAdapter(selectCommand.Prepare()); }
 
         public int Fill(DataTable dataTable)
         {
