@@ -79,10 +79,9 @@ namespace raldanex
                 pid = db.SetLastPid(db.raldanex.dokumenty);
 
             }
-            // Post-increment saves the value before the increment, so the stored option is the old
-            // number while the in-memory counter moves on by one; Show1 proposes counter + 1 as
-            // the next name.
-            Opcje.SaveOption(Opcje.o.ostatniNumerDok++, "ostatniNumerDok");
+            // The counter moves on by one and is stored; Show1 proposes counter + 1 as the next
+            // name.
+            Opcje.SaveOption(++Opcje.o.ostatniNumerDok, "ostatniNumerDok");
             end = true;
             Laser.EnableLaser(null, 0, true);
             Hide();

@@ -111,6 +111,8 @@ namespace raldanex
             {
                 lista.engine.RefreshAndGo(pid);
             }                
+            // A tap hands on no code: the tapped line's own code is looked up.
+            if (string.IsNullOrEmpty(ean)) ean = db.raldanex.pozycje.Where(r => r.pid == pid).First().ean;
                         
             dt = db.GetDTFromDB("SELECT * FROM towary WHERE ean = '" + SqlText(ean) + "'");
             
@@ -319,6 +321,8 @@ namespace raldanex
                 //to ustaw przelicznik na lista.przelicznikJM
                 if (lista.saPrzeliczniki && Opcje.o.szybkie && !Opcje.o.jmPomoc && t.mnoznik == 1 && lista.przelicznikJM != 1)
                     przelicznik = lista.przelicznikJM;
+                // In fast mode a weight code gives the new line its weight.
+                if (Opcje.o.szybkie && Laser.GetWeight(ean) != "") przelicznik = Convert.ToDecimal(Laser.GetWeight(ean));
 
                 NewItem(t, Towary.ArticleOperationType.WybranyTowar, przelicznik, ListEngine.WhoSeleckted.kodyKreskowe, kodDostawcy, retPole1);
             }

@@ -291,7 +291,7 @@ namespace raldanex
                 else
                 {
                     // A weight code adds the weight read from the code instead of a unit step.
-                    poz.ilosc_skan += Convert.ToDecimal(System.Convert.ToDecimal(waga));
+                    poz.ilosc_skan = (poz.Isilosc_skanNull() ? 0 : poz.ilosc_skan) + Convert.ToDecimal(System.Convert.ToDecimal(waga));
                 }
                 // Fill extra fields that are enabled in options but empty on the line from the
                 // article with the same code. Lookup errors are ignored.

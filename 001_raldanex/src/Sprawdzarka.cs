@@ -227,6 +227,8 @@ namespace raldanex
                 else
                 {
                     ean = towar2.ean;
+                    Laser.CutEan(ref ean);
+                    wIndeksie = false;
                     continue;
                 }
             }

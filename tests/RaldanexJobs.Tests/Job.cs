@@ -104,7 +104,7 @@ namespace RaldanexJobs.Tests
 
         DateTime deadline;
         bool posted;
-        string failure;
+        protected string failure;
 
         void Tick(object sender, EventArgs e)
         {
