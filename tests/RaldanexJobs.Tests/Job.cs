@@ -35,6 +35,13 @@ namespace RaldanexJobs.Tests
 
         static Job()
         {
+            // The screens are laid out for the handheld's 240x320 display: the tests run on a
+            // display of that size of their own.
+            int n = 300 + System.Diagnostics.Process.GetCurrentProcess().Id % 600;
+            var x = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("Xvfb", ":" + n + " -screen 0 240x320x24 -nolisten tcp -terminate") { UseShellExecute = false });
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { x.Kill(); } catch { } };
+            for (int i = 0; i < 100 && !File.Exists("/tmp/.X11-unix/X" + n); i++) Thread.Sleep(50);
+            Environment.SetEnvironmentVariable("DISPLAY", ":" + n);
             // An exception in a screen or a step fails the test instead of opening the error dialog.
             Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
         }
