@@ -132,7 +132,7 @@ namespace raldanex.Listy
 			this.dbnazwa_.ForeColor = System.Drawing.Color.Black;
 			this.dbnazwa_.Location = new System.Drawing.Point(5, 5);
 			this.dbnazwa_.Name = "dbnazwa_";
-			this.dbnazwa_.Size = new System.Drawing.Size(118, 16);
+			this.dbnazwa_.Size = new System.Drawing.Size(118, 18);
 			this.dbnazwa_.Tag = "ttName";
 			this.dbnazwa_.Text = "Towar";
 			// 
@@ -153,7 +153,7 @@ namespace raldanex.Listy
 			this.dbilosc_skan.ForeColor = System.Drawing.Color.Black;
 			this.dbilosc_skan.Location = new System.Drawing.Point(124, 5);
 			this.dbilosc_skan.Name = "dbilosc_skan";
-			this.dbilosc_skan.Size = new System.Drawing.Size(50, 16);
+			this.dbilosc_skan.Size = new System.Drawing.Size(50, 18);
 			this.dbilosc_skan.Tag = "ttQty";
 			this.dbilosc_skan.Text = "Ilość";
 			this.dbilosc_skan.TextAlign = System.Drawing.ContentAlignment.TopCenter;
@@ -195,7 +195,7 @@ namespace raldanex.Listy
 			this.dbwartosc.ForeColor = System.Drawing.Color.Black;
 			this.dbwartosc.Location = new System.Drawing.Point(177, 5);
 			this.dbwartosc.Name = "dbwartosc";
-			this.dbwartosc.Size = new System.Drawing.Size(60, 16);
+			this.dbwartosc.Size = new System.Drawing.Size(60, 18);
 			this.dbwartosc.Tag = "ttValue";
 			this.dbwartosc.Text = "Wartość";
 			this.dbwartosc.TextAlign = System.Drawing.ContentAlignment.TopCenter;

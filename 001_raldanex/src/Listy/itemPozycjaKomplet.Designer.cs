@@ -52,7 +52,7 @@ namespace raldanex.Listy
             this.dbnazwa_.ForeColor = System.Drawing.Color.Black;
             this.dbnazwa_.Location = new System.Drawing.Point(5, 5);
             this.dbnazwa_.Name = "dbnazwa_";
-            this.dbnazwa_.Size = new System.Drawing.Size(123, 16);
+            this.dbnazwa_.Size = new System.Drawing.Size(123, 18);
             this.dbnazwa_.Tag = "ttName";
             this.dbnazwa_.Text = "Towar";
             // 
@@ -73,7 +73,7 @@ namespace raldanex.Listy
             this.dbilosc_skan.ForeColor = System.Drawing.Color.Black;
             this.dbilosc_skan.Location = new System.Drawing.Point(129, 5);
             this.dbilosc_skan.Name = "dbilosc_skan";
-            this.dbilosc_skan.Size = new System.Drawing.Size(54, 16);
+            this.dbilosc_skan.Size = new System.Drawing.Size(54, 18);
             this.dbilosc_skan.Tag = "ttQty1";
             this.dbilosc_skan.Text = "Ilość";
             this.dbilosc_skan.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -85,7 +85,7 @@ namespace raldanex.Listy
             this.dbilosc_gm.ForeColor = System.Drawing.Color.Black;
             this.dbilosc_gm.Location = new System.Drawing.Point(184, 5);
             this.dbilosc_gm.Name = "dbilosc_gm";
-            this.dbilosc_gm.Size = new System.Drawing.Size(51, 16);
+            this.dbilosc_gm.Size = new System.Drawing.Size(51, 18);
             this.dbilosc_gm.Tag = "ttQty2";
             this.dbilosc_gm.Text = "Pobr.";
             this.dbilosc_gm.TextAlign = System.Drawing.ContentAlignment.TopRight;
