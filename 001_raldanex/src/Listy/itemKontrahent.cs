@@ -84,8 +84,7 @@ namespace raldanex.Listy {
         }
 
         /// <summary>
-        /// Row instance made by Init; it sets onPaint, which OnPaint calls without a null check,
-        /// and calls ScaleUp twice.
+        /// Row instance made by Init; it sets onPaint, which OnPaint calls without a null check.
         /// </summary>
         public itemKontrahent()
         {
@@ -97,8 +96,6 @@ namespace raldanex.Listy {
             system.ScaleUp(false, this);
 
             onPaint = new System.EventHandler(this.ItemList_onPaint);
-
-            system.ScaleUp(false, this);
 
         }
 
