@@ -228,6 +228,18 @@ namespace ServerWiFi
             }
         }
 
+        /// <summary>
+        /// Odczyt ustawienia z tabeli ustawienia na własnym połączeniu ("" gdy brak)
+        /// </summary>
+        public static string z_ustawien(string nazwa)
+        {
+            DB baza = new DB();
+            if (!baza.OpenDB()) return "";
+            string s = baza.GetUstawStr(nazwa);
+            baza.CloseDB();
+            return s ?? "";
+        }
+
         public void update_ustaw(string name, string value)
         {
             using (SqlCeCommand cmd = new SqlCeCommand("UPDATE ustawienia SET wartosc = @wartosc WHERE nazwa = @nazwa", GetConnection()))

@@ -39,24 +39,19 @@ namespace Import_eksport
             return sb.ToString();
         }
 
-        static string Ustaw(DB baza, string nazwa)
-        {
-            return baza.GetUstawStr(nazwa);
-        }
-
         /// <summary>
         /// Folder eksportu z ustawień; w trybie sterownika bieżący folder. Null: użytkownik zrezygnował.
         /// </summary>
         static string Folder(DB baza)
         {
             if (WiFiServer.Main != null && WiFiServer.Main.Driver) return Directory.GetCurrentDirectory();
-            if (Ustaw(baza, "radioButton5") == "True")
+            if (baza.GetUstawStr("radioButton5") == "True")
             {
                 using (FolderBrowserDialog fb = new FolderBrowserDialog())
                     return fb.ShowDialog() == DialogResult.OK ? fb.SelectedPath : null;
             }
-            string folder = Ustaw(baza, "textBox12");
-            return Ustaw(baza, "radioButton6") == "True" && folder != "" ? folder : Directory.GetCurrentDirectory();
+            string folder = baza.GetUstawStr("textBox12");
+            return baza.GetUstawStr("radioButton6") == "True" && folder != "" ? folder : Directory.GetCurrentDirectory();
         }
 
         /// <summary>
@@ -67,11 +62,11 @@ namespace Import_eksport
             List<string> pola = new List<string>();
             for (int k = 1; k <= 8; k++)
             {
-                int i = Array.IndexOf(Kolumny, Ustaw(baza, "comboKol" + k));
+                int i = Array.IndexOf(Kolumny, baza.GetUstawStr("comboKol" + k));
                 if (i > 0) pola.Add(Pola[i]);
             }
             if (pola.Count == 0) pola.AddRange(new[] { "ean", "ilosc" });
-            int s = Array.IndexOf(Separatory, Ustaw(baza, "comboSep"));
+            int s = Array.IndexOf(Separatory, baza.GetUstawStr("comboSep"));
             string sep = ZnakiSeparatora[Math.Max(s, 0)];
             DataTable dt = baza.GetDTFromDB("SELECT * FROM poz_dok WHERE " + where + " ORDER BY id, pid");
             return dt.Rows.Cast<DataRow>().Select(r => string.Join(sep, pola.Select(p => Liczba(r[p])))).ToList();
@@ -106,10 +101,10 @@ namespace Import_eksport
                 }
                 int id = Convert.ToInt32(pid);
                 bool noweTowary = Convert.ToInt32(baza.GetValueSQL("SELECT COUNT(pid) FROM produkty WHERE id <= 0")) > 0;
-                if (Ustaw(baza, "radioButton4") == "True")
+                if (baza.GetUstawStr("radioButton4") == "True")
                 {
                     expXLS xls = new expXLS();
-                    xls.ExportDoc(Path.Combine(folder, "kody.xml"), new List<int> { id }, Ustaw(baza, "radioButton7") == "True" ? expXLS.TypeExp.OnlyItems : expXLS.TypeExp.HeaderFooter);
+                    xls.ExportDoc(Path.Combine(folder, "kody.xml"), new List<int> { id }, baza.GetUstawStr("radioButton7") == "True" ? expXLS.TypeExp.OnlyItems : expXLS.TypeExp.HeaderFooter);
                     if (noweTowary) xls.ExportNewArt(Path.Combine(folder, "nowe.xml"));
                     return true;
                 }
@@ -160,15 +155,15 @@ namespace Import_eksport
             if (!baza.OpenDB(out conn)) return false;
             try
             {
-                string folder = Ustaw(baza, "tbImportPath"), plik = Ustaw(baza, "tbImportFile");
-                if (Ustaw(baza, "rbImportTxt") != "True" || !Directory.Exists(folder)) return false;
+                string folder = baza.GetUstawStr("tbImportPath"), plik = baza.GetUstawStr("tbImportFile");
+                if (baza.GetUstawStr("rbImportTxt") != "True" || !Directory.Exists(folder)) return false;
                 string produkty = Path.Combine(folder, plik == "" ? "produkty.ok" : plik), wielokod = Path.Combine(folder, "wielokod.ok"), kontrahenci = Path.Combine(folder, "kontrahenci.ok");
                 // pliki obecne teraz: sterownik może dopisać następne w trakcie wczytywania
                 bool sąKontrahenci = File.Exists(kontrahenci), sąProdukty = File.Exists(produkty);
                 if (!sąProdukty && !sąKontrahenci) return false;
-                char sep = ZnakiSeparatora[Math.Max(Array.IndexOf(Separatory, Ustaw(baza, "cbImportSeparator")), 0)][0];
+                char sep = ZnakiSeparatora[Math.Max(Array.IndexOf(Separatory, baza.GetUstawStr("cbImportSeparator")), 0)][0];
                 // kolumny ean, nazwa, ilość, cena, pole1-3: "kolumna - N", "brak"; bez ustawienia jak plik sterownika
-                int[] k = new[] { "Ean", "Nazwa", "Ilosc", "Cena", "Pole1", "Pole2", "Pole3" }.Select(n => Ustaw(baza, "cbImport" + n))
+                int[] k = new[] { "Ean", "Nazwa", "Ilosc", "Cena", "Pole1", "Pole2", "Pole3" }.Select(n => baza.GetUstawStr("cbImport" + n))
                     .Select((s, i) => s == "" ? (i < 4 ? i : -1) : s.StartsWith("kolumna") ? s[s.Length - 1] - '1' : -1).ToArray();
                 using (SqlCeTransaction tr = conn.BeginTransaction())
                 using (SqlCeCommand cmd = new SqlCeCommand("", conn))

@@ -68,11 +68,7 @@ namespace ServerWiFi
 
         public string z_ustawien(string nazwa)
         {
-            DB baza = new DB();
-            if (!baza.OpenDB()) return "";
-            string s = baza.GetUstawStr(nazwa);
-            baza.CloseDB();
-            return s ?? "";
+            return DB.z_ustawien(nazwa);
         }
 
         public void do_ustawien(string nazwa, string wartosc)

@@ -84,11 +84,7 @@ namespace ServerWiFi
         /// </summary>
         public string z_ustawien(string nazwa)
         {
-            DB baza = new DB();
-            if (!baza.OpenDB()) return "";
-            string s = baza.GetUstawStr(nazwa);
-            baza.CloseDB();
-            return s ?? "";
+            return DB.z_ustawien(nazwa);
         }
 
         /// <summary>
