@@ -110,6 +110,7 @@ namespace raldanex
         }
         void btSerwer_Click(object sender, EventArgs e) { Otworz(new Serwer()); }
         void btAktywacja_Click(object sender, EventArgs e) { Otworz(new Aktywacja()); }
+        void btDrukarka_Click(object sender, EventArgs e) { Otworz(new Drukarka()); }
 
         void pcBack_Click(object sender, EventArgs e)
         {
@@ -132,6 +133,7 @@ namespace raldanex
             this.btTowary = new System.Windows.Forms.Label();
             this.btSerwer = new System.Windows.Forms.Label();
             this.btAktywacja = new System.Windows.Forms.Label();
+            this.btDrukarka = new System.Windows.Forms.Label();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -162,10 +164,11 @@ namespace raldanex
             this.pcBack.Name = "pcBack";
             this.pcBack.Size = new System.Drawing.Size(32, 32);
             this.pcBack.Click += new System.EventHandler(this.pcBack_Click);
-            Przycisk(this.btSkanowanie, "btSkanowanie", "btScanOptions", "Skanowanie", 50, this.btSkanowanie_Click);
-            Przycisk(this.btTowary, "btTowary", "btArticlesOptions", "Towary", 110, this.btTowary_Click);
-            Przycisk(this.btSerwer, "btSerwer", "btServerOptions", "Serwer", 170, this.btSerwer_Click);
-            Przycisk(this.btAktywacja, "btAktywacja", "btActivation", "Aktywacja", 230, this.btAktywacja_Click);
+            Przycisk(this.btSkanowanie, "btSkanowanie", "btScanOptions", "Skanowanie", 48, this.btSkanowanie_Click);
+            Przycisk(this.btTowary, "btTowary", "btArticlesOptions", "Towary", 103, this.btTowary_Click);
+            Przycisk(this.btSerwer, "btSerwer", "btServerOptions", "Serwer", 158, this.btSerwer_Click);
+            Przycisk(this.btAktywacja, "btAktywacja", "btActivation", "Aktywacja", 213, this.btAktywacja_Click);
+            Przycisk(this.btDrukarka, "btDrukarka", "btPrinterOptions", "Drukarka", 268, this.btDrukarka_Click);
             // 
             // Opcje
             // 
@@ -192,7 +195,7 @@ namespace raldanex
             l.ForeColor = System.Drawing.Color.White;
             l.Location = new System.Drawing.Point(10, y);
             l.Name = name;
-            l.Size = new System.Drawing.Size(220, 50);
+            l.Size = new System.Drawing.Size(220, 45);
             l.Tag = tag;
             l.Text = text;
             l.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -207,28 +210,32 @@ namespace raldanex
         private System.Windows.Forms.Label btTowary;
         private System.Windows.Forms.Label btSerwer;
         private System.Windows.Forms.Label btAktywacja;
+        private System.Windows.Forms.Label btDrukarka;
         #endregion
     }
 
     /// <summary>
-    /// An options page of yes/no options (Skanowanie5, Towary2): one check box per option field
-    /// of Opcje.o, saved on Back or Escape.
+    /// An options page (Skanowanie5, Towary2, Drukarka): one check box per yes/no option field
+    /// of Opcje.o, a text box with the on-screen keyboard per other field, saved on Back or Escape.
     /// </summary>
     public class OpcjeStrona : Form
     {
         string[] pola;
-        png[] pola_cb;
+        Control[] pola_cb;
 
         /// <param name="opcje">field name, label Tag, label text; three strings per option</param>
         protected OpcjeStrona(string tag, string tytulTag, string tytul, params string[] opcje)
         {
             pola = Enumerable.Range(0, opcje.Length / 3).Select(i => opcje[3 * i]).ToArray();
-            pola_cb = new png[pola.Length];
+            pola_cb = new Control[pola.Length];
+            bool tekst = pola.Any(p => typeof(Opcje.Wartosci).GetField(p).FieldType != typeof(bool));
+            int krok = tekst ? 23 : 45;
+            keyboard esKeyboard1 = new keyboard();
             Panel panel1 = new Panel(), panel2 = new Panel();
             panel1.BackColor = panel2.BackColor = System.Drawing.Color.FromArgb(86, 112, 154);
             panel1.Size = new System.Drawing.Size(240, 40);
             panel2.Location = new System.Drawing.Point(0, 42);
-            panel2.Size = new System.Drawing.Size(240, 278);
+            panel2.Size = new System.Drawing.Size(240, tekst ? 116 : 278);
             png pcBack = new png();
             pcBack.Image = Properties.Resources.left;
             pcBack.Location = new System.Drawing.Point(2, 4);
@@ -239,13 +246,32 @@ namespace raldanex
             panel1.Controls.Add(Etykieta("lbTytul", tytulTag, tytul, 40, 10, 160, 11F));
             for (int i = 0; i < pola.Length; i++)
             {
-                panel2.Controls.Add(Etykieta("lb" + pola[i], opcje[3 * i + 1], opcje[3 * i + 2], 5, 20 + 45 * i, 190, 10F));
-                pola_cb[i] = new png();
-                pola_cb[i].CheckBoxIcon = true;
-                pola_cb[i].Location = new System.Drawing.Point(200, 10 + 45 * i);
-                pola_cb[i].Name = "cb" + pola[i];
-                pola_cb[i].Size = new System.Drawing.Size(32, 32);
+                panel2.Controls.Add(Etykieta("lb" + pola[i], opcje[3 * i + 1], opcje[3 * i + 2], 5, tekst ? 4 + krok * i : 20 + 45 * i, tekst ? 130 : 190, 10F));
+                if (typeof(Opcje.Wartosci).GetField(pola[i]).FieldType == typeof(bool))
+                {
+                    png cb = new png();
+                    cb.CheckBoxIcon = true;
+                    cb.Location = new System.Drawing.Point(200, 10 + krok * i);
+                    cb.Name = "cb" + pola[i];
+                    cb.Size = new System.Drawing.Size(32, 32);
+                    pola_cb[i] = cb;
+                }
+                else
+                {
+                    myTextBox tb = new myTextBox();
+                    tb.Location = new System.Drawing.Point(135, 2 + krok * i);
+                    tb.Name = "tb" + pola[i];
+                    tb.Size = new System.Drawing.Size(100, 21);
+                    tb.GotFocus += (s, e) => esKeyboard1.inputText = tb;
+                    pola_cb[i] = tb;
+                }
                 panel2.Controls.Add(pola_cb[i]);
+            }
+            if (tekst)
+            {
+                esKeyboard1.Location = new System.Drawing.Point(0, 158);
+                esKeyboard1.Size = new System.Drawing.Size(240, 162);
+                this.Controls.Add(esKeyboard1);
             }
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = AutoScaleMode.Dpi;
@@ -263,7 +289,11 @@ namespace raldanex
             system.MakeColor(this);
             multilangwich.LoadLabels(this);
             for (int i = 0; i < pola.Length; i++)
-                pola_cb[i].SetCheckBox((bool)typeof(Opcje.Wartosci).GetField(pola[i]).GetValue(Opcje.o));
+            {
+                object v = typeof(Opcje.Wartosci).GetField(pola[i]).GetValue(Opcje.o);
+                if (v is bool) ((png)pola_cb[i]).SetCheckBox((bool)v);
+                else pola_cb[i].Text = Convert.ToString(v, CultureInfo.InvariantCulture);
+            }
         }
 
         static Label Etykieta(string name, string tag, string text, int x, int y, int w, float size)
@@ -283,8 +313,17 @@ namespace raldanex
         {
             for (int i = 0; i < pola.Length; i++)
             {
-                typeof(Opcje.Wartosci).GetField(pola[i]).SetValue(Opcje.o, pola_cb[i].GetCheckBoxState());
-                Opcje.SaveOption(pola_cb[i].GetCheckBoxState(), pola[i]);
+                FieldInfo f = typeof(Opcje.Wartosci).GetField(pola[i]);
+                if (pola_cb[i] is png)
+                {
+                    f.SetValue(Opcje.o, ((png)pola_cb[i]).GetCheckBoxState());
+                    Opcje.SaveOption(((png)pola_cb[i]).GetCheckBoxState(), pola[i]);
+                    continue;
+                }
+                // Read as Opcje(true) reads it after a restart: text that is no value of the field leaves it.
+                try { f.SetValue(Opcje.o, Convert.ChangeType(pola_cb[i].Text.Trim(), f.FieldType, CultureInfo.InvariantCulture)); }
+                catch { }
+                Opcje.SaveOption(pola_cb[i].Text.Trim(), pola[i]);
             }
             Close();
         }

@@ -85,7 +85,7 @@ namespace raldanex
             StringBuilder builder = new StringBuilder();
             // When label1.txt exists in the DB folder, it replaces every built-in layout
             // regardless of printer type or paper.
-            string path = DB.db.dir + @"\label1.txt";
+            string path = Path.Combine(DB.db.dir, "label1.txt");
             if (File.Exists(path))
             {
                 StringBuilder template = new StringBuilder();
@@ -197,14 +197,15 @@ namespace raldanex
                 return false;
             }
             SerialPort port = new SerialPort();
-            port.PortName = comPort;
-            port.BaudRate = baudRate;
-            port.DataBits = 8;
             byte[] bytes = Encoding.ASCII.GetBytes(builder.ToString());
-            // The buffer size comes from the ASCII byte count of the text.
-            port.WriteBufferSize = bytes.Length;
             try
             {
+                // A speed or buffer size the port refuses (0) is reported as a sending error.
+                port.PortName = comPort;
+                port.BaudRate = baudRate;
+                port.DataBits = 8;
+                // The buffer size comes from the ASCII byte count of the text.
+                port.WriteBufferSize = bytes.Length;
                 port.Open();
                 // Argox and Godex get 600 ms after the port opens before data is written; Zebra
                 // gets 30 ms.
