@@ -115,6 +115,7 @@ namespace raldanex
             tbIlosc.Enabled = true;
             this.lbTytulNew.Visible = true;
             lbPole1.Text = raldanex.Opcje.o.pole1;
+            dodatkowe.save = false;
 
             // The laser is bound to this form while it is open and released on every exit path.
             Laser.EnableLaser(this, 5, true);
@@ -271,21 +272,19 @@ namespace raldanex
                 this.tbPole1.Text = this.tbPole1.Text.Replace(',','.');
 
 
-            // pole2 and pole3 are cleared first and refilled only when the extra-fields form asked
-            // to save them.
+            // A new entry's pole2 and pole3 start empty; an edited one keeps its own. Both are
+            // replaced only when the extra-fields form asked to save them.
             if (articleDB)
             {
                 towar.nazwa = this.tbNazwa.Text;
                 towar.pole1 = this.tbPole1.Text;
-                towar.pole2 = "";
-                towar.pole3 = "";
+                if (pid == 0) towar.pole2 = towar.pole3 = "";
             }
             else
             {
                 pozycja.nazwa = this.tbNazwa.Text;
                 pozycja.pole1 = this.tbPole1.Text;
-                pozycja.pole2 = "";
-                pozycja.pole3 = "";
+                if (pid == 0) pozycja.pole2 = pozycja.pole3 = "";
             }
 
 

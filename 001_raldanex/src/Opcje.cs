@@ -236,7 +236,7 @@ namespace raldanex
             pcBack.Size = new System.Drawing.Size(32, 32);
             pcBack.Click += new EventHandler(pcBack_Click);
             panel1.Controls.Add(pcBack);
-            panel1.Controls.Add(Etykieta("lbTytul", tytulTag, tytul, 40, 10, 160, 11F));
+            panel1.Controls.Add(Etykieta("lbTytul", tytulTag, tytul, 35, 10, 170, 11F));
             for (int i = 0; i < pola.Length; i++)
             {
                 panel2.Controls.Add(Etykieta("lb" + pola[i], opcje[3 * i + 1], opcje[3 * i + 2], 5, 20 + 45 * i, 190, 10F));
