@@ -125,6 +125,7 @@ namespace raldanex
             {
                 pcNext.Visible = true;
                 lbTytulNew.Visible = false;
+                lbTytulModify.Visible = true;
 
                 this.tbEan.Text = articleDB ? towar.ean : pozycja.ean;
                 this.tbNazwa.Text = articleDB ? towar.nazwa : pozycja.nazwa;
