@@ -147,8 +147,8 @@ namespace RaldanexJobs.Tests
                 Call(main.dodatkowe, "Enter");
             });
             When(() => !main.dodatkowe.Visible, () => Call(main.edycjaTowaru, "Save"));
-            // The next article is edited without opening its extra fields.
-            When(() => !main.edycjaTowaru.Visible, () => Scan("5900000000017"));
+            // The next article is edited without opening its extra fields, once the list takes scans again.
+            When(() => !main.edycjaTowaru.Visible && Laser.FormAct != null, () => Scan("5900000000017"));
             When(() => main.edycjaTowaru.Visible, () => Call(main.edycjaTowaru, "Save"));
             When(() => !main.edycjaTowaru.Visible, () => Call(main.towary, "Back", null, null));
             Call(main, "btTowary_Click", null, null);
