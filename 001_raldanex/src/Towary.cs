@@ -37,9 +37,9 @@ namespace raldanex
         }
 
         public Towary(bool b)
-            : this()
         {
             system.ClearMessages(this);
+            InitializeComponent();
             system.ScaleUp(false, this);
             multilangwich.LoadLabels(this);
             lista.Footer.PngLeftEvent = new EventHandler(Plus);
