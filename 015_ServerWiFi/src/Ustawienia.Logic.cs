@@ -361,21 +361,21 @@ namespace ServerWiFi
 
         private void button18_Click(object sender, EventArgs e)
         {
-            // Nazwy pól dodatkowych idą do kolektorów (konfig fromServer)
+            // Nazwy pól dodatkowych, kody wagowe i precyzja ilości idą do kolektorów (konfig fromServer)
             DB baza = new DB();
             baza.OpenDB();
-            TextBox[] pola = { tbPole1, tbPole2, tbPole3 };
-            for (int i = 0; i < 3; i++)
+            Control[] pola = { tbPole1, tbPole2, tbPole3, tbSygnatura, tbP2Kodu, tbP1Wagi1, tbP2Wagi1, tbP1Wagi2, tbP2Wagi2, tbSufix, tbPrecyzjaIlosci };
+            string[] opcje = { "pole1", "pole2", "pole3", "sygnatura", "p2Kodu", "p1Wagi1", "p2Wagi1", "p1Wagi2", "p2Wagi2", "sufix", "ilePoPrzec" };
+            for (int i = 0; i < pola.Length; i++)
             {
-                string opcja = "pole" + (i + 1);
-                string sql = baza.GetValueSQL("SELECT opcja FROM konfig WHERE opcja = '" + opcja + "'") == null
-                    ? "INSERT INTO konfig (opcja, wartosc, typ) VALUES (@opcja, @wartosc, 'fromServer')" : "UPDATE konfig SET wartosc = @wartosc WHERE opcja = @opcja";
-                using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, baza.GetConnection()))
-                {
-                    cmd.Parameters.AddWithValue("@opcja", opcja);
-                    cmd.Parameters.AddWithValue("@wartosc", pola[i].Text.Length > 8 ? pola[i].Text.Substring(0, 8) : pola[i].Text);
-                    cmd.ExecuteNonQuery();
-                }
+                // Zmiana istniejącej opcji, a gdy jej nie ma: nowa
+                foreach (string sql in new[] { "UPDATE konfig SET wartosc = @wartosc WHERE opcja = @opcja", "INSERT INTO konfig (opcja, wartosc, typ) VALUES (@opcja, @wartosc, 'fromServer')" })
+                    using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, baza.GetConnection()))
+                    {
+                        cmd.Parameters.AddWithValue("@opcja", opcje[i]);
+                        cmd.Parameters.AddWithValue("@wartosc", i < 3 && pola[i].Text.Length > 8 ? pola[i].Text.Substring(0, 8) : pola[i].Text);
+                        if (cmd.ExecuteNonQuery() > 0) break;
+                    }
             }
             baza.CloseDB();
             Zastosuj(tpDodatkowe);

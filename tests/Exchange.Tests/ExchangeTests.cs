@@ -149,6 +149,27 @@ namespace Exchange.Tests
         }
 
         [Fact]
+        public void WeightCodeSetOnServerCutsTheHandheldsScanAfterTheNextList()
+        {
+            using (Ustawienia u = new Ustawienia())
+            {
+                u.Show();
+                Server.Get<TextBox>(u, "tbSygnatura").Text = "28";
+                Server.Get<NumericUpDown>(u, "tbP2Kodu").Value = 5;
+                Server.Get<TextBox>(u, "tbSufix").Text = "X";
+                Server.Boxes(DialogResult.OK, () => Server.Call(u, "button18_Click", null, EventArgs.Empty));
+            }
+            Run(Komunikacja.RodzajDokumentu.BazyTowaroweKontrahWczytanie, Pick("Magazyn Łódź"));
+            new Opcje(true);
+            Opcje.o.wagowe = true;
+
+            string ean = "2800012345678";
+            Assert.True(Laser.CutEan(ref ean));
+            Assert.Equal("28000X", ean);
+            Assert.Equal("34.567", Laser.GetWeight(ean));
+        }
+
+        [Fact]
         public void ServerEntrySplitsIntoIpAndPortAndANewOptionCanBeChangedAgain()
         {
             Assert.Equal("127.0.0.1", WiFi.GetIP("pc 127.0.0.1:8080"));
