@@ -202,6 +202,9 @@ namespace raldanex
         public static void ScaleUp(bool main, Form form)
         {
             form.StartPosition = FormStartPosition.Manual;
+            // Maximized fills the screen, as the device's shell does (Mono without a window
+            // manager keeps the designed size).
+            if (form.WindowState == FormWindowState.Maximized) form.Size = Screen.PrimaryScreen.Bounds.Size;
             // A form shown again comes to the top, as on the device.
             form.VisibleChanged += (s, e) => { if (form.Visible) form.BringToFront(); };
             ScaleUp(main, form, form);
@@ -336,15 +339,17 @@ namespace raldanex
             }
             else if (desktopHeight == 240 || desktopHeight == 480) //PalmOne
             {
-                // Width and height are swapped because the layout was designed for the other
-                // orientation. Scaling then maps the old height to the screen width.
-                int temp = controlWidth;
-                controlWidth = controlHeight;
-                controlHeight = temp;
+                // The 240x320 layout was designed for the other orientation: its height maps to
+                // the screen width and its width to the screen height, for a form and for the
+                // bars and rows inside it alike.
+                controlWidth = 320;
+                controlHeight = 240;
                 if (desktopWidth == 400 || desktopWidth == 800)
                 {
                     desktopHeight = 400 * desktopHeight / 320;
                 }
+                // A list row grows with its labels, as on the 400/800 screens.
+                if (ctr is Grid.ItemList) ctr.Height = ctr.Height * desktopHeight / controlHeight;
 
                 foreach (Control c in ctr.Controls)
                 {

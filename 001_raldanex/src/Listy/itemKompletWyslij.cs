@@ -38,7 +38,6 @@ namespace raldanex.Listy
         {
             components = null;
             this.InitializeComponent();
-            system.ScaleUp(false, this);
 
             // OnPaint calls onPaint without a null check. This constructor assigns it; the bool
             // constructor does not.
