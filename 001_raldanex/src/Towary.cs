@@ -37,9 +37,10 @@ namespace raldanex
         }
 
         public Towary(bool b)
-            : this()
         {
+            // As in the other screens, the window is made before the designer places it.
             system.ClearMessages(this);
+            InitializeComponent();
             system.ScaleUp(false, this);
             multilangwich.LoadLabels(this);
             lista.Footer.PngLeftEvent = new EventHandler(Plus);

@@ -60,6 +60,8 @@ namespace raldanex
             if (x >= (int)g.MeasureString(Text, Font).Width)
             {
                 g.Dispose();
+                // The base shows the new text (Mono's label repaints only from there).
+                base.OnTextChanged(e);
                 is1 = false;
                 return;
             }

@@ -23,6 +23,7 @@ namespace raldanex.Listy
 			// Registers the factory the base list uses to create one panel per row.
 			listN = new ItemList.DList(Init);
 			multilangwich.LoadLabels(this);
+			system.ScaleUp(false, this);
 		}
 
 		public itemDokumWyslij()

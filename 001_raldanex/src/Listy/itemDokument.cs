@@ -29,6 +29,7 @@ namespace raldanex.Listy
             InitializeComponent();
             listN = Init;
             Grid.multilangwich.LoadLabels(this);
+            system.ScaleUp(false, this);
         }
 
         /// <summary>

@@ -24,6 +24,7 @@ namespace raldanex.Listy
             listN = Init;
 
             multilangwich.LoadLabels(this);
+            system.ScaleUp(false, this);
         }
 
         public itemKompletWczytaj()

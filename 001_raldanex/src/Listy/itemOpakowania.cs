@@ -30,6 +30,7 @@ namespace raldanex.Listy
             listN = new DList(Init);
             onPaint = new EventHandler(ItemList_onPaint);
             Grid.multilangwich.LoadLabels(this);
+            system.ScaleUp(false, this);
         }
         private System.ComponentModel.IContainer components = null;
         /// <summary>
