@@ -175,6 +175,9 @@ namespace raldanex
         private void btTowary_Click(object sender, EventArgs e)
         {
             system.Sound("klawisz.wav");
+            // The tapped tile lets the pointer go first, or Mono keeps every tap of the screen
+            // opened below for it.
+            if (sender is Control tile) tile.Capture = false;
             towary.articlesDB = true;
             towary.Show1();
             towary.end = false;
@@ -193,6 +196,7 @@ namespace raldanex
         private void btDokumenty_Click(object sender, EventArgs e)
         {
             system.Sound("klawisz.wav");
+            if (sender is Control tile) tile.Capture = false;
             dokumenty.Show1();
             dokumenty.end = false;
             while (!dokumenty.end)
@@ -206,6 +210,7 @@ namespace raldanex
         private void btSprawdzarka_Click(object sender, EventArgs e)
         {
             system.Sound("klawisz.wav");
+            if (sender is Control tile) tile.Capture = false;
             sprawdzarka.Show1();
             sprawdzarka.end = false;
             while (!sprawdzarka.end)
@@ -219,6 +224,7 @@ namespace raldanex
         private void btKompletacja_Click(object sender, EventArgs e)
         {
             system.Sound("klawisz.wav");
+            if (sender is Control tile) tile.Capture = false;
             kompletacje.Show1();
             kompletacje.end = false;
             while (!kompletacje.end)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace RaldanexJobs.Tests
 {
-    /// <summary>The picking orders list's menu, and the list rows on a larger screen.</summary>
+    /// <summary>The picking orders list opened by its tile and its menu, and the list rows on a larger screen.</summary>
     public class Screens : Job
     {
         /// <summary>A tap on the menu entry that carries the form's hidden label text.</summary>
@@ -25,16 +25,22 @@ namespace RaldanexJobs.Tests
         {
             Start();
             object status = null;
+            // The tile's tap holds the pointer (Mono captures it from the press) until let go.
+            var tile = Get<Control>(main, "btKompletacja");
+            tile.Capture = true;
+            bool held = true;
             When(() => main.kompletacje.Visible, () =>
             {
+                held = tile.Capture;
                 Menu(main.kompletacje, "muZakoncz");
                 status = Value("SELECT status FROM dokumenty WHERE pid = @p0", zk);
                 Menu(main.kompletacje, "muZakoncz");
                 Menu(main.kompletacje, "muUsun");
                 Call(main.kompletacje, "Back", null, null);
             });
-            Call(main, "btKompletacja_Click", null, null);
+            Call(main, "btKompletacja_Click", tile, EventArgs.Empty);
 
+            Assert.False(held);
             Assert.Equal(true, status);
             Assert.Equal(new[] { "Kompletacja już zakończona", "Czy usunąć kompletację?" }, messages);
             Assert.Equal(0L, Value("SELECT COUNT(*) FROM dokumenty WHERE pid = @p0", zk));
