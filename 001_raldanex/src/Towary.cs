@@ -38,6 +38,7 @@ namespace raldanex
 
         public Towary(bool b)
         {
+            // As in the other screens, the window is made before the designer places it.
             system.ClearMessages(this);
             InitializeComponent();
             system.ScaleUp(false, this);
