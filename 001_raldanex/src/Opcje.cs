@@ -19,11 +19,12 @@ namespace raldanex
             public bool szybkie, skanujPole1, niePoberzKontrahentow, iloscWeEAN, blokujEan, wagowe, nieSklejaj, jmPomoc,
                 sort1, noweBez, kasujZero, dzwiek, blokujObce, wibrator, tylkoMag, UsunZeroweKompletacje, noweWkompletacji,
                 wyswietlPole1, ukryjIloscKompletacje, snKodDostawcy, findPole1, demo, dodatkowe;
+            // The weight-code positions start as the server's settings do (its Dodatkowe tab sends them).
             public decimal ilosc = 1;
             public int trybRFID, freqRFRID, cena, cenaZak, port = 8080, timeout = 50, papier, drukarka, predkosc, ilePoPrzec,
-                linia1 = 1, linia2 = 2, linia3, linia4, linia5, pozycjaStartuEan, pozycjaStopuEan, p2Kodu, p1Wagi1, p2Wagi1,
-                p1Wagi2, p2Wagi2, ostatniNumerDok;
-            public string ip = "", pole1 = "", pole2 = "", pole3 = "", wymiary = "", sygnatura = "", prefiks = "", sufix = "",
+                linia1 = 1, linia2 = 2, linia3, linia4, linia5, pozycjaStartuEan, pozycjaStopuEan, p2Kodu = 6, p1Wagi1 = 8,
+                p2Wagi1 = 9, p1Wagi2 = 10, p2Wagi2 = 12, ostatniNumerDok;
+            public string ip = "", pole1 = "", pole2 = "", pole3 = "", wymiary = "", sygnatura = "27", prefiks = "", sufix = "",
                 dataInstalacji = "", terminal = "", klucz = "", znacznikKoncaEan = "", randomSN = "", sn2 = "",
                 domyslnaNazwa = "", com = "", pincode = "";
         }
