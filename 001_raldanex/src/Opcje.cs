@@ -48,11 +48,7 @@ namespace raldanex
                 {
                     var row = DB.db.raldanex.konfig.LastOrDefault(r => r.opcja == f.Name);
                     if (row == null || row.IswartoscNull()) continue;
-                    try
-                    {
-                        f.SetValue(o, Convert.ChangeType(row.wartosc.Trim(), f.FieldType, CultureInfo.InvariantCulture));
-                    }
-                    catch { }
+                    Ustaw(f, row.wartosc);
                 }
                 ItemList.SetLines(o.linia1, o.linia2, o.linia3, o.linia4, o.linia5);
                 return;
@@ -62,6 +58,18 @@ namespace raldanex
             system.ScaleUp(false, this);
             system.MakeColor(this);
             multilangwich.LoadLabels(this);
+        }
+
+        /// <summary>
+        /// Sets an option of o from its stored text; text that is no value of the field leaves it.
+        /// </summary>
+        public static void Ustaw(FieldInfo f, string value)
+        {
+            try
+            {
+                f.SetValue(o, Convert.ChangeType(value.Trim(), f.FieldType, CultureInfo.InvariantCulture));
+            }
+            catch { }
         }
 
         public static void SaveOption(string value, string name)
@@ -221,15 +229,15 @@ namespace raldanex
     /// </summary>
     public class OpcjeStrona : Form
     {
-        string[] pola;
+        FieldInfo[] pola;
         Control[] pola_cb;
 
         /// <param name="opcje">field name, label Tag, label text; three strings per option</param>
         protected OpcjeStrona(string tag, string tytulTag, string tytul, params string[] opcje)
         {
-            pola = Enumerable.Range(0, opcje.Length / 3).Select(i => opcje[3 * i]).ToArray();
+            pola = Enumerable.Range(0, opcje.Length / 3).Select(i => typeof(Opcje.Wartosci).GetField(opcje[3 * i])).ToArray();
             pola_cb = new Control[pola.Length];
-            bool tekst = pola.Any(p => typeof(Opcje.Wartosci).GetField(p).FieldType != typeof(bool));
+            bool tekst = pola.Any(p => p.FieldType != typeof(bool));
             int krok = tekst ? 23 : 45;
             keyboard esKeyboard1 = new keyboard();
             Panel panel1 = new Panel(), panel2 = new Panel();
@@ -247,13 +255,13 @@ namespace raldanex
             panel1.Controls.Add(Etykieta("lbTytul", tytulTag, tytul, 35, 10, 170, 11F));
             for (int i = 0; i < pola.Length; i++)
             {
-                panel2.Controls.Add(Etykieta("lb" + pola[i], opcje[3 * i + 1], opcje[3 * i + 2], 5, tekst ? 4 + krok * i : 20 + 45 * i, tekst ? 130 : 190, 10F));
-                if (typeof(Opcje.Wartosci).GetField(pola[i]).FieldType == typeof(bool))
+                panel2.Controls.Add(Etykieta("lb" + pola[i].Name, opcje[3 * i + 1], opcje[3 * i + 2], 5, tekst ? 4 + krok * i : 20 + 45 * i, tekst ? 130 : 190, 10F));
+                if (pola[i].FieldType == typeof(bool))
                 {
                     png cb = new png();
                     cb.CheckBoxIcon = true;
                     cb.Location = new System.Drawing.Point(200, 10 + krok * i);
-                    cb.Name = "cb" + pola[i];
+                    cb.Name = "cb" + pola[i].Name;
                     cb.Size = new System.Drawing.Size(32, 32);
                     pola_cb[i] = cb;
                 }
@@ -261,7 +269,7 @@ namespace raldanex
                 {
                     myTextBox tb = new myTextBox();
                     tb.Location = new System.Drawing.Point(135, 2 + krok * i);
-                    tb.Name = "tb" + pola[i];
+                    tb.Name = "tb" + pola[i].Name;
                     tb.Size = new System.Drawing.Size(100, 21);
                     tb.GotFocus += (s, e) => esKeyboard1.inputText = tb;
                     pola_cb[i] = tb;
@@ -291,7 +299,7 @@ namespace raldanex
             multilangwich.LoadLabels(this);
             for (int i = 0; i < pola.Length; i++)
             {
-                object v = typeof(Opcje.Wartosci).GetField(pola[i]).GetValue(Opcje.o);
+                object v = pola[i].GetValue(Opcje.o);
                 if (v is bool) ((png)pola_cb[i]).SetCheckBox((bool)v);
                 else pola_cb[i].Text = Convert.ToString(v, CultureInfo.InvariantCulture);
             }
@@ -314,17 +322,10 @@ namespace raldanex
         {
             for (int i = 0; i < pola.Length; i++)
             {
-                FieldInfo f = typeof(Opcje.Wartosci).GetField(pola[i]);
-                if (pola_cb[i] is png)
-                {
-                    f.SetValue(Opcje.o, ((png)pola_cb[i]).GetCheckBoxState());
-                    Opcje.SaveOption(((png)pola_cb[i]).GetCheckBoxState(), pola[i]);
-                    continue;
-                }
-                // Read as Opcje(true) reads it after a restart: text that is no value of the field leaves it.
-                try { f.SetValue(Opcje.o, Convert.ChangeType(pola_cb[i].Text.Trim(), f.FieldType, CultureInfo.InvariantCulture)); }
-                catch { }
-                Opcje.SaveOption(pola_cb[i].Text.Trim(), pola[i]);
+                // Read as Opcje(true) reads it after a restart.
+                string wartosc = pola_cb[i] is png ? ((png)pola_cb[i]).GetCheckBoxState().ToString() : pola_cb[i].Text.Trim();
+                Opcje.Ustaw(pola[i], wartosc);
+                Opcje.SaveOption(wartosc, pola[i].Name);
             }
             Close();
         }
