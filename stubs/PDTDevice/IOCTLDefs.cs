@@ -1,7 +1,9 @@
 // Stand-in for the handheld's device library (namespace LANLETIX.PDTDevice) that 002_EZConfigEditor
 // reaches for its Warm Boot and Cold Boot: IOCTLDefs, the kernel I/O control calls of Windows CE.
-// There is no device to reboot here, so no call restarts anything: each code is only accepted
-// (the call returns true) and no output is written.
+// There is no device to reboot here, so no call restarts anything: each code is accepted
+// (the call returns true) and printed.
+using System;
+
 namespace LANLETIX.PDTDevice
 {
 	public class IOCTLDefs
@@ -12,6 +14,7 @@ namespace LANLETIX.PDTDevice
 			byte[] lpOutBuf, int nOutBufSize, ref int lpBytesReturned)
 		{
 			lpBytesReturned = 0;
+			Console.WriteLine("PDTDevice: KernelIoControl 0x" + dwIoControlCode.ToString("X8") + " asked for; stand-in, nothing is rebooted.");
 			return true;
 		}
 	}
