@@ -97,7 +97,7 @@ namespace ServerWiFi
             tylko_z_ean = z_ustawien("cbTylkoZEan") == "True";
             kod_jak_pusty_ean = z_ustawien("cbKodJakPustyEan") == "True";
             optima_exp_dll = z_ustawien("radioButton9") == "True";
-            OptimaXmlDir = z_ustawien("textBox6");
+            OptimaXmlDir = z_ustawien("textBox14");
         }
 
         #region Serwer TCP

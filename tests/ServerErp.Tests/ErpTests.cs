@@ -240,7 +240,7 @@ INSERT INTO StanyMagazynowe (Asortyment_Id, Magazyn_Id, IloscDostepna) VALUES (1
     public class OptimaTests
     {
         [Fact]
-        public void XmlImport_TakesADocumentFromTheFolderAsAList()
+        public void XmlImport_TakesADocumentFromTheFolderSavedInTheSettingsAsAList()
         {
             Server.New();
             Erp.NewErp("optima", "MelnoRio.schema.sql", @"
@@ -253,7 +253,12 @@ INSERT INTO TwrZasoby VALUES (1, 1, 7);");
             string dir = Path.Combine(Path.GetTempPath(), "optima_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "fa.xml"), "<ROOT><DOKUMENT><NUMER_PELNY>FA/1/2026</NUMER_PELNY><ODBIORCA><KOD>ABC</KOD></ODBIORCA><POZYCJE><POZYCJA><KOD>MLEKO</KOD><NAZWA>Mleko 1l</NAZWA><EAN>5900000000011</EAN><PO_RABACIE_WAL_DOKUMENTU>3.20</PO_RABACIE_WAL_DOKUMENTU><ILOSC>2</ILOSC></POZYCJA></POZYCJE></DOKUMENT></ROOT>");
-            WiFiServer.Main.OptimaXmlDir = dir;
+            using (Ustawienia u = new Ustawienia())
+            {
+                u.Show();
+                Server.Get<TextBox>(u, "textBox14").Text = dir;
+                Server.Boxes(DialogResult.OK, () => Server.Call(u, "button5_Click", null, EventArgs.Empty));
+            }
             for (int i = 0; i < 3; i++) OptimaXmlImport.ImportDokument();
             Assert.False(File.Exists(Path.Combine(dir, "fa.xml")));
             Assert.Equal(9, Server.Value("SELECT id_kontrah FROM bazy WHERE nazwa = 'FA/1/2026'"));
