@@ -229,6 +229,7 @@ namespace RawData
         dispCurrent = txtBuffer.Length;
         if (dispCurrent > dispMax)
           txtBuffer = txtBuffer.Substring(dispCurrent - dispMax);
+        txtSatData1.Select(0, 0); // Mono's TextBox fails replacing the text of a selection
         txtSatData1.Text = txtBuffer;
         txtSatData1.SelectionStart = dispCurrent;
         txtSatData1.ScrollToCaret();
