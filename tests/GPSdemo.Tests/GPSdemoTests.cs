@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -14,11 +15,19 @@ namespace GPSdemo.Tests
     {
         // 52°30'12" N 13°24'36" E, 100 m, 12.5 knots on 45°; 8 satellites in view, 5 used.
         private static string Second(string time) =>
-            "$GPGGA," + time + ",5230.200,N,01324.600,E,1,05,1.2,100.0,M,47.0,M,,*6F\r\n" +
+            Nmea("GPGGA," + time + ",5230.200,N,01324.600,E,1,05,1.2,100.0,M,47.0,M,,") +
             "$GPGSA,A,3,03,06,12,19,09,,,,,,,,2.0,1.2,1.6*33\r\n" +
             "$GPGSV,2,1,08,03,45,060,40,06,70,140,45,09,20,220,30,12,35,300,38*72\r\n" +
             "$GPGSV,2,2,08,17,10,020,22,19,55,095,42,22,15,180,,25,05,260,18*74\r\n" +
-            "$GPRMC," + time + ",A,5230.200,N,01324.600,E,12.5,45.0,141226,,,A*5C\r\n";
+            Nmea("GPRMC," + time + ",A,5230.200,N,01324.600,E,12.5,45.0,141226,,,A");
+
+        /// <summary>A sentence with its checksum, the XOR of its characters.</summary>
+        private static string Nmea(string sentence)
+        {
+            int sum = 0;
+            foreach (char c in sentence) sum ^= c;
+            return "$" + sentence + "*" + sum.ToString("X2") + "\r\n";
+        }
 
         private readonly string m_nmea = Path.GetTempFileName();
         private readonly string m_log = Path.GetTempFileName();
@@ -96,6 +105,37 @@ namespace GPSdemo.Tests
                 Assert.True(Count(map, Color.Goldenrod) > 0);
                 var bar = Find<SignalStrength.SignalStrength>(form, "signalStrength1");
                 Assert.True(Count(bar, Color.Green) > Count(bar, Color.Goldenrod));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void SatellitesTabLeavesNoTrailOfAMovedSatellite()
+        {
+            // Satellite 7, not used, moves from north to south.
+            File.WriteAllText(m_nmea, Second("120000.00") + Nmea("GPGSV,1,1,01,07,70,000,30") + Second("120001.00") + Nmea("GPGSV,1,1,01,07,70,180,30"));
+            using (var form = new Form1())
+            {
+                form.Show();
+                Label status = Find<Label>(form, "lblStatus");
+                Pump(() => status.Text.StartsWith("Of "));
+                var map = Find<SatelliteMap.SatelliteMap>(form, "satelliteMap1");
+                using (var screen = new Bitmap(map.Width, map.Height))
+                {
+                    var rect = new Rectangle(0, 0, screen.Width, screen.Height);
+                    map.DrawToBitmap(screen, rect);
+                    var disc = new List<Point>();
+                    for (int x = 0; x < screen.Width; x++)
+                        for (int y = 0; y < screen.Height; y++)
+                            if (screen.GetPixel(x, y).ToArgb() == Color.Goldenrod.ToArgb()) disc.Add(new Point(x, y));
+                    Label clock = Find<Label>(form, "lblClock");
+                    Pump(() => clock.Text.EndsWith(":01"));
+                    map.DrawToBitmap(screen, rect);
+
+                    Assert.NotEmpty(disc);
+                    Assert.DoesNotContain(disc, p => screen.GetPixel(p.X, p.Y).ToArgb() == Color.Goldenrod.ToArgb());
+                    Assert.True(Count(map, Color.Goldenrod) > 0);
+                }
                 form.Close();
             }
         }
