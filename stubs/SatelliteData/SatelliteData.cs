@@ -2,8 +2,11 @@
 // be had here). Gps reads NMEA 0183 sentences (GGA, RMC, GSA, GSV of any talker) from the file
 // named by the environment variable GPS_INPUT, as the raw port stand-in "GPD1:" of
 // stubs/native/coredll/gps.c does, and paces them as a receiver sends them: a GGA or RMC sentence
-// with a new UTC time starts a new second. LocationChanged is raised, from a background thread,
-// when a second is complete and at the end of the file.
+// with a new UTC time starts a new second, and second n is handed out n seconds after the receiver
+// started, as "GPD1:" hands them out: at the first opening of the file in the program, by either
+// stand-in, which share the moment through the environment variable GPS_START (milliseconds since
+// 1970). A sentence whose checksum is wrong is dropped. LocationChanged is raised, from a
+// background thread, when a second is complete and at the end of the file.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -105,6 +108,7 @@ namespace SatelliteData
         private GpsPosition m_next = new GpsPosition();
         private DateTime m_date;                 // UTC date of the last RMC
         private List<Satellite> m_gsv = new List<Satellite>();
+        private DateTime m_start;                // when the receiver started
 
         public event DeviceStateChangedEventHandler DeviceStateChanged;
         public event LocationChangedEventHandler LocationChanged;
@@ -120,6 +124,10 @@ namespace SatelliteData
             if (string.IsNullOrEmpty(path))
                 throw new InvalidOperationException("No GPS: GPS_INPUT names no NMEA file.");
             var reader = new StreamReader(path);
+            string start = Environment.GetEnvironmentVariable("GPS_START");
+            if (start == null)
+                Environment.SetEnvironmentVariable("GPS_START", start = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString(CultureInfo.InvariantCulture));
+            m_start = DateTimeOffset.FromUnixTimeMilliseconds(long.Parse(start, CultureInfo.InvariantCulture)).UtcDateTime;
             lock (m_sync)
                 m_opened = true;
             new Thread(ReadSentences) { IsBackground = true, Name = "GPS" }.Start(reader);
@@ -151,9 +159,15 @@ namespace SatelliteData
                     DeviceStateChanged?.Invoke(this, new DeviceStateChangedEventArgs { DeviceState = new GpsDeviceState { DeviceState = GpsServiceState.Started } });
                 }
                 string epoch = null, line;
+                int second = 0;
                 while ((line = reader.ReadLine()) != null)
                 {
-                    string[] f = line.Trim().Split('*')[0].Split(',');
+                    line = line.Trim();
+                    // The checksum, where one is given, is the XOR of the characters between '$' and '*'.
+                    int star = line.IndexOf('*'), sum = 0;
+                    for (int i = 1; i < star; i++) sum ^= line[i];
+                    if (star >= 0 && !string.Equals(line.Substring(star + 1), sum.ToString("X2"), StringComparison.OrdinalIgnoreCase)) continue;
+                    string[] f = line.Split('*')[0].Split(',');
                     if (f[0].Length != 6 || f[0][0] != '$') continue;
                     string type = f[0].Substring(3);
                     lock (m_sync)
@@ -163,7 +177,8 @@ namespace SatelliteData
                             if (epoch != null)
                             {
                                 if (!RaiseLocation()) return;
-                                Monitor.Wait(m_sync, 1000);
+                                TimeSpan wait = m_start.AddSeconds(++second) - DateTime.UtcNow;
+                                if (wait > TimeSpan.Zero) Monitor.Wait(m_sync, wait);
                                 if (!m_opened) return;
                             }
                             epoch = f[1];

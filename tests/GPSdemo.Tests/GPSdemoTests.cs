@@ -36,6 +36,7 @@ namespace GPSdemo.Tests
         {
             File.WriteAllText(m_nmea, Second("120000.00") + Second("120001.00"));
             Environment.SetEnvironmentVariable("GPS_INPUT", m_nmea);
+            Environment.SetEnvironmentVariable("GPS_START", null); // the receiver starts with the test
         }
 
         public void Dispose()
@@ -136,6 +137,23 @@ namespace GPSdemo.Tests
                     Assert.DoesNotContain(disc, p => screen.GetPixel(p.X, p.Y).ToArgb() == Color.Goldenrod.ToArgb());
                     Assert.True(Count(map, Color.Goldenrod) > 0);
                 }
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void HeadingTabIgnoresASentenceWithAWrongChecksum()
+        {
+            // The second GGA's altitude is changed after its checksum was made.
+            File.WriteAllText(m_nmea, Second("120000.00") + Second("120001.00").Replace(",100.0,M", ",9999.0,M"));
+            using (var form = new Form1())
+            {
+                form.Show();
+                Label clock = Find<Label>(form, "lblClock");
+                Pump(() => clock.Text.EndsWith(":01"));
+
+                Assert.EndsWith(":01", clock.Text);
+                Assert.Equal("328.1 Feet", Find<Label>(form, "lblAltitude").Text);
                 form.Close();
             }
         }
