@@ -54,12 +54,19 @@ namespace MiveRix.Tests
             using (var form = NewForm())
             {
                 ((NumericUpDown)Field(form, "PenWidthUpDown")).Value = 6;
+                Call(Field(form, "HideSignatureLineCheckBox"), "OnClick", EventArgs.Empty);
+                Call(Field(form, "HideOverlayCheckBox"), "OnClick", EventArgs.Empty);
+                Call(Field(form, "SignPromptAlwaysVisibleCheck"), "OnClick", EventArgs.Empty);
                 SetField(form, "imagePort", 6123);
                 Call(form, "WriteExmFiles");
             }
             using (var form = new global::SignatureCapture.SignatureCapture())
             {
-                Assert.Equal(6, ((SignatureControl)Field(form, "SigCtrl")).PenWidth);
+                SignatureControl sigCtrl = (SignatureControl)Field(form, "SigCtrl");
+                Assert.Equal(6, sigCtrl.PenWidth);
+                Assert.False(sigCtrl.HorizLineVisible);
+                Assert.False(sigCtrl.ShowOverlayText);
+                Assert.False(sigCtrl.PromptShowAlways);
                 Assert.Equal(6123, Field(form, "imagePort"));
             }
         }

@@ -361,13 +361,11 @@ namespace SignatureCapture
 
 		private void LoadControlsFromMembers()
 		{
-            // Setting Checked raises CheckStateChanged, so these assignments also push the values
+            // Setting CheckState raises CheckStateChanged, so these assignments also push the values
             // into SigCtrl through the handlers.
-            HideSignatureLineCheckBox.Checked = (bSigLineVisible ? false : true);
-			HideOverlayCheckBox.Checked = (bShowOverlayText ? false : true);
-			// This follows the control's current value, not bShowPromptAlways, so a PromptAlways
-			// value read from configuration does not reach the checkbox or SigCtrl here.
-			SignPromptAlwaysVisibleCheck.Checked = SigCtrl.PromptShowAlways;
+            HideSignatureLineCheckBox.CheckState = (bSigLineVisible ? CheckState.Unchecked : CheckState.Checked);
+			HideOverlayCheckBox.CheckState = (bShowOverlayText ? CheckState.Unchecked : CheckState.Checked);
+			SignPromptAlwaysVisibleCheck.CheckState = (bShowPromptAlways ? CheckState.Checked : CheckState.Unchecked);
 			PenWidthUpDown.Value = nPenWidth;
 		}
 
@@ -952,6 +950,7 @@ namespace SignatureCapture
 				bEnableSend = rfsetup.RFEnable;
 				menuItemSendCurrent.Enabled = bEnableSend;
 			}
+			rfsetup.Dispose();
 		}
 
 		private void menuItemSendCurrent_Click(object sender, System.EventArgs e)
