@@ -85,7 +85,7 @@ namespace MiveRix.Tests
             Pump(() => Text.Length > 0);
 
             Assert.StartsWith("4006381333931\r\n", Text);
-            Assert.Contains(Startup.Locale.GetResourceFileString("SymbologyCode_1000") + " (d/]E0)", Text);
+            Assert.Contains("Symbology: :: EAN-13 (d/]E0)", Text);
             Assert.Contains("Count: :: 1", Text);
             Assert.Equal("true", Setting("ViewStatistics"));
         }

@@ -685,7 +685,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Signature Capture.
+        ///   Looks up a localized string similar to EAN-13.
         /// </summary>
         internal static string SymbologyCode_1000 {
             get {
@@ -694,7 +694,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to OCR Interface.
+        ///   Looks up a localized string similar to Interleaved 2 of 5.
         /// </summary>
         internal static string SymbologyCode_1010 {
             get {
@@ -739,7 +739,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to OCR Interface.
+        ///   Looks up a localized string similar to Code 128.
         /// </summary>
         internal static string SymbologyCode_1060 {
             get {
@@ -793,7 +793,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Configuration code: 02.
+        ///   Looks up a localized string similar to PDF417.
         /// </summary>
         internal static string SymbologyCode_1140 {
             get {
@@ -802,7 +802,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Configuration code: 02.
+        ///   Looks up a localized string similar to QR Code.
         /// </summary>
         internal static string SymbologyCode_1150 {
             get {
@@ -820,7 +820,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to System code: AC.
+        ///   Looks up a localized string similar to Data Matrix.
         /// </summary>
         internal static string SymbologyCode_1190 {
             get {
@@ -838,7 +838,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Configuration code: CA.
+        ///   Looks up a localized string similar to GS1 DataBar.
         /// </summary>
         internal static string SymbologyCode_1210 {
             get {
@@ -847,7 +847,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to SLIK interface.
+        ///   Looks up a localized string similar to Aztec.
         /// </summary>
         internal static string SymbologyCode_1220 {
             get {
@@ -1063,7 +1063,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Configuration code: CA.
+        ///   Looks up a localized string similar to Code 39.
         /// </summary>
         internal static string SymbologyCode_980 {
             get {
@@ -1072,7 +1072,7 @@ namespace MiveRix.SmartDevice.ResourceFiles {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Configuration code: CA.
+        ///   Looks up a localized string similar to UPC-A.
         /// </summary>
         internal static string SymbologyCode_990 {
             get {
