@@ -425,7 +425,7 @@ namespace MiveRix.SmartDevice
         public bool RF_AutoSend
         {
             get { return m_RF_AutoSend; }
-            set { m_RF_AutoSend = value; }
+            set { if (value != mnuitmFileAutoSend.Checked) mnuitmFileAutoSend_Click(this, EventArgs.Empty); m_RF_AutoSend = value; }
         }
 
         public ScanModeType ScanMode
