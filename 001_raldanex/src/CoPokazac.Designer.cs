@@ -64,6 +64,7 @@ namespace raldanex
             this.lbp2.Size = new System.Drawing.Size(99, 29);
             this.lbp2.Tag = "btAll";
             this.lbp2.Text = "Wszystkie";
+            this.lbp2.Click += new System.EventHandler(this.btWszystkie_Click);
             // 
             // panel1
             // 
@@ -103,6 +104,7 @@ namespace raldanex
             this.lab232.Size = new System.Drawing.Size(99, 29);
             this.lab232.Tag = "btWithoutBarcode";
             this.lab232.Text = "Bez kodu";
+            this.lab232.Click += new System.EventHandler(this.btBezKodu_Click);
             // 
             // btZalozNowy
             // 
@@ -123,6 +125,7 @@ namespace raldanex
             this.l121.Size = new System.Drawing.Size(115, 29);
             this.l121.Tag = "btCreateNew";
             this.l121.Text = "Załóż nowy";
+            this.l121.Click += new System.EventHandler(this.btZalozNowy_Click);
             // 
             // btAnuluj
             // 
@@ -143,6 +146,7 @@ namespace raldanex
             this.l32323.Size = new System.Drawing.Size(70, 29);
             this.l32323.Tag = "btCancel";
             this.l32323.Text = "Anuluj";
+            this.l32323.Click += new System.EventHandler(this.btAnuluj_Click);
             // 
             // CoPokazac
             // 

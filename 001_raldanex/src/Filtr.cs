@@ -122,6 +122,7 @@ namespace raldanex
 			this.klFiltruj.Tag = "btFiltr";
 			this.klFiltruj.Text = "Filtruj";
 			this.klFiltruj.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.klFiltruj.Click += new System.EventHandler(btFiltruj_Click);
 			// 
 			// panel2
 			// 

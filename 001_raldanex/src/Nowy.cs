@@ -72,6 +72,7 @@ namespace raldanex
             this.lbp2.Size = new System.Drawing.Size(50, 35);
             this.lbp2.Tag = "btOk";
             this.lbp2.Text = "OK";
+            this.lbp2.Click += new System.EventHandler(this.btOk_Click);
             // 
             // btDodajEan
             // 
@@ -92,6 +93,7 @@ namespace raldanex
             this.lbp3.Size = new System.Drawing.Size(154, 34);
             this.lbp3.Tag = "btAddBarcode";
             this.lbp3.Text = "Dodaj kod";
+            this.lbp3.Click += new System.EventHandler(this.btDodajEan_Click);
             // 
             // panel1
             // 
