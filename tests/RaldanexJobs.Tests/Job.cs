@@ -168,6 +168,24 @@ namespace RaldanexJobs.Tests
             Laser.ActiveForm(code);
         }
 
+        /// <summary>A key of the handheld pressed and let go on the display, as the user presses it.</summary>
+        protected static void Key(string key)
+        {
+            Xdotool("key " + key);
+        }
+
+        /// <summary>A tap on the middle of the control, as the user's finger gives it.</summary>
+        protected static void Tap(Control c)
+        {
+            var p = c.PointToScreen(new System.Drawing.Point(c.Width / 2, c.Height / 2));
+            Xdotool("mousemove " + p.X + " " + p.Y + " click 1");
+        }
+
+        static void Xdotool(string args)
+        {
+            using (var x = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false })) x.WaitForExit();
+        }
+
         protected static T Get<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Grid;
@@ -117,7 +118,7 @@ namespace RaldanexJobs.Tests
             Lines(doc, () => Scan("5909999999999"), () => When(() => Open<Nowy>() != null, () =>
             {
                 offered = Get<Label>(Open<Nowy>(), "lbEan").Text;
-                Open<Nowy>().Close();
+                Tap(Get<Label>(Open<Nowy>(), "lbp2"));
             }));
             Assert.Equal("5909999999999", offered);
             Assert.Equal(0L, Value("SELECT COUNT(*) FROM pozycje WHERE id = @p0", doc));
@@ -148,6 +149,33 @@ namespace RaldanexJobs.Tests
             }));
 
             Assert.Equal("Chleb", opened);
+        }
+
+        /// <summary>
+        /// The scan key (Enter: the next line of SCAN_INPUT) on the lines, Enter in the editor (an
+        /// empty line, no read), then, once the line is listed, the scan key and Enter again.
+        /// </summary>
+        [Fact]
+        public void Lines_ScanKeyAfterEditorAddsOnceOnScreenAndInDatabase()
+        {
+            string scans = Path.Combine(dir, "scans.txt");
+            File.WriteAllLines(scans, new[] { "5900000000017", "", "5900000000017", "" });
+            Environment.SetEnvironmentVariable("SCAN_INPUT", scans);
+            Start();
+            int doc = Document("K1");
+            var rows = Get<Grid.Grid>(Get<Lista>(main.pozycjeDok, "lista"), "ucGrid").Items;
+            Func<string> shown = () => rows.Count == 0 ? null : rows[0].Controls["dbilosc_skan"].Text;
+            string last = null;
+            Lines(doc, () => Key("Return"), () =>
+            {
+                When(() => main.pozycja.Visible, () => Key("Return"));
+                When(() => shown() == "1", () => Key("Return"));
+                When(() => main.pozycja.Visible, () => Key("Return"));
+                When(() => !main.pozycja.Visible && shown() != "1", () => last = shown());
+            });
+
+            Assert.Equal(2m, Quantity(doc, "5900000000017"));
+            Assert.Equal("2", last);
         }
 
         void Picking(params string[] codes)

@@ -170,6 +170,9 @@ namespace raldanex.Listy
             // Włączenie skanera
             Laser.EnableLaser(this, 1, true);
             engine.grid.Filtruj = Filtr;
+            // The list's screen takes the keys back from the screen hidden above it (under Mono no
+            // window manager hands them back, and the next scan key reached the hidden editor).
+            ParentForm.Focus();
         }
         public Pasek Header1 { get { return ucHeader1; } set { ucHeader1 = value; } }
         public Pasek Header2 { get { return ucHeader2; } set { ucHeader2 = value; } }
