@@ -139,7 +139,6 @@ namespace ServerWiFi
             this.tpBazy.Controls.Add(this.produktyDataGridView);
             this.tpBazy.Controls.Add(this.dgBazy);
             this.tpBazy.Controls.Add(Bar(this.cbCheckBazy, this.btPrint, this.btUsunBazy));
-            this.tpBazy.Enter += new System.EventHandler(this.tpBazy_Enter);
             //
             // tpNowe
             //
@@ -149,7 +148,6 @@ namespace ServerWiFi
             this.btUsunNowe.Click += new System.EventHandler(this.btUsunNowe_Click);
             this.tpNowe.Controls.Add(this.dgNowe);
             this.tpNowe.Controls.Add(Bar(this.cbCheckNowe, this.btUsunNowe));
-            this.tpNowe.Enter += new System.EventHandler(this.tpNowe_Enter);
             //
             // tpDok
             //
@@ -163,7 +161,6 @@ namespace ServerWiFi
             this.tpDok.Controls.Add(this.dgPozDok);
             this.tpDok.Controls.Add(this.dgDokum);
             this.tpDok.Controls.Add(Bar(this.btWyslijDok, this.btUsun));
-            this.tpDok.Enter += new System.EventHandler(this.tpDok_Enter);
             //
             // tpKompl
             //
@@ -201,12 +198,12 @@ namespace ServerWiFi
             this.tbKosz.Controls.Add(this.dgPozKosz);
             this.tbKosz.Controls.Add(this.dgDokumentyKosz);
             this.tbKosz.Controls.Add(Bar(this.cbCheck, this.btUsunKosz, this.btPrzywroc, this.btOproznij));
-            this.tbKosz.Enter += new System.EventHandler(this.tbKosz_Enter);
             //
             // tabControl1
             //
             this.tabControl1.Dock = DockStyle.Fill;
             this.tabControl1.TabPages.AddRange(new TabPage[] { this.tpBazy, this.tpNowe, this.tpDok, this.tpKompl, this.tbKosz });
+            this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
             //
             // context menus
             //

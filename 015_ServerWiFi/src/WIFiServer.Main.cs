@@ -359,6 +359,18 @@ namespace ServerWiFi
             odswiez_nowe();
         }
 
+        /// <summary>
+        /// Siatki zakładki odświeża jej wybór (Enter strony przychodzi pod Mono przy każdym przejściu
+        /// fokusu w niej i gubił wybrany wiersz i zaznaczenia)
+        /// </summary>
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tabControl1.SelectedTab == tpBazy) tpBazy_Enter(sender, e);
+            if (tabControl1.SelectedTab == tpNowe) tpNowe_Enter(sender, e);
+            if (tabControl1.SelectedTab == tpDok) tpDok_Enter(sender, e);
+            if (tabControl1.SelectedTab == tbKosz) tbKosz_Enter(sender, e);
+        }
+
         private void dgBazy_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             if (dgBazy.IsCurrentCellDirty) dgBazy.CommitEdit(DataGridViewDataErrorContexts.Commit);

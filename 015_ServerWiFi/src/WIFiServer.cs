@@ -348,8 +348,8 @@ namespace ServerWiFi
                 try
                 {
                     // A check cell that was never set holds null, so ToString throws. Such a row
-                    // counts as unmarked.
-                    if (dgDokumentyKosz["check2", i].Value.ToString() == "1")
+                    // counts as unmarked. A box ticked by hand holds true (Mono stores no TrueValue).
+                    if (dgDokumentyKosz["check2", i].Value.ToString() == "1" || true.Equals(dgDokumentyKosz["check2", i].Value))
                         usuwac = true;
                 }
                 catch

@@ -20,6 +20,9 @@ namespace ServerWiFi.Tests
             "INSERT INTO poz_dok (id, ean, nazwa, ilosc, ilosc_gm, cena) VALUES (1, '5900000000011', 'Mleko', 4, 0, 2.5);" +
             "INSERT INTO poz_dok (id, ean, nazwa, ilosc, ilosc_gm, cena) VALUES (1, '5900000000028', 'Chleb', 1.5, 0, 3);";
 
+        const string Dokument2 = "INSERT INTO dokumenty (nazwa, nr_paczki, nazwa_terminal, data, id_bazy, kompletacja, typ, kosz) VALUES ('WZ 2', 2, 'T1', '2024-01-03 10:00', 0, 0, 'WZ', 0);" +
+            "INSERT INTO poz_dok (id, ean, nazwa, ilosc, ilosc_gm, cena) VALUES (2, '111', 'Cukier', 2, 0, 4);";
+
         [Fact]
         public void Start_UpgradesShippedDatabaseAndOpensMainAndSettingsWindows()
         {
@@ -179,6 +182,96 @@ namespace ServerWiFi.Tests
             Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM poz_dok WHERE id = 3"));
             Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM opakowania"));
             main.Close();
+        }
+
+        [Fact]
+        public void RecycleBin_ChosenThirdRowIsRestoredAndHandTickedRowDeletedThroughButtons()
+        {
+            WiFiServer main = Server.New();
+            Server.Sql(Dokument + Dokument2 + "INSERT INTO dokumenty (nazwa, kompletacja, typ, kosz) VALUES ('WZ 3', 0, 'WZ', 1); UPDATE dokumenty SET kosz = 1;");
+            main.Show();
+            DataGridView kosz = Tab(main, "tbKosz", "dgDokumentyKosz");
+            kosz.CurrentCell = kosz["clNazwaKosz", 2];
+            Press(main, "btPrzywroc");
+            Assert.Equal(0, Server.Value("SELECT kosz FROM dokumenty WHERE pid = 3"));
+            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = 1"));
+
+            Tick(kosz, "check2", 1);
+            Server.Boxes(DialogResult.Yes, () => Press(main, "btUsunKosz"));
+            Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM dokumenty WHERE pid = 2"));
+            Assert.Equal(1, Server.Value("SELECT COUNT(*) FROM dokumenty WHERE pid = 1"));
+            main.Close();
+        }
+
+        [Fact]
+        public void Documents_ChosenSecondDocumentIsSentAndMovedToTheBinThroughButtons()
+        {
+            WiFiServer main = Server.New();
+            Server.Sql(Dokument + Dokument2);
+            main.Show();
+            DataGridView dok = Tab(main, "tpDok", "dgDokum");
+            dok.CurrentCell = dok["clNazwaDok", 1];
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Server.NewDir());
+            try
+            {
+                Server.Get<DataGridView>(main, "dgPozDok").Select();
+                Press(main, "btWyslijDok");
+                Assert.Equal(new[] { "111\t2" }, File.ReadAllLines("kody.ok"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
+            dok.CurrentCell = dok["clNazwaDok", 1];
+            Server.Boxes(DialogResult.Yes, () => Press(main, "btUsun"));
+            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = 2"));
+            Assert.Equal(0, Server.Value("SELECT kosz FROM dokumenty WHERE pid = 1"));
+            main.Close();
+        }
+
+        [Fact]
+        public void ArticleLists_HandTickedSecondListIsPrintedAndDeletedThroughButtons()
+        {
+            WiFiServer main = Server.New();
+            string printer = Path.Combine(Server.NewDir(), "zebra2824");
+            Server.Sql(Lista + "INSERT INTO bazy (nazwa, rodzaj, status, wyslana, typ) VALUES ('Lista B', 1, 0, 0, 'PZ');" +
+                "INSERT INTO produkty (id, ean, nazwa, ilosc, cena) VALUES (2, '5900000000035', 'Maslo', 0, 7);" +
+                "INSERT INTO ustawienia (nazwa, wartosc) VALUES ('nazwaDrukarki', '" + printer + "');");
+            main.Show();
+            DataGridView bazy = Tab(main, "tpBazy", "dgBazy");
+            Tick(bazy, "clCheckBazy", 1);
+            Server.Boxes(DialogResult.Yes, () => Press(main, "btPrint"));
+            Assert.Contains("\"5900000000035\"", File.ReadAllText(printer));
+            Assert.DoesNotContain("\"5900000000011\"", File.ReadAllText(printer));
+
+            Server.Boxes(DialogResult.Yes, () => Press(main, "btUsunBazy"));
+            Assert.Equal(0, Server.Value("SELECT COUNT(*) FROM bazy WHERE id = 2"));
+            Assert.Equal(1, Server.Value("SELECT COUNT(*) FROM bazy WHERE id = 1"));
+            main.Close();
+        }
+
+        /// <summary>Chooses the tab as the user does and returns its grid.</summary>
+        static DataGridView Tab(WiFiServer main, string tab, string grid)
+        {
+            Server.Get<TabControl>(main, "tabControl1").SelectedTab = Server.Get<TabPage>(main, tab);
+            return Server.Get<DataGridView>(main, grid);
+        }
+
+        /// <summary>A click on the row's check box, as the grid passes it on.</summary>
+        static void Tick(DataGridView grid, string column, int row)
+        {
+            grid.Select();
+            grid.CurrentCell = grid[column, row];
+            Server.Call(grid.CurrentCell, "OnContentClick", new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, row));
+        }
+
+        /// <summary>The focus moves to the button, which is then pressed.</summary>
+        static void Press(Form form, string button)
+        {
+            Button b = Server.Get<Button>(form, button);
+            b.Select();
+            b.PerformClick();
         }
 
         [Fact]
