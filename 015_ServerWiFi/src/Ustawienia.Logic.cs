@@ -89,8 +89,9 @@ namespace ServerWiFi
         {
             foreach (Control c in parent.Controls)
             {
+                // Pole liczbowe ma w sobie pole tekstowe bez nazwy: swoją wartość zapisuje samo
                 if (c is CheckBox || c is RadioButton || c is TextBox || c is ComboBox || c is NumericUpDown) yield return c;
-                foreach (Control d in Kontrolki(c)) yield return d;
+                else foreach (Control d in Kontrolki(c)) yield return d;
             }
         }
 
@@ -101,8 +102,9 @@ namespace ServerWiFi
         {
             DB baza = new DB();
             if (!baza.OpenDB()) return;
+            // Pole liczbowe: jego tekst (Mono nie przelicza Value po pierwszym znaku wpisanym w pole)
             foreach (Control c in Kontrolki(parent))
-                baza.update_ustaw(Klucz(c), c is CheckBox ? ((CheckBox)c).Checked.ToString() : c is RadioButton ? ((RadioButton)c).Checked.ToString() : c is NumericUpDown ? ((NumericUpDown)c).Value.ToString() : c.Text);
+                baza.update_ustaw(Klucz(c), c is CheckBox ? ((CheckBox)c).Checked.ToString() : c is RadioButton ? ((RadioButton)c).Checked.ToString() : c.Text);
             baza.CloseDB();
         }
 

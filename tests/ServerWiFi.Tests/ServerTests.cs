@@ -316,6 +316,28 @@ namespace ServerWiFi.Tests
         }
 
         [Fact]
+        public void Settings_DodatkoweNumbersShowAgainAfterReopening()
+        {
+            Server.New();
+            string[] pola = { "tbP2Kodu", "tbP1Wagi1", "tbP2Wagi1", "tbP1Wagi2", "tbP2Wagi2" };
+            using (Ustawienia u = new Ustawienia())
+            {
+                u.Show();
+                Server.Get<TabControl>(u, "tabPage").SelectedTab = Server.Get<TabPage>(u, "tpDodatkowe");
+                for (int i = 0; i < pola.Length; i++) Server.Get<NumericUpDown>(u, pola[i]).Value = 7 + i;
+                // one digit typed into the precision box: its text box changes as under a key
+                Server.Get<NumericUpDown>(u, "tbPrecyzjaIlosci").Controls.OfType<TextBox>().Single().Text = "2";
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(u, "button18").PerformClick());
+            }
+            using (Ustawienia u = new Ustawienia())
+            {
+                u.Show();
+                for (int i = 0; i < pola.Length; i++) Assert.Equal(7m + i, Server.Get<NumericUpDown>(u, pola[i]).Value);
+                Assert.Equal(2m, Server.Get<NumericUpDown>(u, "tbPrecyzjaIlosci").Value);
+            }
+        }
+
+        [Fact]
         public void EdytujIlosc_StoresTheNewQuantity()
         {
             Server.New();
