@@ -56,6 +56,9 @@ namespace ServerWiFi {
                 }
                 sqlcon.InitialCatalog = Baza;
                 Nullable<Int32> pid = null;
+                // The lookup needs the ERP's SQL server; where it can't be reached, pid stays null
+                // and the ERP's own login decides.
+                try {
                 using (SqlConnection s = new SqlConnection(sqlcon.ConnectionString)) {
                     s.Open();
                     // adr_NazwaPelna = operator AND adr_TypAdresu = 15 -> w tej tabeli przechowywany jest operator
@@ -75,9 +78,10 @@ namespace ServerWiFi {
                     }
                     s.Close();
                 }
+                } catch (SqlException) { }
 
                 SubNV = new InsERT.NavireoClass();
-                // Any login failure, including the lookup, is reported only as false.
+                // Any login failure is reported only as false.
                 SubNV.Zaloguj(Serwer, AutWin, Uzytkownik, UzytkownikHaslo, Baza, null, null, AutWin, pid, OperatorHalso);
             }
             catch (Exception ex) {

@@ -73,6 +73,26 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
+        public void SubiektNv_LoginFromTheSettings_TakesTheOperatorsPasswordWithNoSqlServer()
+        {
+            WiFiServer main = Server.New();
+            Erp.NewErp("subiekt", "InsERT.schema.sql", Rows);
+            main.gm = new SubiektNv();
+            using (Ustawienia u = new Ustawienia())
+            {
+                u.Show();
+                Server.Get<TabControl>(u, "tabPage").SelectedTab = Server.Get<TabPage>(u, "logowanie");
+                Server.Get<TextBox>(u, "textBox11").Text = "127.0.0.1";
+                Server.Get<TextBox>(u, "BazaTextBox").Text = "subiekt";
+                Server.Get<ComboBox>(u, "cbUzytkownik").Text = "Jan Kowalski";
+                Server.Get<TextBox>(u, "textBox8").Text = "tajne";
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(u, "button6").PerformClick());
+            }
+            Assert.True(WiFiServer.gm_zalogowany);
+            WiFiServer.gm_zalogowany = false;
+        }
+
+        [Fact]
         public void SendArticle_CopiesTheErpArticlesWithStockAndPriceIntoTheList()
         {
             SubiektNv2 gm = LoggedIn();
