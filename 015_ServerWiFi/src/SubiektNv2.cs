@@ -2318,11 +2318,6 @@ namespace ServerWiFi
                 catch
                 {
                 }
-                // Type 101 (RW+PW) and -25 (inventory) are handled elsewhere and skipped here.
-                if (idType == 101 || idType == -25)//w Subiekcie - zmiany lub inwentaryzacja
-                {
-                    continue;
-                }
                 // magazyn z ktorego jest dokument
                 int idKtoreSkad = 0;
                 try

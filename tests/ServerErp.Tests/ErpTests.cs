@@ -166,15 +166,25 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void MakeAutoDokuments_PostsTheServersDocumentsAndRemovesThem()
+        public void AutoDocumentsTimer_PostsTheServersDocumentsStockTakingAndRwPwAndRemovesThem()
         {
             SubiektNv2 gm = LoggedIn();
             int inw = HandheldDocument("IW", false, "Inwentaryzacja", "5900000000011", "1");
             int pid = HandheldDocument("PW", false, "PW z kolektora", "5900000000028", "6");
-            Server.Boxes(DialogResult.OK, () => gm.MakeAutoDokuments(0));
-            Assert.Equal(11.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 2 AND st_MagId = 1"));
-            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + pid));
-            Assert.Equal(0, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + inw));
+            int rwpw = HandheldDocument("RW+PW", false, "RW+PW", "5900000000028", "8");
+            WiFiServer.Main.gm = gm;
+            WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = true;
+            try
+            {
+                Server.Boxes(DialogResult.OK, () => Server.Call(WiFiServer.Main, "timer5_Tick", null, EventArgs.Empty));
+            }
+            finally
+            {
+                WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = false;
+            }
+            Assert.Equal(1.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 1 AND st_MagId = 1"));
+            Assert.Equal(8.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 2 AND st_MagId = 1"));
+            Assert.Equal(3, Server.Value("SELECT sum(kosz) FROM dokumenty WHERE pid IN (" + inw + ", " + pid + ", " + rwpw + ")"));
         }
 
         [Fact]
