@@ -188,7 +188,13 @@ namespace ServerWiFi
                 }
             }
 
-            if (WiFiServer.optima)
+            if (WiFiServer.Main.gm != null && WiFiServer.gm_zalogowany)
+            {
+                // nexo reads its warehouses over the ERP's SQL server; where that fails, the
+                // server's list stays
+                try { WiFiServer.Main.gm.SendMagazyny(db); } catch { }
+            }
+            else if (WiFiServer.optima)
             {
                 Optima.SendMagazyny(db);
             }

@@ -106,7 +106,7 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void Exchange_HandheldGetsTheErpsArticlesOfItsList()
+        public void Exchange_HandheldGetsTheErpsArticlesOfItsListAndItsWarehouses()
         {
             SubiektNv2 gm = LoggedIn();
             Server.Sql("INSERT INTO bazy (id, nazwa, status, rodzaj) VALUES (1, 'Subiekt', 1, 1); INSERT INTO konfig_bazy (nr_bazy, zrodlo, stany_ujemne, stany_zerowe, stany_dodatnie, cena, baza_gm, pole1, pole2, pole3) VALUES (1, 0, 1, 1, 1, 1, 'subiekt', 0, 0, 0); INSERT INTO konfig_magazyny VALUES (1, 1);");
@@ -129,6 +129,7 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             }
             Assert.Equal(10.0, Erp.Number(hh, "SELECT ilosc_gm FROM towary WHERE ean = '5900000000011'"));
             Assert.Equal(4.1, Erp.Number(hh, "SELECT cena FROM towary WHERE ean = '5900000000028'"));
+            Assert.Equal(2, Server.Value(hh, "SELECT id FROM magazyny WHERE nazwa = 'SKL - Sklep'"));
         }
 
         [Fact]
