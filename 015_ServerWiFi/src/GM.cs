@@ -50,7 +50,8 @@ namespace ServerWiFi
         {
             DB baza = new DB();
             if (!baza.OpenDB()) return;
-            DataTable dt = baza.GetDTFromDB("SELECT pid, typ, id_mag, id_kontrah FROM dokumenty WHERE kosz = 0");
+            // id_kontrah: the ERP's id of the contractor (kontrahenci.id; a picking order holds it already)
+            DataTable dt = baza.GetDTFromDB("SELECT dokumenty.pid, dokumenty.typ, dokumenty.id_mag, CASE WHEN dokumenty.kompletacja = 1 THEN dokumenty.id_kontrah ELSE kontrahenci.id END AS id_kontrah FROM dokumenty LEFT JOIN kontrahenci ON kontrahenci.pid = dokumenty.id_kontrah WHERE dokumenty.kosz = 0");
             foreach (DataRow dr in dt.Rows)
             {
                 int pid = Convert.ToInt32(dr["pid"]);

@@ -255,15 +255,34 @@ INSERT INTO StanyMagazynowe (Asortyment_Id, Magazyn_Id, IloscDostepna) VALUES (1
         }
 
         [Fact]
-        public void MakeAutoDokuments_TurnsAReceiptIntoAnErpReceipt()
+        public void HandheldReceipt_BecomesAnErpReceiptOfItsContractorOnTheTimer()
         {
             NexoGM gm = LoggedIn();
-            Server.Sql("INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('ABC', '', 5); INSERT INTO dokumenty (nazwa, typ, kompletacja, id_mag, id_kontrah, kosz) VALUES ('PZ', 'PZ', 0, 1, 5, 0);");
-            int pid = (int)Server.Value("SELECT max(pid) FROM dokumenty");
-            Server.Sql("INSERT INTO poz_dok (id, ean, ilosc, symbol) VALUES (" + pid + ", '5900000000011', 4, 'MLEKO')");
-            gm.MakeAutoDokuments(0);
+            Server.Sql("INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('XYZ', '999', 9); INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('ABC', '1234567890', 5);");
+            int port = Server.FreePort();
+            Server.Sql("INSERT INTO ustawienia (nazwa, wartosc) VALUES ('port', '" + port + "')");
+            string hh = Server.Handheld("INSERT INTO konfig (opcja, wartosc, typ) VALUES ('order', 'sendDoc', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('sendDocPid', '0', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('rodzaj', '2', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('terminal', 'T1', 'toServer');" +
+                "INSERT INTO kontrahenci (nazwa, nip) VALUES ('ABC', '1234567890');" +
+                "INSERT INTO dokumenty (nazwa, typ, rodzaj, data, id_server, status, id_kontrahe, id_mag) VALUES ('PZ 1', 'PZ', 2, '2026-01-02 10:00', 0, 0, 1, 1);" +
+                "INSERT INTO pozycje (id, ean, nazwa, ilosc_skan, ilosc_gm, cena, symbol) VALUES (1, '5900000000011', 'Mleko 1l', 4, 0, 2.5, 'MLEKO');");
+            WiFiServer.Main.gm = gm;
+            WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = true;
+            WiFiServer.Main.StartServer();
+            try
+            {
+                Server.Request(port, 2, File.ReadAllBytes(hh));
+                Server.Call(WiFiServer.Main, "timer5_Tick", null, EventArgs.Empty);
+            }
+            finally
+            {
+                WiFiServer.Main.StopServer();
+                WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = false;
+            }
             Assert.Equal(4.0, Erp.Number(erp, "SELECT Ilosc FROM PozycjeDokumentu INNER JOIN Dokumenty ON Dokumenty.Id = Dokument_Id WHERE Symbol = 'PZ' AND Podmiot_Id = 5"));
-            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + pid));
+            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE nazwa = 'PZ 1'"));
         }
     }
 
