@@ -60,11 +60,12 @@ namespace API_ServerTerm
 
         internal BazyTow(ServerTerm st) { this.st = st; }
 
-        /// <summary>Nowa lista: kolektor/Zewnetrzna2 - kompletacja (rodzaj 5), pozostałe - dokument (rodzaj 4)</summary>
+        /// <summary>Nowa lista pod rodzajem, który czyta serwer: kolektor/Zewnetrzna2 - kompletacja (rodzaj 4,
+        /// na kolektorze 3), pozostałe - lista towarów (rodzaj 1)</summary>
         public bool Dodaj2(int numer, string idDoc, RodzajBazyTow rodzaj, int kontrah)
         {
             if (Convert.ToInt32(st.Exec("SELECT COUNT(id) FROM bazy WHERE nazwa = @p0", true, idDoc)) > 0) return false;
-            int r = rodzaj == RodzajBazyTow.kolektor || rodzaj == RodzajBazyTow.Zewnetrzna2 ? 5 : 4;
+            int r = rodzaj == RodzajBazyTow.kolektor || rodzaj == RodzajBazyTow.Zewnetrzna2 ? 4 : 1;
             st.Exec("INSERT INTO bazy (nazwa, status, id_bazy_api, rodzaj, wyslana, typ, id_kontrah) VALUES (@p0, 0, @p1, @p2, 0, @p3, @p4)", false, idDoc, numer, r, typ, kontrah);
             idBazy = Convert.ToInt32(st.Exec("SELECT last_insert_rowid()", true));
             return true;

@@ -189,16 +189,24 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void ShowDocs_TakesTheErpsDocumentsAsPickingOrders_AndDokKomSendsThemBackCounted()
+        public void DocumentImport_TakesTheErpsDocumentsAsPickingOrdersOfTheHandheld_AndDokKomSendsThemBackCounted()
         {
             SubiektNv2 gm = LoggedIn();
             int pid = HandheldDocument("ZK", false, "ZK", "5900000000011", "2");
             int id = gm.MakeDokument(TypeId("ZK"), 1, 0, 0, pid, true, false, 7, true, "T1");
             string numer = (string)Server.Value(erp, "SELECT dok_NrPelny FROM dok__Dokument WHERE dok_Id = " + id);
-            bool ok = false;
-            Server.Boxes(DialogResult.OK, () => ok = gm.ShowDocs(true, false, false, -8, 1));
-            Assert.True(ok);
-            Assert.Equal(5, Server.Value("SELECT rodzaj FROM bazy WHERE nazwa = '" + numer + "'"));
+            WiFiServer.Main.gm = gm;
+            using (suDokum s = new suDokum(gm))
+            {
+                s.Show();
+                Server.Get<RadioButton>(s, "rbKomplet").Checked = true;
+                Server.Get<ComboBox>(s, "cbTyp").SelectedValue = -8;
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(s, "btImport").PerformClick());
+            }
+            int ile, dl;
+            byte[] lista = new makeDB(new DB()).GetArticleDB(out ile, out dl);
+            Assert.Equal(numer, System.Text.Encoding.Unicode.GetString(lista, 4, 80).Trim());
+            Assert.Equal(3, BitConverter.ToInt32(lista, 89));
             Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = '" + numer + "' AND ean = '5900000000011'"));
 
             int kompletacja = HandheldDocument("ZK", true, numer, "5900000000011", "5");
