@@ -98,7 +98,7 @@ namespace ServerWiFi {
             SubNV.Zakoncz();
             // The COM object is released right away so the ERP session ends now, not at garbage
             // collection.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(SubNV);
+            Marshal.ReleaseComObject(SubNV);
             SubNV = null;
         }
 
@@ -446,7 +446,7 @@ namespace ServerWiFi {
                 }
                 finally {
                     if (mTowMng != null)
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(mTowMng);
+                        Marshal.ReleaseComObject(mTowMng);
                     mTowMng = null;
                 }
             }
@@ -487,11 +487,11 @@ namespace ServerWiFi {
             }
             finally {
                 if (mTwr != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mTwr);
+                    Marshal.ReleaseComObject(mTwr);
                 mTwr = null;
 
                 // Released in finally whether or not the product was created.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mTw);
+                Marshal.ReleaseComObject(mTw);
                 mTw = null;
             }
         }
@@ -547,7 +547,7 @@ namespace ServerWiFi {
                 throw;
             }
             finally {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mTwr);
+                Marshal.ReleaseComObject(mTwr);
                 mTwr = null;
             }
         }
@@ -677,9 +677,9 @@ namespace ServerWiFi {
             catch (Exception ex) {
                 System.Windows.Forms.MessageBox.Show("Błąd nagłówka dokumentu: " + ex.Message);
                 mDB.CloseDB();
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mSuDokRepo);
+                Marshal.ReleaseComObject(mSuDokRepo);
                 mSuDokRepo = null;
-                if (mDok != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(mDok);
+                if (mDok != null) Marshal.ReleaseComObject(mDok);
                 mDok = null;
                 return -1;
             }
@@ -699,7 +699,7 @@ namespace ServerWiFi {
                 catch {
                 }
                 finally {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mKntRepo);
+                    Marshal.ReleaseComObject(mKntRepo);
                     mKntRepo = null;
                 }
             }
@@ -811,16 +811,16 @@ namespace ServerWiFi {
                                         }
                                     }
                                     finally {
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(mSuDostawa);
+                                        Marshal.ReleaseComObject(mSuDostawa);
                                         mSuDostawa = null;
                                     }
                                 }
                                 // A line with no matching delivery is set to zero quantity and
                                 // kept.
                                 if (znaleziono_dostawe == false) nowaPoz.IloscJm = 0;
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(iterator);
+                                Marshal.ReleaseComObject(iterator);
                                 iterator = null;
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(mDostawy);
+                                Marshal.ReleaseComObject(mDostawy);
                                 mDostawy = null;
                             }
                         }
@@ -856,9 +856,9 @@ namespace ServerWiFi {
                         #endregion
                     }
                 }
-                if (nowaPoz != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(nowaPoz);
+                if (nowaPoz != null) Marshal.ReleaseComObject(nowaPoz);
                 nowaPoz = null;
-                if (towar != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(towar);
+                if (towar != null) Marshal.ReleaseComObject(towar);
                 towar = null;
             }
             #endregion
@@ -869,9 +869,9 @@ namespace ServerWiFi {
             // is returned.
             if (error_char && error_char_counter == false) {
                 System.Windows.Forms.MessageBox.Show("Żaden kod dostawcy (SN) nie został znaleziony", title);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mSuDokRepo);
+                Marshal.ReleaseComObject(mSuDokRepo);
                 mSuDokRepo = null;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mDok);
+                Marshal.ReleaseComObject(mDok);
                 mDok = null;
                 return -1;
             }
@@ -941,9 +941,9 @@ namespace ServerWiFi {
                 tmpInt = -1;
             }
             mDok.Zamknij();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mSuDokRepo);
+            Marshal.ReleaseComObject(mSuDokRepo);
             mSuDokRepo = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mDok);
+            Marshal.ReleaseComObject(mDok);
             mDok = null;
             return tmpInt;
             #endregion
@@ -1021,7 +1021,7 @@ namespace ServerWiFi {
                         nowaPoz = (InsERT.SuPozycja)rozPozycje.Dodaj(i);
                         roznica = -roznica;
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(rozPozycje);
+                    Marshal.ReleaseComObject(rozPozycje);
                     rozPozycje = null;
 
                     //ustawienie wartosci pol uzytkownika
@@ -1077,9 +1077,9 @@ namespace ServerWiFi {
                         rRs.MoveNext();
                         continue;
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mTwRep);
+                    Marshal.ReleaseComObject(mTwRep);
                     mTwRep = null;
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mTow);
+                    Marshal.ReleaseComObject(mTow);
                     mTow = null;
                     if (stan_mag > 0) {
                         nowaPoz = (InsERT.SuPozycja)mrDok.Pozycje.Dodaj(i);
@@ -1110,14 +1110,14 @@ namespace ServerWiFi {
             mwDok.Zamknij();
             mrDok.Zamknij();
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mSuDokRepo);
+            Marshal.ReleaseComObject(mSuDokRepo);
             mSuDokRepo = null;
             if (nowaPoz != null)
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(nowaPoz);
+                Marshal.ReleaseComObject(nowaPoz);
             nowaPoz = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mwDok);
+            Marshal.ReleaseComObject(mwDok);
             mwDok = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mrDok);
+            Marshal.ReleaseComObject(mrDok);
             mrDok = null;
             // Both documents need an id. Only the PW id is returned.
             if (tmpInt == -1 || tmpInt2 == -1) return -1;
@@ -1195,9 +1195,9 @@ namespace ServerWiFi {
                         inwPoz.CenaNetto= "0";
                         }
                     }
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(inwPoz);
+                    Marshal.ReleaseComObject(inwPoz);
                     inwPoz = null;
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(towar);
+                    Marshal.ReleaseComObject(towar);
                 }
             }
             #endregion
@@ -1219,9 +1219,9 @@ namespace ServerWiFi {
                 tmpInt = -1;
             }
             mDok.Zamknij();
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mInwRepo);
+            Marshal.ReleaseComObject(mInwRepo);
             mInwRepo = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mDok);
+            Marshal.ReleaseComObject(mDok);
             mDok = null;
             return tmpInt;
             #endregion
@@ -1264,9 +1264,9 @@ namespace ServerWiFi {
                 // is used, or 0.
                 InsERT.KontrahenciKolekcja kol = mkntrep.OtworzKolekcje(null, null);
                 int ile = Convert.ToInt32(kol.Liczba);
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mkntrep);
+                Marshal.ReleaseComObject(mkntrep);
                 mkntrep = null;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(kol);
+                Marshal.ReleaseComObject(kol);
                 kol = null;
                 return ile;
             }
@@ -1479,7 +1479,7 @@ namespace ServerWiFi {
                         }
                     }
                     finally {
-                        System.Runtime.InteropServices.Marshal.ReleaseComObject(z);
+                        Marshal.ReleaseComObject(z);
                         z = null;
                     }
                 }
@@ -1491,11 +1491,11 @@ namespace ServerWiFi {
             }
             finally {
                 if (mSuDokRep != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mSuDokRep);
+                    Marshal.ReleaseComObject(mSuDokRep);
                     mSuDokRep = null;
                 }
                 if (mDokList != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mDokList);
+                    Marshal.ReleaseComObject(mDokList);
                     mDokList = null;
                 }
             }
@@ -1598,21 +1598,21 @@ namespace ServerWiFi {
                 for (int j = 0; j < mKodyKreskowe.Liczba; j++) {
                     InsERT.TwKodKreskowy kk = (InsERT.TwKodKreskowy)kktw.Wczytaj(j + 1);
                     bt.DodajDodEan(twr.KodyKreskowe.Podstawowy.ToString(), kk.Kod.ToString());
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(kk);
+                    Marshal.ReleaseComObject(kk);
                     kk = null;
                 }
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(poz);
+                Marshal.ReleaseComObject(poz);
                 poz = null;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(twr);
+                Marshal.ReleaseComObject(twr);
                 twr = null;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(kktw);
+                Marshal.ReleaseComObject(kktw);
                 kktw = null;
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(mKodyKreskowe);
+                Marshal.ReleaseComObject(mKodyKreskowe);
                 mKodyKreskowe = null;
             }
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mSuDokRep);
+            Marshal.ReleaseComObject(mSuDokRep);
             mSuDokRep = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(doc);
+            Marshal.ReleaseComObject(doc);
             doc = null;
             st.Zamknij();
             return true;
@@ -1665,13 +1665,13 @@ namespace ServerWiFi {
                     InsertKontrahe(ob.Nazwa.ToString(), s1, (int)ob.Identyfikator, db);
                 }
                 finally {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(ob);
+                    Marshal.ReleaseComObject(ob);
                     ob = null;
                 }
             }
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mkntrep);
+            Marshal.ReleaseComObject(mkntrep);
             mkntrep = null;
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(kol);
+            Marshal.ReleaseComObject(kol);
             kol = null;
         }
 
@@ -1916,7 +1916,7 @@ namespace ServerWiFi {
             catch { return null; }
             finally {
                 if (mTwr != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(mTwr);
+                    Marshal.ReleaseComObject(mTwr);
                 mTwr = null;
             }
         }
@@ -1968,7 +1968,7 @@ namespace ServerWiFi {
                 }
                 catch { }
             }
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mTwrRep);
+            Marshal.ReleaseComObject(mTwrRep);
             mTwrRep = null;
         }
 

@@ -73,7 +73,7 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void SubiektNv_LoginFromTheSettings_TakesTheOperatorsPasswordWithNoSqlServer()
+        public void SubiektNv_LoginFromTheSettings_TakesTheOperatorsPasswordWithNoSqlServer_AndLogsOut()
         {
             WiFiServer main = Server.New();
             Erp.NewErp("subiekt", "InsERT.schema.sql", Rows);
@@ -87,9 +87,10 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
                 Server.Get<ComboBox>(u, "cbUzytkownik").Text = "Jan Kowalski";
                 Server.Get<TextBox>(u, "textBox8").Text = "tajne";
                 Server.Boxes(DialogResult.OK, () => Server.Get<Button>(u, "button6").PerformClick());
+                Assert.True(WiFiServer.gm_zalogowany);
+                Server.Get<Button>(u, "button7").PerformClick();
             }
-            Assert.True(WiFiServer.gm_zalogowany);
-            WiFiServer.gm_zalogowany = false;
+            Assert.False(WiFiServer.gm_zalogowany);
         }
 
         [Fact]
