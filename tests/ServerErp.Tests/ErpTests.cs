@@ -73,6 +73,27 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
+        public void SubiektNv_LoginFromTheSettings_TakesTheOperatorsPasswordWithNoSqlServer_AndLogsOut()
+        {
+            WiFiServer main = Server.New();
+            Erp.NewErp("subiekt", "InsERT.schema.sql", Rows);
+            main.gm = new SubiektNv();
+            using (Ustawienia u = new Ustawienia())
+            {
+                u.Show();
+                Server.Get<TabControl>(u, "tabPage").SelectedTab = Server.Get<TabPage>(u, "logowanie");
+                Server.Get<TextBox>(u, "textBox11").Text = "127.0.0.1";
+                Server.Get<TextBox>(u, "BazaTextBox").Text = "subiekt";
+                Server.Get<ComboBox>(u, "cbUzytkownik").Text = "Jan Kowalski";
+                Server.Get<TextBox>(u, "textBox8").Text = "tajne";
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(u, "button6").PerformClick());
+                Assert.True(WiFiServer.gm_zalogowany);
+                Server.Get<Button>(u, "button7").PerformClick();
+            }
+            Assert.False(WiFiServer.gm_zalogowany);
+        }
+
+        [Fact]
         public void SendArticle_CopiesTheErpArticlesWithStockAndPriceIntoTheList()
         {
             SubiektNv2 gm = LoggedIn();
@@ -86,7 +107,7 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void Exchange_HandheldGetsTheErpsArticlesOfItsList()
+        public void Exchange_HandheldGetsTheErpsArticlesOfItsListAndItsWarehouses()
         {
             SubiektNv2 gm = LoggedIn();
             Server.Sql("INSERT INTO bazy (id, nazwa, status, rodzaj) VALUES (1, 'Subiekt', 1, 1); INSERT INTO konfig_bazy (nr_bazy, zrodlo, stany_ujemne, stany_zerowe, stany_dodatnie, cena, baza_gm, pole1, pole2, pole3) VALUES (1, 0, 1, 1, 1, 1, 'subiekt', 0, 0, 0); INSERT INTO konfig_magazyny VALUES (1, 1);");
@@ -109,6 +130,7 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             }
             Assert.Equal(10.0, Erp.Number(hh, "SELECT ilosc_gm FROM towary WHERE ean = '5900000000011'"));
             Assert.Equal(4.1, Erp.Number(hh, "SELECT cena FROM towary WHERE ean = '5900000000028'"));
+            Assert.Equal(2, Server.Value(hh, "SELECT id FROM magazyny WHERE nazwa = 'SKL - Sklep'"));
         }
 
         [Fact]
@@ -146,28 +168,46 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void MakeAutoDokuments_PostsTheServersDocumentsAndRemovesThem()
+        public void AutoDocumentsTimer_PostsTheServersDocumentsStockTakingAndRwPwAndRemovesThem()
         {
             SubiektNv2 gm = LoggedIn();
             int inw = HandheldDocument("IW", false, "Inwentaryzacja", "5900000000011", "1");
             int pid = HandheldDocument("PW", false, "PW z kolektora", "5900000000028", "6");
-            Server.Boxes(DialogResult.OK, () => gm.MakeAutoDokuments(0));
-            Assert.Equal(11.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 2 AND st_MagId = 1"));
-            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + pid));
-            Assert.Equal(0, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + inw));
+            int rwpw = HandheldDocument("RW+PW", false, "RW+PW", "5900000000028", "8");
+            WiFiServer.Main.gm = gm;
+            WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = true;
+            try
+            {
+                Server.Boxes(DialogResult.OK, () => Server.Call(WiFiServer.Main, "timer5_Tick", null, EventArgs.Empty));
+            }
+            finally
+            {
+                WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = false;
+            }
+            Assert.Equal(1.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 1 AND st_MagId = 1"));
+            Assert.Equal(8.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 2 AND st_MagId = 1"));
+            Assert.Equal(3, Server.Value("SELECT sum(kosz) FROM dokumenty WHERE pid IN (" + inw + ", " + pid + ", " + rwpw + ")"));
         }
 
         [Fact]
-        public void ShowDocs_TakesTheErpsDocumentsAsPickingOrders_AndDokKomSendsThemBackCounted()
+        public void DocumentImport_TakesTheErpsDocumentsAsPickingOrdersOfTheHandheld_AndDokKomSendsThemBackCounted()
         {
             SubiektNv2 gm = LoggedIn();
             int pid = HandheldDocument("ZK", false, "ZK", "5900000000011", "2");
             int id = gm.MakeDokument(TypeId("ZK"), 1, 0, 0, pid, true, false, 7, true, "T1");
             string numer = (string)Server.Value(erp, "SELECT dok_NrPelny FROM dok__Dokument WHERE dok_Id = " + id);
-            bool ok = false;
-            Server.Boxes(DialogResult.OK, () => ok = gm.ShowDocs(true, false, false, -8, 1));
-            Assert.True(ok);
-            Assert.Equal(5, Server.Value("SELECT rodzaj FROM bazy WHERE nazwa = '" + numer + "'"));
+            WiFiServer.Main.gm = gm;
+            using (suDokum s = new suDokum(gm))
+            {
+                s.Show();
+                Server.Get<RadioButton>(s, "rbKomplet").Checked = true;
+                Server.Get<ComboBox>(s, "cbTyp").SelectedValue = -8;
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(s, "btImport").PerformClick());
+            }
+            int ile, dl;
+            byte[] lista = new makeDB(new DB()).GetArticleDB(out ile, out dl);
+            Assert.Equal(numer, System.Text.Encoding.Unicode.GetString(lista, 4, 80).Trim());
+            Assert.Equal(3, BitConverter.ToInt32(lista, 89));
             Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = '" + numer + "' AND ean = '5900000000011'"));
 
             int kompletacja = HandheldDocument("ZK", true, numer, "5900000000011", "5");
@@ -224,15 +264,34 @@ INSERT INTO StanyMagazynowe (Asortyment_Id, Magazyn_Id, IloscDostepna) VALUES (1
         }
 
         [Fact]
-        public void MakeAutoDokuments_TurnsAReceiptIntoAnErpReceipt()
+        public void HandheldReceipt_BecomesAnErpReceiptOfItsContractorOnTheTimer()
         {
             NexoGM gm = LoggedIn();
-            Server.Sql("INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('ABC', '', 5); INSERT INTO dokumenty (nazwa, typ, kompletacja, id_mag, id_kontrah, kosz) VALUES ('PZ', 'PZ', 0, 1, 5, 0);");
-            int pid = (int)Server.Value("SELECT max(pid) FROM dokumenty");
-            Server.Sql("INSERT INTO poz_dok (id, ean, ilosc, symbol) VALUES (" + pid + ", '5900000000011', 4, 'MLEKO')");
-            gm.MakeAutoDokuments(0);
+            Server.Sql("INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('XYZ', '999', 9); INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('ABC', '1234567890', 5);");
+            int port = Server.FreePort();
+            Server.Sql("INSERT INTO ustawienia (nazwa, wartosc) VALUES ('port', '" + port + "')");
+            string hh = Server.Handheld("INSERT INTO konfig (opcja, wartosc, typ) VALUES ('order', 'sendDoc', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('sendDocPid', '0', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('rodzaj', '2', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('terminal', 'T1', 'toServer');" +
+                "INSERT INTO kontrahenci (nazwa, nip) VALUES ('ABC', '1234567890');" +
+                "INSERT INTO dokumenty (nazwa, typ, rodzaj, data, id_server, status, id_kontrahe, id_mag) VALUES ('PZ 1', 'PZ', 2, '2026-01-02 10:00', 0, 0, 1, 1);" +
+                "INSERT INTO pozycje (id, ean, nazwa, ilosc_skan, ilosc_gm, cena, symbol) VALUES (1, '5900000000011', 'Mleko 1l', 4, 0, 2.5, 'MLEKO');");
+            WiFiServer.Main.gm = gm;
+            WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = true;
+            WiFiServer.Main.StartServer();
+            try
+            {
+                Server.Request(port, 2, File.ReadAllBytes(hh));
+                Server.Call(WiFiServer.Main, "timer5_Tick", null, EventArgs.Empty);
+            }
+            finally
+            {
+                WiFiServer.Main.StopServer();
+                WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = false;
+            }
             Assert.Equal(4.0, Erp.Number(erp, "SELECT Ilosc FROM PozycjeDokumentu INNER JOIN Dokumenty ON Dokumenty.Id = Dokument_Id WHERE Symbol = 'PZ' AND Podmiot_Id = 5"));
-            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + pid));
+            Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE nazwa = 'PZ 1'"));
         }
     }
 
