@@ -192,7 +192,7 @@ namespace ServerWiFi
             {
                 // nexo reads its warehouses over the ERP's SQL server; where that fails, the
                 // server's list stays
-                try { WiFiServer.Main.gm.SendMagazyny(db); } catch { }
+                try { WiFiServer.Main.gm.SendMagazyny(db); } catch (System.Data.SqlClient.SqlException) { }
             }
             else if (WiFiServer.optima)
             {

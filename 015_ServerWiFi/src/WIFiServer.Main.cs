@@ -243,6 +243,7 @@ namespace ServerWiFi
         private void timer1_Tick(object sender, EventArgs e)
         {
             if (!tranmisja && IE.ImportOk()) Log("Wczytano pliki sterownika z folderu importu");
+            if (!tranmisja && RefreshGridBazy) odswiez_bazy(); // lista dodana przez import lub program magazynowy
             if (lastState == StateOfThread) return;
             lastState = StateOfThread;
             lbStatus.Text = Msg;

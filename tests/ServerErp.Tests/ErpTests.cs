@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
@@ -299,9 +300,10 @@ INSERT INTO StanyMagazynowe (Asortyment_Id, Magazyn_Id, IloscDostepna) VALUES (1
     public class OptimaTests
     {
         [Fact]
-        public void XmlImport_TakesADocumentFromTheFolderSavedInTheSettingsAsAList()
+        public void XmlImport_TakesADocumentFromTheFolderSavedInTheSettingsAsAListShownInTheWindow()
         {
-            Server.New();
+            WiFiServer main = Server.New();
+            main.Show();
             Erp.NewErp("optima", "MelnoRio.schema.sql", @"
 INSERT INTO Operatorzy VALUES ('ADMIN', 'tajne');
 INSERT INTO Kontrahenci VALUES (9, 'ABC', 'ABC sp. z o.o.', '');
@@ -318,11 +320,16 @@ INSERT INTO TwrZasoby VALUES (1, 1, 7);");
                 Server.Get<TextBox>(u, "textBox14").Text = dir;
                 Server.Boxes(DialogResult.OK, () => Server.Call(u, "button5_Click", null, EventArgs.Empty));
             }
+            Server.Call(main, "timer1_Tick", null, EventArgs.Empty);
             for (int i = 0; i < 3; i++) OptimaXmlImport.ImportDokument();
+            // the window's timer shows the imported list
+            Server.Call(main, "timer1_Tick", null, EventArgs.Empty);
+            Assert.Equal("FA/1/2026", ((DataTable)Server.Get<DataGridView>(main, "dgBazy").DataSource).Rows[0]["nazwa"]);
             Assert.False(File.Exists(Path.Combine(dir, "fa.xml")));
             Assert.Equal(9, Server.Value("SELECT id_kontrah FROM bazy WHERE nazwa = 'FA/1/2026'"));
             Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = 'FA/1/2026' AND ean = '5900000000011'"));
             Assert.Equal("7", Server.Value("SELECT pole3 FROM produkty WHERE ean = '5900000000011'"));
+            main.Close();
         }
     }
 }
