@@ -96,15 +96,25 @@ namespace ServerWiFi
         }
 
         /// <summary>
+        /// Tekst kontrolki do zapisu; pole liczbowe w swoich granicach, jak przy odczycie (Mono zostawia
+        /// w nim wpisany tekst, także spoza Minimum/Maximum, i nie przelicza Value po pierwszym znaku)
+        /// </summary>
+        static string Tekst(Control c)
+        {
+            NumericUpDown n = c as NumericUpDown;
+            decimal d;
+            return n != null && decimal.TryParse(n.Text, out d) ? Math.Max(n.Minimum, Math.Min(n.Maximum, d)).ToString() : c.Text;
+        }
+
+        /// <summary>
         /// Zapis wartości kontrolek zakładki
         /// </summary>
         void Zapisz(Control parent)
         {
             DB baza = new DB();
             if (!baza.OpenDB()) return;
-            // Pole liczbowe: jego tekst (Mono nie przelicza Value po pierwszym znaku wpisanym w pole)
             foreach (Control c in Kontrolki(parent))
-                baza.update_ustaw(Klucz(c), c is CheckBox ? ((CheckBox)c).Checked.ToString() : c is RadioButton ? ((RadioButton)c).Checked.ToString() : c.Text);
+                baza.update_ustaw(Klucz(c), c is CheckBox ? ((CheckBox)c).Checked.ToString() : c is RadioButton ? ((RadioButton)c).Checked.ToString() : Tekst(c));
             baza.CloseDB();
         }
 
@@ -375,7 +385,7 @@ namespace ServerWiFi
                     using (System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(sql, baza.GetConnection()))
                     {
                         cmd.Parameters.AddWithValue("@opcja", opcje[i]);
-                        cmd.Parameters.AddWithValue("@wartosc", i < 3 && pola[i].Text.Length > 8 ? pola[i].Text.Substring(0, 8) : pola[i].Text);
+                        cmd.Parameters.AddWithValue("@wartosc", i < 3 && pola[i].Text.Length > 8 ? pola[i].Text.Substring(0, 8) : Tekst(pola[i]));
                         if (cmd.ExecuteNonQuery() > 0) break;
                     }
             }

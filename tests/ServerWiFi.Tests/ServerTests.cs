@@ -338,6 +338,22 @@ namespace ServerWiFi.Tests
         }
 
         [Fact]
+        public void Settings_DodatkoweNumberTypedAboveItsMaximumIsSavedAndSentAsTheMaximum()
+        {
+            Server.New();
+            using (Ustawienia u = new Ustawienia())
+            {
+                u.Show();
+                Server.Get<TabControl>(u, "tabPage").SelectedTab = Server.Get<TabPage>(u, "tpDodatkowe");
+                // typed into the precision box (at most 3): under Mono the box keeps the text as typed
+                Server.Get<NumericUpDown>(u, "tbPrecyzjaIlosci").Controls.OfType<TextBox>().Single().Text = "10";
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(u, "button18").PerformClick());
+            }
+            Assert.Equal("3", Server.Value("SELECT wartosc FROM ustawienia WHERE nazwa = 'tbPrecyzjaIlosci'"));
+            Assert.Equal("3", Server.Value("SELECT wartosc FROM konfig WHERE opcja = 'ilePoPrzec'"));
+        }
+
+        [Fact]
         public void EdytujIlosc_StoresTheNewQuantity()
         {
             Server.New();
