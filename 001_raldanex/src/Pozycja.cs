@@ -239,6 +239,9 @@ namespace raldanex {
         Application.DoEvents();
       }
       system.ClearMessages(this);
+      // This screen takes the keys back from the hidden editor (under Mono no window manager hands
+      // them back, and Enter, the scan key and Back went to the hidden editor).
+      Focus();
 
       Laser.EnableLaser(null, 0, true);
       // The row is reloaded only if the edit kept a row. The quantity typed so far is left alone

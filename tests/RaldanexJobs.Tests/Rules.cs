@@ -178,6 +178,33 @@ namespace RaldanexJobs.Tests
             Assert.Equal("2", last);
         }
 
+        /// <summary>
+        /// A scan opens the line editor, its icon the article editor, left with Back (Escape); Enter
+        /// in the line editor then saves the line and closes it.
+        /// </summary>
+        [Fact]
+        public void Lines_EnterAfterArticleEditorSavesTheLine()
+        {
+            Start();
+            int doc = Document("E1");
+            var rows = Get<Grid.Grid>(Get<Lista>(main.pozycjeDok, "lista"), "ucGrid").Items;
+            Func<string> shown = () => rows.Count == 0 ? null : rows[0].Controls["dbilosc_skan"].Text;
+            string last = null;
+            var hid = DateTime.MaxValue;
+            Lines(doc, () => Scan("5900000000017"), () =>
+            {
+                When(() => main.pozycja.Visible, () => Tap(Get<Control>(main.pozycja, "pcNext")));
+                When(() => main.edycjaTowaru.Visible, () => Key("Escape"));
+                // Enter after a user's pause, once the line editor's wait loop has ended.
+                When(() => !main.edycjaTowaru.Visible, () => hid = DateTime.Now);
+                When(() => (DateTime.Now - hid).TotalMilliseconds > 300, () => Key("Return"));
+                When(() => !main.pozycja.Visible && shown() != null, () => last = shown());
+            });
+
+            Assert.Equal(1m, Quantity(doc, "5900000000017"));
+            Assert.Equal("1", last);
+        }
+
         void Picking(params string[] codes)
         {
             main.pozycjeKomplet.pid = zk;
