@@ -103,7 +103,15 @@ namespace ServerWiFi
         {
             NumericUpDown n = c as NumericUpDown;
             decimal d;
-            return n != null && decimal.TryParse(n.Text, out d) ? Math.Max(n.Minimum, Math.Min(n.Maximum, d)).ToString() : c.Text;
+            return n != null && decimal.TryParse(n.Text, out d) ? WGranicach(n, d).ToString() : c.Text;
+        }
+
+        /// <summary>
+        /// Liczba w granicach pola liczbowego (Minimum..Maximum)
+        /// </summary>
+        static decimal WGranicach(NumericUpDown n, decimal d)
+        {
+            return Math.Max(n.Minimum, Math.Min(n.Maximum, d));
         }
 
         /// <summary>
@@ -132,7 +140,7 @@ namespace ServerWiFi
                 decimal d;
                 if (c is CheckBox) ((CheckBox)c).Checked = s == "True";
                 else if (c is RadioButton) ((RadioButton)c).Checked = s == "True";
-                else if (c is NumericUpDown && decimal.TryParse(s, out d)) ((NumericUpDown)c).Value = Math.Max(((NumericUpDown)c).Minimum, Math.Min(((NumericUpDown)c).Maximum, d));
+                else if (c is NumericUpDown && decimal.TryParse(s, out d)) ((NumericUpDown)c).Value = WGranicach((NumericUpDown)c, d);
                 else if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDownList)
                 {
                     if (!((ComboBox)c).Items.Contains(s)) ((ComboBox)c).Items.Add(s);
