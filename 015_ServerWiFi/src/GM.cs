@@ -92,7 +92,7 @@ namespace ServerWiFi
             SqlCeConnection conn;
             if (!baza.OpenDB(out conn)) return -1;
             DataRow dok = baza.GetDR("SELECT nazwa, kompletacja FROM dokumenty WHERE pid = " + pidDok, conn);
-            DataTable dt = baza.GetDTFromDB("SELECT poz_dok.ean, poz_dok.nazwa, poz_dok.ilosc, poz_dok.cena, poz_dok.pole1, poz_dok.pole2, poz_dok.pole3, dokumenty.id_bazy, poz_dok.jm, poz_dok.symbol FROM poz_dok INNER JOIN dokumenty ON dokumenty.pid = poz_dok.id WHERE poz_dok.id = " + pidDok + " ORDER BY poz_dok.pid", conn);
+            DataTable dt = baza.GetDTFromDB("SELECT poz_dok.pid, poz_dok.ean, poz_dok.nazwa, poz_dok.ilosc, poz_dok.cena, poz_dok.pole1, poz_dok.pole2, poz_dok.pole3, dokumenty.id_bazy, poz_dok.jm, poz_dok.symbol FROM poz_dok INNER JOIN dokumenty ON dokumenty.pid = poz_dok.id WHERE poz_dok.id = " + pidDok + " ORDER BY poz_dok.pid", conn);
             baza.CloseDB();
             if (dok == null) return -1;
             switch (typ)
@@ -138,7 +138,155 @@ namespace ServerWiFi
         public virtual bool ShowDocs(bool komplet, bool dzis, bool tylkoOtwarte, int typDok, int idMag) { return false; }
         public virtual int CountRecordInGM(int idBazy) { return 0; }
         public virtual int CountRecordInKontrahe() { return 0; }
-        public virtual void MakeAutoDokuments(int pidKompletacji) { }
+
+        // metoda automatycznie tworzy dokumenty
+
+        public virtual void MakeAutoDokuments(int pidKompletacji)
+        {
+            int idType = 100;
+            int idPrice = 0;
+            SqlCeConnection conn = null;
+            DB baza = new DB();
+            baza.OpenDB(out conn);
+            Ustawienia ust = new Ustawienia();
+            string whichPrice = ust.z_ustawien("subiekt_jakie_ceny");
+            string osKtoreSkad = ust.z_ustawien("subiekt_magazyny");
+
+            string osKtoreDoDoc = ust.z_ustawien("subiekt_ceny");
+            string osKtoreDleKogoDoDoc = ust.z_ustawien("subiekt_magazyny_docelowy");
+            DataTable dataT = baza.GetDTFromDB("SELECT pid FROM dokumenty WHERE kosz = 0", conn);
+
+            for (int i = 0; i < dataT.Rows.Count; i++)
+            {
+                int idDok = (int)dataT.Rows[i]["pid"];
+                if (pidKompletacji > 0 && (idDok != pidKompletacji))
+                    continue;
+                // typ dokumentu
+                try
+                {
+                    idType = Convert.ToInt32(baza.GetValueSQL("SELECT typy.id AS id FROM typy, dokumenty WHERE typy.typ = dokumenty.typ AND dokumenty.pid = " + idDok, conn));
+                }
+                catch
+                {
+                }
+                // magazyn z ktorego jest dokument
+                int idKtoreSkad = 0;
+                try
+                {
+                    idKtoreSkad = Convert.ToInt32(baza.GetValueSQL("SELECT id_mag FROM dokumenty WHERE dokumenty.pid = " + idDok, conn));
+                }
+                catch
+                {
+                }
+                string terminalName = "";
+                try
+                {
+                    terminalName = baza.GetValueSQL("SELECT nazwa_terminal FROM dokumenty WHERE dokumenty.pid = " + idDok, conn).ToString();
+                }
+                catch
+                {
+                }
+
+                DataTable magDT = GetMagazyny();
+                if (magDT == null)
+                {
+                    baza.CloseDB();
+                    return;
+                }
+                // jesli niepoprawnie ustawiony domyslny mag do WZ rozchodowych to daj pierwszy jaki jest
+                if (idKtoreSkad == 0)
+                {
+                    try
+                    {
+                        // The settings hold row positions in the warehouse list, not warehouse
+                        // ids; when they are not valid, the first warehouse is used for the source
+                        // and the second for the target.
+                        idKtoreSkad = (int)magDT.Rows[Convert.ToInt32(osKtoreSkad)]["pid"];
+                    }
+                    catch { }
+                }
+                if (idKtoreSkad == 0)
+                {
+                    idKtoreSkad = (int)magDT.Rows[0][0];
+                }
+
+
+                // magazyn ktory bedzie do docelowego dokumentu
+                int idKtoreDoDoc = 0;
+
+                try
+                {
+                    idKtoreDoDoc = (int)magDT.Rows[Convert.ToInt32(osKtoreDleKogoDoDoc)]["pid"];
+                }
+                catch
+                { }
+                if (idKtoreDoDoc == 0)
+                {
+                    try
+                    {
+                        idKtoreDoDoc = (int)magDT.Rows[1][0];
+                    }
+                    catch
+                    { }
+                }
+                if (idKtoreDoDoc == 0)
+                {
+                    try
+                    {
+                        idKtoreDoDoc = Convert.ToInt32(osKtoreDleKogoDoDoc);
+                    }
+                    catch
+                    { }
+                }
+
+                // jaka cena ma byc wstawiona do docelowego dokumentu w subiekcie
+                int idKtoreDoDoc2 = 0;
+                try
+                {
+                    DataTable dt = WszystkieCenyNaDokument();
+                    DataView dv = dt.DefaultView;
+                    dv.Sort = "pid desc";
+                    // The price setting is a row position in the price list sorted by pid
+                    // descending.
+                    idKtoreDoDoc2 = Convert.ToInt32((dv.ToTable()).Rows[Convert.ToInt32(osKtoreDoDoc)]["pid"]);
+                }
+                catch { }
+
+                bool kompletacja = (bool)baza.GetValueSQL("SELECT kompletacja FROM dokumenty WHERE pid = " + idDok, conn);
+                int kontrah = 0;
+                if (!kompletacja)
+                {
+                    // kontrahent
+                    try
+                    {
+                        kontrah = Convert.ToInt32(baza.GetValueSQL("SELECT kontrahenci.id AS id FROM kontrahenci, dokumenty WHERE kontrahenci.pid = dokumenty.id_kontrah AND dokumenty.pid = " + idDok, conn));
+                    }
+                    catch
+                    {
+                    }
+                }
+                else
+                {
+                    try
+                    {
+                        kontrah = Convert.ToInt32(baza.GetValueSQL("SELECT id_kontrah FROM dokumenty WHERE dokumenty.pid = " + idDok, conn));
+                    }
+                    catch
+                    {
+                    }
+                }
+                // jesli nie ma danego kontrahenta to bez kontrahenta id=0;
+
+                // utworz dokument
+                if (MakeDokument(idType, idKtoreSkad, idKtoreDoDoc, idKtoreDoDoc2, idDok, true, whichPrice != "2", kontrah, true, terminalName) > -1)
+                {
+                    Dokument dok = new Dokument(null, 0);
+                    dok.usunDok(idDok);
+                }
+            }
+            baza.CloseDB();
+        }
+
         public virtual void CloseLog() { }
     }
 }

@@ -95,9 +95,10 @@ namespace ServerWiFi
             if (!demo)     if ( order == "getData") demo = !ImportArt(pidBazy); //import z serwera TERM do raldanex
             
 
-            // The documents are read before CloseDB because the automatic ERP posting below works
-            // on this copy after the databases are closed.
+            // The documents and new articles are read before CloseDB because the automatic ERP
+            // posting below works on this copy after the databases are closed.
             DataTable dtDoc = db.GetDTFromDB("SELECT * FROM dokumenty WHERE kosz = 0", DB.serverConn);
+            DataTable dtNowe = db.GetDTFromDB("SELECT pid, ean, nazwa, cena, pole1, pole2, pole3, symbol, status FROM produkty WHERE id <= 0", DB.serverConn);
 
             db.CloseDB();
 
@@ -121,6 +122,8 @@ namespace ServerWiFi
                         }
                     }
                 }
+                else if (WiFiServer.subiekt && WiFiServer.gm_zalogowany)
+                    WiFiServer.Main.gm.NewArticle(dtNowe, true);
             }
            
                       
@@ -891,6 +894,8 @@ namespace ServerWiFi
                 db.SqlCmd("INSERT INTO wielo_kody (ean, ean_dod, id) VALUES('" + SqlText(dtWKod.Rows[i]["ean"]) + "','" + SqlText(dtWKod.Rows[i]["ean_dod"]) + "',0)", DB.serverConn);
                 db.SqlCmd("UPDATE wielokody SET jm = '' WHERE pid = " + SqlNumber(dtWKod.Rows[i]["pid"]), DB.raldanexConn);
             }
+            if (WiFiServer.Main.autoDokumenty && WiFiServer.subiekt && WiFiServer.gm_zalogowany)
+                WiFiServer.Main.gm.NoweWielokody(db);
 
             if (newArticle)
             {

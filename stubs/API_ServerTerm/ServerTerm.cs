@@ -1,8 +1,8 @@
 // Stand-in for API_ServerTerm, the channel between the PC server and an add-in inside the ERP
 // program, which can't be had here. Its writer part stores lists, products and extra codes in
-// the server's own database (terminal_pc.sdf in the folder given to Otworz); its signals to the
-// ERP side go nowhere, so WaitForGM always answers "no answer in time" (-1) and the server uses
-// its local copy, as its code provides.
+// the server's own database (terminal_pc.sdf in the folder given to Otworz, with no folder the
+// server's database); its signals to the ERP side go nowhere, so WaitForGM always answers
+// "no answer in time" (-1) and the server uses its local copy, as its code provides.
 using System;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -21,7 +21,7 @@ namespace API_ServerTerm
 
         public void Otworz(string folder)
         {
-            if (folder == null) return;
+            if (folder == null) folder = Path.GetDirectoryName(ServerWiFi.DB.activeDBPath);
             conn = new SqlCeConnection("Data Source=" + Path.Combine(folder, "terminal_pc.sdf"));
             conn.Open();
         }

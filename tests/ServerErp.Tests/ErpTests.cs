@@ -23,6 +23,31 @@ namespace ServerErp.Tests
 
         public static double Number(string file, string sql) { return Convert.ToDouble(Server.Value(file, sql)); }
         public static double Number(string sql) { return Number(DB.activeDBPath, sql); }
+
+        /// <summary>A handheld's sendDoc exchange holding the rows given, with gm logged in and
+        /// automatic documents on; then the job, before they are off again.</summary>
+        public static void SendDoc(GM gm, string rows, Action job)
+        {
+            int port = Server.FreePort();
+            Server.Sql("INSERT INTO ustawienia (nazwa, wartosc) VALUES ('port', '" + port + "')");
+            string hh = Server.Handheld("INSERT INTO konfig (opcja, wartosc, typ) VALUES ('order', 'sendDoc', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('sendDocPid', '0', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('rodzaj', '2', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('terminal', 'T1', 'toServer');" + rows);
+            WiFiServer.Main.gm = gm;
+            WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = true;
+            WiFiServer.Main.StartServer();
+            try
+            {
+                Server.Request(port, 2, File.ReadAllBytes(hh));
+                job();
+            }
+            finally
+            {
+                WiFiServer.Main.StopServer();
+                WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = false;
+            }
+        }
     }
 
     [Collection("server")]
@@ -216,6 +241,88 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             Assert.Equal(5.0, Erp.Number(erp, "SELECT ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = " + id));
             Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE pid = " + kompletacja));
         }
+
+        [Fact]
+        public void Exchange_WithAutomaticDocuments_TheHandheldsNewArticleAndExtraCodeReachTheErp()
+        {
+            SubiektNv2 gm = LoggedIn();
+            Server.Sql("INSERT INTO bazy (id, nazwa, status, rodzaj) VALUES (1, 'Subiekt GL', 1, 1)");
+            Erp.SendDoc(gm, "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('getDataPid', '1', 'toServer');" +
+                "INSERT INTO dokumenty (nazwa, typ, rodzaj, data, id_server, status) VALUES ('Subiekt GL', '', 1, '2026-01-02 10:00', 1, 0);" +
+                "INSERT INTO towary (id, ean, nazwa, ilosc_gm, cena, status) VALUES (1, '5909999999994', 'Mleko owsiane', 0, 8.99, 1);" +
+                "INSERT INTO wielokody (ean, ean_dod, jm) VALUES ('5900000000011', '5909999999987', 'nowy');", () => { });
+            Assert.Equal("Mleko owsiane", Server.Value(erp, "SELECT tw_Nazwa FROM tw__Towar WHERE tw_PodstKodKresk = '5909999999994'"));
+            Assert.Equal(0, Server.Value("SELECT count(*) FROM produkty WHERE id <= 0"));
+            Assert.Equal(1, Server.Value(erp, "SELECT count(*) FROM tw_KodKreskowy WHERE kk_IdTowar = 1 AND kk_Kod = '5909999999987'"));
+        }
+
+        /// <summary>Subiekt Nv logged in on the server's window, with today's order ZK 7/2026 (MLEKO 4,
+        /// CHLEB 6) in the ERP.</summary>
+        WiFiServer LoggedInNv()
+        {
+            WiFiServer main = Server.New();
+            erp = Erp.NewErp("subiekt", "InsERT.schema.sql", Rows + @"
+INSERT INTO dok__Dokument (dok_Id, dok_Typ, dok_Nr, dok_NrPelny, dok_MagId, dok_PlatnikId, dok_DataWyst) VALUES (1, 16, 7, 'ZK 7/2026', 1, 7, date('now', 'localtime'));
+INSERT INTO dok_Pozycja (ob_DokHanId, ob_Lp, ob_TowId, ob_Ilosc, ob_Jm) VALUES (1, 1, 1, 4, 'szt.');
+INSERT INTO dok_Pozycja (ob_DokHanId, ob_Lp, ob_TowId, ob_Ilosc, ob_Jm) VALUES (1, 2, 2, 6, 'szt.');");
+            main.gm = new SubiektNv();
+            Assert.True(main.gm.Login("127.0.0.1", "subiekt", "Jan Kowalski", "tajne", "sa", "", "false", 1));
+            DB.db.OpenDB();
+            main.gm.SendType(DB.db);
+            main.Show();
+            return main;
+        }
+
+        [Fact]
+        public void SubiektNv_DocumentImport_TakesTheErpsOrderAsAPickingOrderOfTheHandheld()
+        {
+            WiFiServer main = LoggedInNv();
+            using (suDokum s = new suDokum(main.gm))
+            {
+                s.Show();
+                Server.Get<RadioButton>(s, "rbKomplet").Checked = true;
+                Server.Get<ComboBox>(s, "cbTyp").SelectedValue = -8;
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(s, "btImport").PerformClick());
+            }
+            int ile, dl;
+            byte[] lista = new makeDB(new DB()).GetArticleDB(out ile, out dl);
+            Assert.Equal("ZK 7/2026", System.Text.Encoding.Unicode.GetString(lista, 4, 80).Trim());
+            Assert.Equal(3, BitConverter.ToInt32(lista, 89));
+            Assert.Equal(6.0, Erp.Number("SELECT ilosc FROM produkty WHERE ean = '5900000000028'"));
+            main.Close();
+        }
+
+        [Fact]
+        public void SubiektNv_SentPickingOrderReceiptAndStockTakingReachTheErpAndTheBin()
+        {
+            WiFiServer main = LoggedInNv();
+            int kompletacja = HandheldDocument("ZK", true, "ZK 7/2026", "5900000000011", "3", "5900000000028", "6");
+            int pz = HandheldDocument("PZ", false, "PZ z kolektora", "5900000000011", "5");
+            int iw = HandheldDocument("IW", false, "Inwentaryzacja", "5900000000028", "40");
+            // the handheld's lines carry the names of its list, which came from the ERP
+            Server.Sql("UPDATE poz_dok SET nazwa = CASE ean WHEN '5900000000011' THEN 'Mleko 1l' ELSE 'Chleb' END;" +
+                "INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('ABC', '1234567890', 7); UPDATE dokumenty SET id_kontrah = last_insert_rowid() WHERE pid = " + pz);
+            WiFiServer.gm_zalogowany = true;
+            try
+            {
+                WiFiServer.StateOfThread++;
+                Server.Get<TabControl>(main, "tabControl1").SelectedTab = Server.Get<TabPage>(main, "tpKompl");
+                Server.Call(main, "timer1_Tick", null, EventArgs.Empty);
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(main, "btWyslijKompl").PerformClick());
+                Server.Get<TabControl>(main, "tabControl1").SelectedTab = Server.Get<TabPage>(main, "tpDok");
+                for (int i = 0; i < 2; i++)
+                    Server.Boxes(DialogResult.OK, () => Server.Get<Button>(main, "btWyslijDok").PerformClick());
+            }
+            finally
+            {
+                WiFiServer.gm_zalogowany = false;
+            }
+            Assert.Equal(3.0, Erp.Number(erp, "SELECT ob_Ilosc FROM dok_Pozycja WHERE ob_DokHanId = 1 AND ob_TowId = 1"));
+            Assert.Equal(5.0, Erp.Number(erp, "SELECT ob_Ilosc FROM dok_Pozycja INNER JOIN dok__Dokument ON dok_Id = ob_DokHanId WHERE dok_Typ = 10 AND dok_PlatnikId = 7"));
+            Assert.Equal(40.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 2 AND st_MagId = 1"));
+            Assert.Equal(3, Server.Value("SELECT sum(kosz) FROM dokumenty WHERE pid IN (" + kompletacja + ", " + pz + ", " + iw + ")"));
+            main.Close();
+        }
     }
 
     [Collection("server")]
@@ -269,28 +376,10 @@ INSERT INTO StanyMagazynowe (Asortyment_Id, Magazyn_Id, IloscDostepna) VALUES (1
         {
             NexoGM gm = LoggedIn();
             Server.Sql("INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('XYZ', '999', 9); INSERT INTO kontrahenci (nazwa, nip, id) VALUES ('ABC', '1234567890', 5);");
-            int port = Server.FreePort();
-            Server.Sql("INSERT INTO ustawienia (nazwa, wartosc) VALUES ('port', '" + port + "')");
-            string hh = Server.Handheld("INSERT INTO konfig (opcja, wartosc, typ) VALUES ('order', 'sendDoc', 'toServer');" +
-                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('sendDocPid', '0', 'toServer');" +
-                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('rodzaj', '2', 'toServer');" +
-                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('terminal', 'T1', 'toServer');" +
-                "INSERT INTO kontrahenci (nazwa, nip) VALUES ('ABC', '1234567890');" +
+            Erp.SendDoc(gm, "INSERT INTO kontrahenci (nazwa, nip) VALUES ('ABC', '1234567890');" +
                 "INSERT INTO dokumenty (nazwa, typ, rodzaj, data, id_server, status, id_kontrahe, id_mag) VALUES ('PZ 1', 'PZ', 2, '2026-01-02 10:00', 0, 0, 1, 1);" +
-                "INSERT INTO pozycje (id, ean, nazwa, ilosc_skan, ilosc_gm, cena, symbol) VALUES (1, '5900000000011', 'Mleko 1l', 4, 0, 2.5, 'MLEKO');");
-            WiFiServer.Main.gm = gm;
-            WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = true;
-            WiFiServer.Main.StartServer();
-            try
-            {
-                Server.Request(port, 2, File.ReadAllBytes(hh));
-                Server.Call(WiFiServer.Main, "timer5_Tick", null, EventArgs.Empty);
-            }
-            finally
-            {
-                WiFiServer.Main.StopServer();
-                WiFiServer.subiekt = WiFiServer.gm_zalogowany = WiFiServer.Main.autoDokumenty = false;
-            }
+                "INSERT INTO pozycje (id, ean, nazwa, ilosc_skan, ilosc_gm, cena, symbol) VALUES (1, '5900000000011', 'Mleko 1l', 4, 0, 2.5, 'MLEKO');",
+                () => Server.Call(WiFiServer.Main, "timer5_Tick", null, EventArgs.Empty));
             Assert.Equal(4.0, Erp.Number(erp, "SELECT Ilosc FROM PozycjeDokumentu INNER JOIN Dokumenty ON Dokumenty.Id = Dokument_Id WHERE Symbol = 'PZ' AND Podmiot_Id = 5"));
             Assert.Equal(1, Server.Value("SELECT kosz FROM dokumenty WHERE nazwa = 'PZ 1'"));
         }
