@@ -88,6 +88,21 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             return pid;
         }
 
+        /// <summary>The ERP's orders (ZK) imported through suDokum as picking orders; the handheld's
+        /// list of lists then.</summary>
+        static byte[] ImportPickingOrders(GM gm)
+        {
+            using (suDokum s = new suDokum(gm))
+            {
+                s.Show();
+                Server.Get<RadioButton>(s, "rbKomplet").Checked = true;
+                Server.Get<ComboBox>(s, "cbTyp").SelectedValue = -8;
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(s, "btImport").PerformClick());
+            }
+            int ile, dl;
+            return new makeDB(new DB()).GetArticleDB(out ile, out dl);
+        }
+
         static int TypeId(string typ) { return (int)Server.Value("SELECT id FROM typy WHERE typ = '" + typ + "'"); }
 
         [Fact]
@@ -223,15 +238,7 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             int id = gm.MakeDokument(TypeId("ZK"), 1, 0, 0, pid, true, false, 7, true, "T1");
             string numer = (string)Server.Value(erp, "SELECT dok_NrPelny FROM dok__Dokument WHERE dok_Id = " + id);
             WiFiServer.Main.gm = gm;
-            using (suDokum s = new suDokum(gm))
-            {
-                s.Show();
-                Server.Get<RadioButton>(s, "rbKomplet").Checked = true;
-                Server.Get<ComboBox>(s, "cbTyp").SelectedValue = -8;
-                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(s, "btImport").PerformClick());
-            }
-            int ile, dl;
-            byte[] lista = new makeDB(new DB()).GetArticleDB(out ile, out dl);
+            byte[] lista = ImportPickingOrders(gm);
             Assert.Equal(numer, System.Text.Encoding.Unicode.GetString(lista, 4, 80).Trim());
             Assert.Equal(3, BitConverter.ToInt32(lista, 89));
             Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = '" + numer + "' AND ean = '5900000000011'"));
@@ -277,15 +284,7 @@ INSERT INTO dok_Pozycja (ob_DokHanId, ob_Lp, ob_TowId, ob_Ilosc, ob_Jm) VALUES (
         public void SubiektNv_DocumentImport_TakesTheErpsOrderAsAPickingOrderOfTheHandheld()
         {
             WiFiServer main = LoggedInNv();
-            using (suDokum s = new suDokum(main.gm))
-            {
-                s.Show();
-                Server.Get<RadioButton>(s, "rbKomplet").Checked = true;
-                Server.Get<ComboBox>(s, "cbTyp").SelectedValue = -8;
-                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(s, "btImport").PerformClick());
-            }
-            int ile, dl;
-            byte[] lista = new makeDB(new DB()).GetArticleDB(out ile, out dl);
+            byte[] lista = ImportPickingOrders(main.gm);
             Assert.Equal("ZK 7/2026", System.Text.Encoding.Unicode.GetString(lista, 4, 80).Trim());
             Assert.Equal(3, BitConverter.ToInt32(lista, 89));
             Assert.Equal(6.0, Erp.Number("SELECT ilosc FROM produkty WHERE ean = '5900000000028'"));
