@@ -146,7 +146,7 @@ namespace WiFiDriver.Tests
 
         void Run(string args)
         {
-            ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a -n " + new Random().Next(200, 2000) + " bash -c 'mono DCOLL/WiFiDriver.exe " + args +
+            ProcessStartInfo start = new ProcessStartInfo("xvfb-run", "-a -s -noreset -n " + new Random().Next(200, 2000) + " bash -c 'mono DCOLL/WiFiDriver.exe " + args +
                 " & while kill -0 $! 2>/dev/null; do sleep 1; xdotool key Return; done; wait $!'")
             { WorkingDirectory = dir, UseShellExecute = false };
             using (Process run = Process.Start(start))
