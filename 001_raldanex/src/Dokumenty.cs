@@ -213,6 +213,7 @@ namespace raldanex
             };
 
             lista.Go();
+            lista.engine.RefreshItem();
         }
 
         private void Naglowek()
