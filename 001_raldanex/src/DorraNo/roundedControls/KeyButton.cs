@@ -142,16 +142,19 @@ namespace DorraNo.roundedControls
 
             // When shifted, UpText gets the large font (3H/8) and Text the small one (H/4).
             // Otherwise it is the other way round.
+            using (Font smallFont = new Font(Font.Name, (float)(ClientSize.Height) / (float)(4 * ekran), FontStyle.Regular))
+            using (Font largeFont = new Font(Font.Name, 3f * (float)(ClientSize.Height) / (float)(8 * ekran), FontStyle.Regular))
+            {
             if (shiftActive)
             {
                 //Text
                 newSize = e.Graphics.MeasureString(UpText,
-                    new Font(Font.Name, (float)(ClientSize.Height) / (float)(4 * ekran), FontStyle.Regular));
+                    smallFont);
                 brush = new SolidBrush(this.ForeColor);
                 try
                 {
                     e.Graphics.DrawString(Text,
-                    new Font(Font.Name, (float)(ClientSize.Height) / (float)(4 * ekran), FontStyle.Regular),
+                    smallFont,
                     brush, (ClientSize.Width - newSize.Width) / 2, 5f * (ClientSize.Height - newSize.Height) / 6f);
                 }
                 finally
@@ -162,12 +165,12 @@ namespace DorraNo.roundedControls
 
                 //UpText
                 newSize = e.Graphics.MeasureString(UpText,
-                    new Font(Font.Name, 3f * (float)(ClientSize.Height) / (float)(8 * ekran), FontStyle.Regular));
+                    largeFont);
                 brush = new SolidBrush(ColorUpText);
                 try
                 {
                     e.Graphics.DrawString(UpText,
-                        new Font(Font.Name, 3f * (float)(ClientSize.Height) / (float)(8 * ekran), FontStyle.Regular),
+                        largeFont,
                         brush, (ClientSize.Width - newSize.Width) / 2, (ClientSize.Height - newSize.Height) / 7f);
                 }
                 finally
@@ -179,7 +182,7 @@ namespace DorraNo.roundedControls
             {
                 //Text
                 newSize = e.Graphics.MeasureString(Text,
-                    new Font(Font.Name, 3f * (float)(ClientSize.Height) / (float)(8 * ekran), FontStyle.Regular));
+                    largeFont);
                 brush = new SolidBrush(this.ForeColor);
                 try
                 {
@@ -187,7 +190,7 @@ namespace DorraNo.roundedControls
                     // and UpText at 1/7, near the top. Example: H=40 and text height 12 put Text
                     // at y≈23.3 and UpText at y=4.
                     e.Graphics.DrawString(Text,
-                    new Font(Font.Name, 3f * (float)(ClientSize.Height) / (float)(8 * ekran), FontStyle.Regular),
+                    largeFont,
                         brush, (ClientSize.Width - newSize.Width) / 2, 5f * (ClientSize.Height - newSize.Height) / 6f);
                 }
                 finally
@@ -197,18 +200,19 @@ namespace DorraNo.roundedControls
 
                 //UpText
                 newSize = e.Graphics.MeasureString(UpText,
-                    new Font(Font.Name, (float)(ClientSize.Height) / (float)(4 * ekran), FontStyle.Regular));
+                    smallFont);
                 brush = new SolidBrush(ColorUpText);
                 try
                 {
                     e.Graphics.DrawString(UpText,
-                        new Font(Font.Name, (float)(ClientSize.Height) / (float)(4 * ekran), FontStyle.Regular),
+                        smallFont,
                         brush, (ClientSize.Width - newSize.Width) / 2, (ClientSize.Height - newSize.Height) / 7f);
                 }
                 finally
                 {
                     if (brush != null) brush.Dispose();
                 }
+            }
             }
         }
     }
