@@ -54,7 +54,7 @@ namespace raldanex
                 return;
 
             // pozycja startu eana
-            if (Opcje.o.pozycjaStartuEan > 0)
+            if (Opcje.o.pozycjaStartuEan > 0 && Ean.Length >= Opcje.o.pozycjaStartuEan)
                 Ean = Ean.Substring(Opcje.o.pozycjaStartuEan - 1);
 
             try
@@ -62,7 +62,7 @@ namespace raldanex
                 // The stop position is also 1-based and counted on the untrimmed code. With start
                 // 3 and stop 10, 8 characters are kept.
                 if (Opcje.o.pozycjaStopuEan > 0)
-                    Ean = Ean.Substring(0, Opcje.o.pozycjaStopuEan - Opcje.o.pozycjaStartuEan + 1);
+                    Ean = Ean.Substring(0, Opcje.o.pozycjaStopuEan - Math.Max(Opcje.o.pozycjaStartuEan, 1) + 1);
             }
             catch { }
 
@@ -299,7 +299,7 @@ namespace raldanex
                     {
                         // This matches codes stored as the scanned code followed by a quantity in
                         // brackets, such as "590123(12)" for "590123".
-                        dr = Grid.DB.db.GetDTFromDB("SELECT * FROM wielokody WHERE ean_dod LIKE '" + sqlEan + "%' AND ean_dod LIKE '%(%' AND ean_dod LIKE '%)' AND ean <> '' AND ean IS NOT NULL").Rows[0];
+                        dr = Grid.DB.db.GetDTFromDB("SELECT * FROM wielokody WHERE ean_dod LIKE '" + sqlEan + "(%' AND ean_dod LIKE '%(%' AND ean_dod LIKE '%)' AND ean <> '' AND ean IS NOT NULL").Rows[0];
                         // ean is replaced before the quantity is read, so it may already hold the
                         // main code when the method returns false.
                         ean = dr["ean"].ToString();
