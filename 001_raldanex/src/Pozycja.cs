@@ -20,6 +20,7 @@ namespace raldanex {
     bool is1 = false;
     bool jmExtra;
     bool startCBjm;
+    string jmPoprzednie;
 
 
     public Pozycja() {
@@ -345,6 +346,7 @@ namespace raldanex {
       tbIlosc.Focus();
       decimal mnoznik = 1;
         startCBjm = false;
+        jmPoprzednie = null;
 
         jmExtra = false;
         tbIlosc.BackColor = new def.ColorCompliedNormal().back;
@@ -579,18 +581,22 @@ namespace raldanex {
         {
           
           decimal licznik1 = 1; 
-          if (et.pozycja.IsjmNull())
+          string nowaJm = (cbJM.DataSource as DataTable).Rows[cbJM.SelectedIndex]["nazwa"].ToString();
+          if (jmPoprzednie != null)
+            licznik1 = db.raldanex.jm.Where(p => p.nazwa == jmPoprzednie && p.ean == lbEan.Text).First().mnoznik;
+          else if (et.pozycja.IsjmNull())
             licznik1 = db.raldanex.jm.Where(p => p.nazwa == et.pozycja.pole1 && p.ean == lbEan.Text).First().mnoznik;
           else
             licznik1 = db.raldanex.jm.Where(p => p.nazwa == et.pozycja.jm && p.ean == lbEan.Text).First().mnoznik;
 
-          decimal licznik2 = db.raldanex.jm.Where(p => p.nazwa == (cbJM.DataSource as DataTable).Rows[cbJM.SelectedIndex]["nazwa"].ToString()).First().mnoznik;
+          decimal licznik2 = db.raldanex.jm.Where(p => p.nazwa == nowaJm && p.ean == lbEan.Text).First().mnoznik;
 
           // Rescales the target from the unit it was entered in to the unit now picked, using each
           // unit's multiplier. Example: a target of 2 in a unit with multiplier 12, switched to a
           // unit with multiplier 1, gives 2 * 12 / 1 = 24. Any failed lookup leaves the target
           // unchanged.
           iloscKomplet = (iloscKomplet * licznik1) / licznik2;
+          jmPoprzednie = nowaJm;
         }
         catch {  }
       }
