@@ -150,7 +150,7 @@ namespace raldanex
                     try
                     {
                         //znalezienie pozycji w bieżącym dokumencie o takim samym kodzie i nazwie                        
-                        var c = db.raldanex.pozycje.Where(q => q.ean == kc.ean && q.nazwa == to.nazwa).First();
+                        var c = db.raldanex.pozycje.Where(q => q.id == this.pid && q.ean == kc.ean && q.nazwa == to.nazwa).First();
                         pid = Convert.ToInt32(c.pid);
                         lista.engine.RefreshAndGo(pid);
                     }
@@ -630,7 +630,7 @@ namespace raldanex
                     // A line on this document whose pole1 matches is opened as if scanned.
                     // Otherwise the article's code is found by pole1 and handled like an unknown
                     // scan.
-                    r = db.raldanex.pozycje.Where(p => p.pole1 == f.filtr).First();
+                    r = db.raldanex.pozycje.Where(p => p.id == pid && p.pole1 == f.filtr).First();
                     
                     Selected(Convert.ToInt32(r.pid), ListEngine.WhoSeleckted.kodyKreskowe, r.ean);
                 }
