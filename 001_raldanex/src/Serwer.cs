@@ -292,7 +292,7 @@ namespace raldanex
         void Save()
         {
             Opcje.o.terminal = tbNazwa.Text;
-            Opcje.o.timeout = ToInt32(tbTimeout.Text);
+            if (tbTimeout.Text.Length > 0) Opcje.o.timeout = ToInt32(tbTimeout.Text);
 
             Opcje.SaveOption(Opcje.o.terminal, "terminal");
             Opcje.SaveOption(Opcje.o.timeout, "timeout");
