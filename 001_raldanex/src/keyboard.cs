@@ -17,6 +17,7 @@ namespace raldanex
         {
             set
             {
+                if (text != null) text.KeyDown -= new KeyEventHandler(text_KeyDown);
                 text = value;
                 // Digit-only and IP boxes get the numeric layout; the hook below reports Enter
                 // from physical keys and the scanner.
