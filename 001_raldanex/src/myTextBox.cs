@@ -128,7 +128,7 @@ public class myTextBox: TextBox {
     protected override void OnKeyPress(KeyPressEventArgs e)
     {
         base.OnKeyPress(e);
-        this.eventKeyPress(e);
+        e.KeyChar = this.eventKeyPress(e);
     }
 
     protected override void OnTextChanged(System.EventArgs e)
@@ -144,13 +144,14 @@ public class myTextBox: TextBox {
                 is1 = false;
                 return;
             }
-            // KeyPress maps ',', '*' and '#' only in its return value, so the typed character
-            // still lands in Text and is replaced here with '.'.
-            char c = Text[Text.Length - 1];
-            if ((c == ',') || (c == '*') || (c == '#'))
+            // Any ',', '*' or '#' that still reaches Text, for example by pasting, is replaced
+            // here with '.'.
+            int c = Text.IndexOfAny(new char[] { ',', '*', '#' });
+            if (c > -1)
             {
-                Text = Text.Replace(c, '.');
-                SelectionStart = Text.Length;
+                int s = SelectionStart;
+                Text = Text.Replace(',', '.').Replace('*', '.').Replace('#', '.');
+                SelectionStart = s;
             }
         }
        
