@@ -131,9 +131,11 @@ namespace DEVICE_SETUP
         public override void Show()
         {
             // Refilling the list each time the setting is shown keeps it matching Enums.
+            m_EditGui.SelectedIndexChanged -= new System.EventHandler(this.ParamEditComboBox_SelectedIndexChanged);
             FillCombo();
             m_EditGui.Enabled = true;
             m_EditGui.Text = Value;
+            m_EditGui.SelectedIndexChanged += new System.EventHandler(this.ParamEditComboBox_SelectedIndexChanged);
             m_ValueGui.Text = Name;
         }
         /// <summary>
