@@ -91,6 +91,8 @@ namespace DEVICE_SETUP
                         Value = m_EditGui.Value.ToString();
                         ValueNum = Value;
                     }
+                    else
+                        m_EditGui.Text = Value;
                 
                 }
                 else
@@ -113,7 +115,9 @@ namespace DEVICE_SETUP
             // Read-only stops typing, so the value changes only through the arrows within the set
             // range.
             m_EditGui.ReadOnly = true;
+            m_EditGui.ValueChanged -= new EventHandler(ParamNumUpDown_ValueChanged);
             m_EditGui.Value = uint.Parse(Value);
+            m_EditGui.ValueChanged += new EventHandler(ParamNumUpDown_ValueChanged);
             m_ValueGui.Text = Name;
         }
 
