@@ -274,21 +274,22 @@ namespace SatelliteMap
                 // Get an offscreen DC.
                 if (noErr)
                 {
-                    // The buffer is only as large as the clip rectangle, yet it is drawn at 0,0
-                    // and uses control coordinates. Drawing outside the buffer is simply dropped.
-                    Buffer = new Bitmap(e.ClipRectangle.Width, e.ClipRectangle.Height);
+                    // The buffer covers the whole client area, is drawn at 0,0 and uses control
+                    // coordinates. Drawing outside the buffer is simply dropped.
+                    Buffer = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
                 }
 
                 if (noErr)
                 {
                     Canvas = Graphics.FromImage(Buffer);
+                    Canvas.Clear(this.BackColor);
                 }
 
                 // Stop drawing if the PaintEventArgs clipping rectangle is empty.
                 if (noErr)
                 {
-                    // An empty clip rectangle makes the Bitmap constructor above throw before this
-                    // check is reached. That error goes to the catch block as a message box.
+                    // An empty clip rectangle means there is nothing to repaint, so drawing stops
+                    // here.
                     if(e.ClipRectangle.Height < 1 || e.ClipRectangle.Width < 1)
                     {
                         noErr = false;
