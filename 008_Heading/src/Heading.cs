@@ -221,7 +221,10 @@ namespace Heading
 						fContinue	= false;
 				}
 				if(fContinue)
+				{
 					gTempCanvas	= Graphics.FromImage(imgTempCanvas);
+					gTempCanvas.TranslateTransform(-e.ClipRectangle.X, -e.ClipRectangle.Y);
+				}
 				if(fContinue)
 					gTempCanvas.DrawImage(m_imgHeadingCompass, 0, 0);
 
@@ -240,7 +243,7 @@ namespace Heading
 					DrawHeadingArrow(ref gTempCanvas);
 
 				if(fContinue)
-					e.Graphics.DrawImage(imgTempCanvas, 0, 0);
+					e.Graphics.DrawImage(imgTempCanvas, e.ClipRectangle.X, e.ClipRectangle.Y);
 			}
 			catch(Exception ex)
 			{
@@ -427,14 +430,14 @@ namespace Heading
 			if(Speed >= 0)
 			{
 				// The cast binds before the division, so this is integer division on the truncated
-				// speed. Example: 47.36 gives tens 4, then 7.36 gives ones 7, then 0.36 gives
-				// tenths 3. Tenths are truncated, not rounded. At 100 or above the tens value is
-				// 10 or more, which shows as a dash.
+				// speed. Example: 47.36 gives tens 4, then 7.36 gives ones 7, and 473.6 (the speed
+				// times ten) gives tenths 3. Tenths are truncated, not rounded. At 100 or above the
+				// tens value is 10 or more, which shows as a dash.
+				double dSpeedTimesTen	= Speed*10;
 				iTensDigit	= (int)Speed/10;
 				Speed		-= iTensDigit*10;
 				iOnesDigit	= (int)Speed/1;
-				Speed		-= iOnesDigit;
-				iTenthsDigit= (int)(Speed*10);
+				iTenthsDigit= (int)(Math.Floor(dSpeedTimesTen) % 10);
 			}
 			DrawTens(ref Canvas, iTensDigit);
 			DrawOnes(ref Canvas, iOnesDigit);
