@@ -443,6 +443,9 @@ namespace Grid
             g.DrawLine(p, 0, I.Size.Height - (int)p.Width, I.Size.Width, I.Size.Height - (int)p.Width); //dolna
             g.DrawLine(p, x1, 0, x1, I.Size.Height - (int)p.Width);  //lewa
             g.DrawLine(p, I.Size.Width - d, 0, I.Size.Width - d, I.Size.Height - (int)p.Width); //prawa
+
+            p.Dispose();
+            g.Dispose();
         }
 
         private static string SqlText(string value)
@@ -573,10 +576,10 @@ namespace Grid
         public string GetSqlString(bool noOrderBy, string where)
         {
             string F = listEngine.Filtr;
-            // The "empty ean" filter returns early. It ignores both the where argument and the
-            // sort, so any extra condition from a caller is dropped in this mode.
+            // The "empty ean" filter returns early. It ignores the sort, and any non-blank where
+            // argument is combined with the empty-ean condition.
             if (F == "empty ean")
-                return "FROM towary WHERE ean = ''";
+                return "FROM towary WHERE ean = ''" + (where.Trim() == "" ? "" : " AND (" + where + ")");
 
             string S = listEngine.Sort;
             string client_order = "";
