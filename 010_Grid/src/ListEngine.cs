@@ -141,15 +141,14 @@ namespace Grid
                     if (sort == null)
                     {
                         var q = grid.itemList.InDB().Where(p => FiltrItems(p))
-                                                    .Select((p, i) => new { ean = (string)p[findField], ind = i });
-                        // The cast to string throws for a DBNull value, which lands in the catch
-                        // like a miss.
+                                                    .Select((p, i) => new { ean = p[findField] as string, ind = i });
+                        // A DBNull value reads as null, so that row is skipped and the scan goes on.
                         return q.First(p => { return p.ean == ean; }).ind;
                     }
                     else
                     {
                         var q = grid.itemList.InDB().Where(p => FiltrItems(p))
-                                                        .OrderBy(p => p[sort]).DefaultIfEmpty().Select((p, i) => new { ean = (string)p[findField], ind = i });
+                                                        .OrderBy(p => p[sort]).DefaultIfEmpty().Select((p, i) => new { ean = p[findField] as string, ind = i });
                         return q.First(p => { return p.ean == ean; }).ind;
                     }
                 }
@@ -309,6 +308,7 @@ namespace Grid
                         // One trailing underscore is dropped so the value matches a column name.
                         if (sort[sort.Length - 1] == '_') sort = sort.Remove(sort.Length - 1, 1);
                     }
+                    if (sort == "") sort = null;
                     grid.Start();
 
                 }
