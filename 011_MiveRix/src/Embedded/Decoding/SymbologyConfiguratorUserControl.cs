@@ -370,7 +370,7 @@ namespace MiveRix.Embedded.Decoding
 				int nYLocation1 = pnlSymConfig.Location.Y*2 + pnlSymHeader.Location.Y*2 + pnlSymHeader.Size.Height;
 				// The panel shrinks to fit its rows only when the list has room for them.
 				// Otherwise it keeps the full size from above and the settings panel scrolls.
-				if( (lstvwSymbology.Height - nYLocation1) > nYAxis)
+				if( (lstvwSymbology.Height - nYLocation1) > nYAxis*MULTIPLE)
 				{
 					pnlSymConfig.Height = nYAxis*MULTIPLE + pnlSymHeader.Size.Height;
 					pnlSymSettings.Height = nYAxis *MULTIPLE - pnlSymHeader.Location.Y*2;
