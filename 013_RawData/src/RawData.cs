@@ -12,7 +12,7 @@ namespace RawData
     private IContainer components;
     private Timer timerRaw;
     private TextBox txtSatData1;
-    private const int GENERIC_READ = 0x800000;
+    private const uint GENERIC_READ = 0x80000000;
     private const int OPEN_EXISTING = 3;
     private int m_iPortHandle;
     private bool m_bPauseData;
@@ -29,6 +29,11 @@ namespace RawData
 
     protected override void Dispose(bool disposing)
     {
+      if (disposing)
+      {
+        this.ActivateDataCapture = false;
+        this.timerRaw.Dispose();
+      }
       if (disposing && (this.components != null))
       {
         this.components.Dispose();
