@@ -52,7 +52,8 @@ namespace MiveRix.Embedded.Utility
             {
                 m_appName = oAssembly.GetName().Name;
                 m_assVersion = oAssembly.GetName().Version.ToString();
-                m_appCopyright = ((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(oAssembly, typeof(AssemblyCopyrightAttribute))).Copyright.ToString();
+                object oCopyright = Attribute.GetCustomAttribute(oAssembly, typeof(AssemblyCopyrightAttribute));
+                m_appCopyright = oCopyright == null ? string.Empty : ((AssemblyCopyrightAttribute)oCopyright).Copyright.ToString();
                 m_bPortrait = bPortrait;
                 InitializeComponent();
             }
