@@ -117,6 +117,7 @@ namespace MiveRix.Embedded.Utility
                 // '?', so a complete send equals the string length.
                 if (bytesCount != sSendData.Length)
                 {
+                    sockClient.Close();
                     return 0;
                 }
 
@@ -129,7 +130,7 @@ namespace MiveRix.Embedded.Utility
             }
             catch (Exception exc)
             {
-                if (sockClient.Connected == true)
+                if (sockClient != null)
                 {
                     sockClient.Close();
                 }
@@ -160,12 +161,13 @@ namespace MiveRix.Embedded.Utility
                 sockClient.Connect(connectTopServer);
 
                 // Send command to server
-                int bytesCount = sockClient.Send(imgBuff);
+                int bytesCount = sockClient.Send(imgBuff, nLen, SocketFlags.None);
 
-                // The whole of imgBuff is sent, not just nLen bytes, so the result is 1 only when
-                // nLen equals imgBuff.Length.
+                // Only the first nLen bytes of imgBuff are sent, so the result is 1 when all of
+                // them go out.
                 if (bytesCount != nLen)
                 {
+                    sockClient.Close();
                     return 0;
                 }
 
@@ -178,7 +180,7 @@ namespace MiveRix.Embedded.Utility
             }
             catch (Exception exc)
             {
-                if (sockClient.Connected == true)
+                if (sockClient != null)
                 {
                     sockClient.Close();
                 }
