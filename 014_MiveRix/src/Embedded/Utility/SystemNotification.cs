@@ -190,9 +190,6 @@ namespace MiveRix.Embedded.Utility {
       POWER_BROADCAST PowerMessageData = new POWER_BROADCAST( 1024 ) ;      
       
       try {
-        // This is a manual-reset event, so a Start signal stays set until the stop loop resets it.
-        this.PtrStartTheThread = sysCreateEventW( IntPtr.Zero, true, false, "StartThreadEvent" );          
-
         while ( !this.done ) {
 
           //Length 8          
@@ -534,18 +531,20 @@ namespace MiveRix.Embedded.Utility {
     /// </summary>
     public void Start() {
       try {
-        // PtrStartTheThread is only created by the worker thread, so a non-zero value marks a
-        // thread that has already run. In that case Start only re-subscribes and wakes it. The
+        // PtrStartTheThread is created just before the worker thread starts, so a non-zero value
+        // marks a thread that has already been started. In that case Start only re-subscribes and
+        // wakes it when it was stopped. The
         // Enable flags are read only on the first start, so changing them later does not change
         // the subscription mask.
         if(this.PtrStartTheThread != IntPtr.Zero) {
-          // Stop closes the queue and zeroes PtrRequestPowerNotify, so a zero here means a new
-          // queue is needed before subscribing again.
-          if(this.PtrRequestPowerNotify == IntPtr.Zero)
+          // Stop closes the queue and zeroes PtrRequestPowerNotify, so a zero here means the
+          // thread is stopped and a new queue is needed before subscribing again.
+          if(this.PtrRequestPowerNotify == IntPtr.Zero) {
             this.MsgQPtr = sysCreateMsgQueue( String.Empty, ref this.msgQOptions ) ;
 
-          this.PtrRequestPowerNotify = sysRequestPowerNotifications( this.MsgQPtr, SystemNotification.CurrentlySelected ) ;
-          SystemNotification.SetEvent( this.PtrStartTheThread ) ;
+            this.PtrRequestPowerNotify = sysRequestPowerNotifications( this.MsgQPtr, SystemNotification.CurrentlySelected ) ;
+            SystemNotification.SetEvent( this.PtrStartTheThread ) ;
+          }
         }
         else {
           this.workerThread = new Thread( new ThreadStart( ThreadRun ) ) ;
@@ -581,6 +580,8 @@ namespace MiveRix.Embedded.Utility {
         
           this.PtrKillTheThread = sysCreateEventW( IntPtr.Zero, true, false, "KillThreadEvent" );
           this.PtrStopTheThread = sysCreateEventW( IntPtr.Zero, true, false, "StopThreadEvent" ) ;
+          // This is a manual-reset event, so a Start signal stays set until the stop loop resets it.
+          this.PtrStartTheThread = sysCreateEventW( IntPtr.Zero, true, false, "StartThreadEvent" );
           this.PtrPowerKeyNotifyEvent = sysCreateEventW( IntPtr.Zero, true, false, "PowerKeyNotifyEvent" );
           this.PtrBackLightOnNotifyEvent = sysCreateEventW( IntPtr.Zero, true, false, "BackLightOnNotifyEvent" );
           // This is the only notify event created already signaled. CreateEvent with a name that
@@ -627,8 +628,7 @@ namespace MiveRix.Embedded.Utility {
           SystemNotification.SetEvent( PtrStopTheThread ) ;
           sysStopPowerNotifications( this.PtrRequestPowerNotify ) ;
           sysCloseMsgQueue( this.MsgQPtr ) ;
-          SystemNotification.sysCloseHandle( this.MsgQPtr ) ;
-          SystemNotification.sysCloseHandle( this.PtrRequestPowerNotify ) ;
+          this.MsgQPtr = IntPtr.Zero ;
           this.PtrRequestPowerNotify = IntPtr.Zero ;
         }
         else {
