@@ -15,11 +15,11 @@ namespace MiveRix.Embedded.Utility
         /// Desired-access bits for sysCreateFileW. They combine, so GenericRead | GenericWrite
         /// gives 0xC0000000 for read-write access.
         /// </summary>
-        public enum AccessType : long
+        public enum AccessType : uint
         {
-            Generic = 0L,
-            GenericRead = 2147483648L,
-            GenericWrite = 1073741824L,
+            Generic = 0u,
+            GenericRead = 2147483648u,
+            GenericWrite = 1073741824u,
         }
 
         /// <summary>
