@@ -526,13 +526,16 @@ namespace MiveRix.SmartDevice
             {
                 // Both settings managers, this object and the locale object are disposed before
                 // the message loop is asked to end.
-                oAppSettings.Dispose();
-                oRfSettings.Dispose();
+                if (oAppSettings != null)
+                    oAppSettings.Dispose();
+                if (oRfSettings != null)
+                    oRfSettings.Dispose();
                 Startup.Common.Dispose();
                 Startup.Locale.Dispose();
 
                 // Application.Exit is reached only if every Dispose call succeeds; an exception
-                // shows a message and the application keeps running.
+                // shows a message and the application keeps running. A settings manager that
+                // was never created is skipped.
                 Application.Exit();
             }
             catch (Exception ex)
