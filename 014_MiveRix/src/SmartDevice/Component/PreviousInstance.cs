@@ -54,11 +54,6 @@ namespace MiveRix.SmartDevice.Component
         [DllImport("coredll.dll", SetLastError = true, CharSet = CharSet.Unicode)]
         static extern bool SetForegroundWindow([In] IntPtr hWnd);
 
-        // GetLastError is the Win32 API
-        // This is used with CreateMutex
-        [DllImport("coredll.dll", SetLastError = true, CharSet = CharSet.Unicode)]
-        static extern int GetLastError();
-
         #endregion
 
 
@@ -88,10 +83,9 @@ namespace MiveRix.SmartDevice.Component
             {
                 // Attempt to create a mutex and name it for this application
                 CreateMutex(IntPtr.Zero, true, l_ApplicationName);
-                // GetLastError is declared here as a plain call rather than read through
-                // Marshal.GetLastWin32Error, so any call made by the runtime between the two calls
-                // could change the value seen.
-                if (GetLastError() == ERROR_ALREADY_EXISTS)
+                // The last error is read through Marshal.GetLastWin32Error, which holds the
+                // value saved by the runtime as soon as CreateMutex returned.
+                if (Marshal.GetLastWin32Error() == ERROR_ALREADY_EXISTS)
                 {
                     // Bring the open form (which must already be labeled with the
                     // application's title, to the forefront
