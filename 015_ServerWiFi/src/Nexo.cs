@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
+using System.Text.RegularExpressions;
 using InsERT.Moria.Sfera;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelOrganizacyjny;
@@ -330,11 +331,15 @@ namespace ServerWiFi
             if (param.tylkoPolicz)
             {
                 if(!param.wgMagow)
-                    query = "SELECT COUNT(Asortymenty.Id) FROM  ModelDanychContainer.Asortymenty " + where;
+                    query = "SELECT COUNT(DISTINCT Asortymenty.Id) FROM  ModelDanychContainer.Asortymenty " +
+                        "LEFT JOIN ModelDanychContainer.JednostkiMiarAsortymentow ON JednostkiMiarAsortymentow.AsortymentPodstawowej_Id = Asortymenty.Id " +
+                        "LEFT JOIN ModelDanychContainer.KodyKreskowe ON KodyKreskowe.JednostkaMiaryAsortymentu_Id = JednostkiMiarAsortymentow.Id" + where;
                 else
                 {
                     query = "SELECT Asortymenty.Id AS x " + col_ilosc + " FROM ModelDanychContainer.StanyMagazynowe ";
-                    query += "INNER JOIN ModelDanychContainer.Asortymenty ON Asortymenty.Id = StanyMagazynowe.Asortyment_Id " + where;
+                    query += "INNER JOIN ModelDanychContainer.Asortymenty ON Asortymenty.Id = StanyMagazynowe.Asortyment_Id ";
+                    query += "INNER JOIN ModelDanychContainer.JednostkiMiarAsortymentow ON JednostkiMiarAsortymentow.AsortymentPodstawowej_Id = Asortymenty.Id ";
+                    query += "LEFT JOIN ModelDanychContainer.KodyKreskowe ON KodyKreskowe.JednostkaMiaryAsortymentu_Id = JednostkiMiarAsortymentow.Id" + where;
                     query += " GROUP BY Asortymenty.Id";
                     // The count is taken over the grouped subquery so that each product is counted
                     // once, after its stock has been summed across warehouses.
@@ -355,10 +360,9 @@ namespace ServerWiFi
                 // zmień nazwy kolumn na "x1" itd.
                 string select2 = "";
                 int cnt = 1;
-                // Splitting on commas renames every column to x1, x2 and so on, so a column
-                // expression that itself holds a comma, such as STR(..., 10, 2), is split across
-                // names.
-                foreach (string s in select.Split(','))
+                // Splitting on commas outside parentheses renames every column to x1, x2 and so
+                // on, so a column expression such as STR(..., 10, 2) keeps its own commas.
+                foreach (string s in Regex.Split(select, @",(?![^(]*\))"))
                 {
                     if (select2 != "") select2 += ", ";
                     select2 += s + " AS x" + cnt++;
