@@ -314,6 +314,32 @@ pk2, ref pk3, rRs, rRs2, cnn, Twr_Id );
                     catch { }
                     try
                     {
+                        if ( rRs.State != (int)ADODB.ObjectStateEnum.adStateClosed ) rRs.Close();
+                    }
+                    catch { }
+                    try
+                    {
+                        if ( rRs2.State != (int)ADODB.ObjectStateEnum.adStateClosed ) rRs2.Close();
+                    }
+                    catch { }
+                    // A document row created on this pass is removed so the retry is not taken
+                    // for a duplicate.
+                    if ( r > 0 )
+                    {
+                        try
+                        {
+                            using ( SqlCeCommand cmd = new SqlCeCommand( "delete from produkty where id=@id", cDB ) )
+                            {
+                                cmd.Parameters.AddWithValue( "@id", r );
+                                cmd.ExecuteNonQuery();
+                                cmd.CommandText = "delete from bazy where id=@id";
+                                cmd.ExecuteNonQuery();
+                            }
+                        }
+                        catch { }
+                    }
+                    try
+                    {
                         WiFiServer.Main.SWLog.WriteLine( DateTime.Now + " Błąd formatu XML! (" + ex.Message + ")" );
                     }
                     catch { }
@@ -328,8 +354,12 @@ pk2, ref pk3, rRs, rRs2, cnn, Twr_Id );
                 if ( r > 0 )
                 {
                     Thread.Sleep( 100 );
-                    File.Delete( xmlFiles.Rows[d]["file"].ToString() );
-                    xmlFiles.Rows.RemoveAt( d );
+                    try
+                    {
+                        File.Delete( xmlFiles.Rows[d]["file"].ToString() );
+                        xmlFiles.Rows.RemoveAt( d );
+                    }
+                    catch { }
 
                     oDB.SqlCmd( "UPDATE bazy SET data='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE id=" + r, cDB ); // zmiana daty bazy
                 }
