@@ -29,6 +29,8 @@ namespace ServerWiFi
                     exceptionOcurred = true;
                     break;
                 }
+                if (comNum.Length == 0)
+                    continue;
                 portOcurred = true;
                 comList.Add(Convert.ToInt32(comNum));
             }
