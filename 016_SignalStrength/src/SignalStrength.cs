@@ -97,7 +97,7 @@ namespace SignalStrength
             {
                 if (bRet == true)
                 {
-                    bmp = new Bitmap(e.ClipRectangle.Width, e.ClipRectangle.Height);
+                    bmp = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height);
                 }//if
 
                 if ( bRet == true )
@@ -175,6 +175,10 @@ namespace SignalStrength
                 if ( gfx != null )
                 {
                     gfx.Dispose();
+                }//if
+                if ( bmp != null )
+                {
+                    bmp.Dispose();
                 }//if
             }//finally
         }//SignalStrength_Paint()
