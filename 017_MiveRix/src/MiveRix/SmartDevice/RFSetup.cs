@@ -168,8 +168,8 @@ namespace MiveRix.SmartDevice
                     SocketCommunication objSocketCommunication = new SocketCommunication();
                     // The host is pinged twice, and the warning appears only when both pings get
                     // no reply.
-                    if (objSocketCommunication.PingAddress(txtIPAddress.Text) == 0)
-                        if (objSocketCommunication.PingAddress(txtIPAddress.Text) == 0)
+                    if (objSocketCommunication.PingAddress(sIPAddress) == 0)
+                        if (objSocketCommunication.PingAddress(sIPAddress) == 0)
                             if (MessageBox.Show("Host Not Found, Save Anyway?", "RFSettings", MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No)
                             {
@@ -183,7 +183,7 @@ namespace MiveRix.SmartDevice
                 {
                     // The stored values change only after validation passes and the host check is
                     // accepted.
-                    hostAddress = txtIPAddress.Text;
+                    hostAddress = sIPAddress;
                     iqImagePort = Convert.ToInt32(txtTCPImagePort.Text);
                     DialogResult = DialogResult.OK;
                 }
