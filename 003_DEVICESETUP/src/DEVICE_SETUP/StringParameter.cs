@@ -63,7 +63,9 @@ namespace DEVICE_SETUP
         {
             // The box must be editable here because the text is the only way to enter the value.
             m_EditGui.ReadOnly = false;
+            m_EditGui.TextChanged -= new System.EventHandler(this.ParameEditTextBox_TextChanged);
             m_EditGui.Text = Value;
+            m_EditGui.TextChanged += new System.EventHandler(this.ParameEditTextBox_TextChanged);
             m_ValueGui.Text = Name;
         }
         /// <summary>
