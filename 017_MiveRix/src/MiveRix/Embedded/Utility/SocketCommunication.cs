@@ -95,6 +95,7 @@ namespace MiveRix.Embedded.Utility
                 // each character as one byte.
                 if (nByteSent != sSendData.Length)
                 {
+                    soc.Close();
                     return 0;
                 }
                 else if (soc.Connected)
@@ -105,9 +106,8 @@ namespace MiveRix.Embedded.Utility
             }
             catch (Exception exp)
             {
-                // The socket is closed only if the connect succeeded, and the exception is then
-                // passed on to the caller.
-                if (soc.Connected)
+                // The socket is closed, and the exception is then passed on to the caller.
+                if (soc != null)
                 {
                     soc.Close();
                 }
@@ -115,8 +115,8 @@ namespace MiveRix.Embedded.Utility
             }
         }
         /// <summary>
-        /// Sends the whole buffer over a fresh TCP connection. nLen is the byte count the caller
-        /// expects to go out, and a different count returns 0.
+        /// Sends the first nLen bytes of the buffer over a fresh TCP connection, and a short send
+        /// returns 0.
         /// </summary>
         public int SendImgViaSocket(byte[] imgBuff, int nLen, string sIPAddress, int PortNumber)
         {
@@ -128,11 +128,12 @@ namespace MiveRix.Embedded.Utility
                 IPEndPoint EPhost = new IPEndPoint(hostadd, PortNumber);
                 soc.Connect(EPhost);
 
-                int nByteSent = soc.Send(imgBuff);
-                // The whole array is sent regardless of nLen, so nLen must equal imgBuff.Length
-                // for the call to report success.
+                int nByteSent = soc.Send(imgBuff, nLen, SocketFlags.None);
+                // Only the first nLen bytes of imgBuff are sent, so the result is 1 when all of
+                // them go out.
                 if (nByteSent != nLen)
                 {
+                    soc.Close();
                     return 0;
                 }
                 else if (soc.Connected)
@@ -143,7 +144,7 @@ namespace MiveRix.Embedded.Utility
             }
             catch (Exception exp)
             {
-                if (soc.Connected)
+                if (soc != null)
                 {
                     soc.Close();
                 }
