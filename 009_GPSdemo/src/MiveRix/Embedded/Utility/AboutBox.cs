@@ -39,7 +39,8 @@ namespace MiveRix.Embedded.Utility
 			{
 				m_appName = oAssembly.GetName().Name;
 				m_assVersion = oAssembly.GetName().Version.ToString();
-				m_appCopyright = (((AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(oAssembly, typeof(AssemblyCopyrightAttribute ))).Copyright).ToString();
+				object oCopyright = Attribute.GetCustomAttribute(oAssembly, typeof(AssemblyCopyrightAttribute ));
+				m_appCopyright = oCopyright == null ? string.Empty : ((AssemblyCopyrightAttribute)oCopyright).Copyright.ToString();
 				
 				// Only this constructor sets the orientation; the parameterless one leaves it
 				// false, so landscape is shown unless IsPortrait is set.
