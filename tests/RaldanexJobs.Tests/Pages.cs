@@ -62,11 +62,14 @@ namespace RaldanexJobs.Tests
             {
                 var f = Open<Serwer>();
                 shown = Get<ComboBox>(f, "cbIPServers").SelectedItem + "|" + Get<myTextBox>(f, "tbPort").Text + "|" + Get<myTextBox>(f, "tbNazwa").Text + "|" + Get<myTextBox>(f, "tbTimeout").Text;
+                // a cleared timeout keeps the saved one
+                Get<myTextBox>(f, "tbTimeout").Text = "";
                 Back(f);
             });
             Leave<Serwer>();
 
             Assert.Equal("lokalny 127.0.0.1:8090|8090|T1|30", shown);
+            Assert.Equal(30, Opcje.o.timeout);
             Assert.Equal("127.0.0.1", Opcje.o.ip);
             Assert.Equal(8090, Opcje.o.port);
         }

@@ -109,6 +109,24 @@ namespace RaldanexJobs.Tests
         }
 
         [Fact]
+        public void Lines_StartAndStopPositionsCutTheScannedCode()
+        {
+            Option("szybkie", "True");
+            Option("pozycjaStopuEan", "13");
+            Start();
+            Opcje.o.noweBez = true;
+            int doc = Document("P1");
+            Lines(doc, () => Scan("5900000000017XY"));
+            Assert.Equal(1m, Quantity(doc, "5900000000017"));
+
+            // a code shorter than the start position is kept whole
+            Opcje.o.pozycjaStartuEan = 3;
+            Opcje.o.pozycjaStopuEan = 0;
+            Lines(doc, () => Scan("12"));
+            Assert.Equal(1m, Quantity(doc, "12"));
+        }
+
+        [Fact]
         public void Lines_UnknownCodeOffersNewArticleOrBlankLine()
         {
             Option("szybkie", "True");

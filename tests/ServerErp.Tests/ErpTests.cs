@@ -368,6 +368,13 @@ INSERT INTO StanyMagazynowe (Asortyment_Id, Magazyn_Id, IloscDostepna) VALUES (1
             Assert.Equal(1, gm.CountRecordInGM(1));
             Assert.True(gm.SendArticle(1));
             Assert.Equal(3.2, Erp.Number("SELECT cena FROM produkty WHERE id = 1 AND ean = '5900000000011'"));
+
+            // only articles with a code, and the registered price, a column with commas in it, as extra field 1
+            WiFiServer.Main.tylko_z_ean = true;
+            Server.Sql("UPDATE konfig_bazy SET pole1 = 1 WHERE nr_bazy = 1;");
+            Assert.Equal(1, gm.CountRecordInGM(1));
+            Assert.True(gm.SendArticle(1));
+            Assert.Equal("2.50", Server.Value("SELECT pole1 FROM produkty WHERE id = 1 AND ean = '5900000000011'"));
         }
 
         [Fact]
@@ -402,6 +409,7 @@ INSERT INTO TwrZasoby VALUES (1, 1, 7);");
             string dir = Path.Combine(Path.GetTempPath(), "optima_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "fa.xml"), "<ROOT><DOKUMENT><NUMER_PELNY>FA/1/2026</NUMER_PELNY><ODBIORCA><KOD>ABC</KOD></ODBIORCA><POZYCJE><POZYCJA><KOD>MLEKO</KOD><NAZWA>Mleko 1l</NAZWA><EAN>5900000000011</EAN><PO_RABACIE_WAL_DOKUMENTU>3.20</PO_RABACIE_WAL_DOKUMENTU><ILOSC>2</ILOSC></POZYCJA></POZYCJE></DOKUMENT></ROOT>");
+            File.WriteAllText(Path.Combine(dir, "fb.xml"), "<ROOT><DOKUMENT><NUMER_PELNY>FA/2/2026</NUMER_PELNY><ODBIORCA><KOD>ABC</KOD></ODBIORCA><POZYCJE><POZYCJA><KOD>MLEKO</KOD><NAZWA>Mleko 1l</NAZWA><EAN>5900000000011</EAN><PO_RABACIE_WAL_DOKUMENTU></PO_RABACIE_WAL_DOKUMENTU><ILOSC>2</ILOSC></POZYCJA></POZYCJE></DOKUMENT></ROOT>");
             using (Ustawienia u = new Ustawienia())
             {
                 u.Show();
@@ -410,6 +418,10 @@ INSERT INTO TwrZasoby VALUES (1, 1, 7);");
             }
             Server.Call(main, "timer1_Tick", null, EventArgs.Empty);
             for (int i = 0; i < 3; i++) OptimaXmlImport.ImportDokument();
+            // a document whose line has no price fails and is kept; the next pass tries it again
+            OptimaXmlImport.ImportDokument();
+            Assert.True(File.Exists(Path.Combine(dir, "fb.xml")));
+            Assert.Null(Server.Value("SELECT id FROM bazy WHERE nazwa = 'FA/2/2026'"));
             // the window's timer shows the imported list
             Server.Call(main, "timer1_Tick", null, EventArgs.Empty);
             Assert.Equal("FA/1/2026", ((DataTable)Server.Get<DataGridView>(main, "dgBazy").DataSource).Rows[0]["nazwa"]);
