@@ -172,11 +172,11 @@ namespace ServerWiFi
                             // The new row's id is read back by name, so this relies on nazwa being
                             // unique in bazy.
                             oDB.SqlCmd( "insert into bazy (nazwa, status, id_kontrah) values('" + numer.Replace( "'", "''" ) + "',1," + kntId + ")", cDB );
-                            object id23 = oDB.GetValueSQL( "select id from bazy where nazwa='" + numer.Replace( "'", "''" ) + "'", cDB );
+                            object idBazy = oDB.GetValueSQL( "select id from bazy where nazwa='" + numer.Replace( "'", "''" ) + "'", cDB );
                             // If the id cannot be read back, r stays 0 and every ILOSC line is
                             // skipped, so the file is neither stored nor deleted.
-                            if ( id23 == null ) continue;
-                            r = (int)id23;
+                            if ( idBazy == null ) continue;
+                            r = (int)idBazy;
                             // Clears any item lines left under this id before new ones are
                             // inserted.
                             oDB.SqlCmd( "delete from produkty where id=" + r, cDB );
@@ -206,8 +206,8 @@ namespace ServerWiFi
                             // 29 or n1 + n2 + n3 = 30 are excluded.
                             if ( n1 + n2 + n3 > 0 && n1 != 29 && n1 + n2 + n3 != 30 )
                             {
-                                string sssss = "SELECT *, RIGHT(twr_Nazwa, 20) AS nazwa20 FROM CDN.Towary WHERE Twr_Kod = '" + kontrah.Replace( "'", "''" ) + "'";
-                                rRs.Open( sssss, cnn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1 );
+                                string sqlTowar = "SELECT *, RIGHT(twr_Nazwa, 20) AS nazwa20 FROM CDN.Towary WHERE Twr_Kod = '" + kontrah.Replace( "'", "''" ) + "'";
+                                rRs.Open( sqlTowar, cnn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1 );
                                 int Twr_Id = 0;
                                 if ( !rRs.EOF ) Twr_Id = Convert.ToInt32( rRs.Fields["Twr_TwrId"].Value );
                                 if ( Twr_Id == 0 )
@@ -255,8 +255,8 @@ pk2, ref pk3, rRs, rRs2, cnn, Twr_Id );
                             {
                                 if ( n1 + n2 + n3 > 0 && n1 != 29 && n1 + n2 + n3 != 30 )
                                 {
-                                    string sssss = "SELECT *, RIGHT(twr_Nazwa, 20) AS nazwa20 FROM CDN.Towary WHERE Twr_EAN = '" + kod.Replace( "'", "''" ) + "'";
-                                    rRs.Open( sssss, cnn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1 );
+                                    string sqlTowar = "SELECT *, RIGHT(twr_Nazwa, 20) AS nazwa20 FROM CDN.Towary WHERE Twr_EAN = '" + kod.Replace( "'", "''" ) + "'";
+                                    rRs.Open( sqlTowar, cnn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockReadOnly, 1 );
                                     int Twr_Id = 0;
                                     if ( !rRs.EOF ) Twr_Id = Convert.ToInt32( rRs.Fields["Twr_TwrId"].Value );
                                     if ( Twr_Id == 0 )
