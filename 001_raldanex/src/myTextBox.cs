@@ -174,10 +174,10 @@ public class myTextBox: TextBox {
                 if (c.GetType().ToString().IndexOf("myTextBox") == -1) continue;
                 if (((myTextBox)c).focused)
                 {
-                    int ss = ((myTextBox)c).SelectionStart;
-                    int sss = ((myTextBox)c).SelectionLength;
+                    int selectionStart = ((myTextBox)c).SelectionStart;
+                    int selectionLength = ((myTextBox)c).SelectionLength;
                     c.Focus();
-                    ((myTextBox)c).Select(ss, sss);
+                    ((myTextBox)c).Select(selectionStart, selectionLength);
                     canF = true;
                 }
             }
