@@ -146,8 +146,7 @@ public class myTextBox: TextBox {
             }
             // Any ',', '*' or '#' that still reaches Text, for example by pasting, is replaced
             // here with '.'.
-            int c = Text.IndexOfAny(new char[] { ',', '*', '#' });
-            if (c > -1)
+            if (Text.IndexOfAny(new char[] { ',', '*', '#' }) > -1)
             {
                 int s = SelectionStart;
                 Text = Text.Replace(',', '.').Replace('*', '.').Replace('#', '.');

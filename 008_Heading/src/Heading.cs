@@ -433,11 +433,10 @@ namespace Heading
 				// speed. Example: 47.36 gives tens 4, then 7.36 gives ones 7, and 473.6 (the speed
 				// times ten) gives tenths 3. Tenths are truncated, not rounded. At 100 or above the
 				// tens value is 10 or more, which shows as a dash.
-				double dSpeedTimesTen	= Speed*10;
+				iTenthsDigit= (int)(Math.Floor(Speed*10) % 10);
 				iTensDigit	= (int)Speed/10;
 				Speed		-= iTensDigit*10;
 				iOnesDigit	= (int)Speed/1;
-				iTenthsDigit= (int)(Math.Floor(dSpeedTimesTen) % 10);
 			}
 			DrawTens(ref Canvas, iTensDigit);
 			DrawOnes(ref Canvas, iOnesDigit);
