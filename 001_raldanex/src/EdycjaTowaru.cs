@@ -453,9 +453,9 @@ namespace raldanex
             }
 
             // Messages queued while the extra-fields form was open are dropped, and the laser is
-            // released.
+            // bound to this form again.
             system.ClearMessages(this);
-            Laser.EnableLaser(null, 0, true);
+            Laser.EnableLaser(this, 5, true);
         }
 
         private void tbPole1_GotFocus(object sender, EventArgs e)

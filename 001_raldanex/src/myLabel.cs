@@ -48,10 +48,11 @@ namespace raldanex
             is1 = true;
             if (this.Text.Length == 0)
             {
+                base.OnTextChanged(e);
                 is1 = false;
                 return;
             }
-            // A throwaway control supplies a Graphics for measuring.
+            // A throwaway control supplies a Graphics for measuring; both are disposed after it.
             Control control = new Control();
             Graphics g = control.CreateGraphics();
             // Keeps a 13 px margin. Example: with Width 100, text must measure 87 px or less to
@@ -60,6 +61,7 @@ namespace raldanex
             if (x >= (int)g.MeasureString(Text, Font).Width)
             {
                 g.Dispose();
+                control.Dispose();
                 // The base shows the new text (Mono's label repaints only from there).
                 base.OnTextChanged(e);
                 is1 = false;
@@ -75,6 +77,7 @@ namespace raldanex
                 }
             }
             g.Dispose();
+            control.Dispose();
             Text = Text.Substring(0, n);
             base.OnTextChanged(e);
             is1 = false;

@@ -114,6 +114,14 @@ namespace RaldanexJobs.Tests
 
             Assert.StartsWith(message, Get<myLabel>(q, "lbErrorMsg").Text);
             Assert.Equal("", Received("?", 25));
+
+            // A second try clears the message and shows it again: the label tells of both.
+            var lb = Get<myLabel>(q, "lbErrorMsg");
+            var told = new System.Collections.Generic.List<string>();
+            lb.TextChanged += (s, e) => told.Add(lb.Text);
+            Call(q, "pcPrinter_Click_1", null, null);
+            Assert.Equal("", told.First());
+            Assert.StartsWith(message, told.Last());
         }
 
         public new void Dispose()

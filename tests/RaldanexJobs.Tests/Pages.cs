@@ -149,7 +149,14 @@ namespace RaldanexJobs.Tests
                 main.dodatkowe.Pole3.Text = "X3";
                 Call(main.dodatkowe, "Enter");
             });
-            When(() => !main.dodatkowe.Visible, () => Call(main.edycjaTowaru, "Save"));
+            // Back on the edit form, a scan fills the code again.
+            When(() => !main.dodatkowe.Visible, () =>
+            {
+                Get<TextBox>(main.edycjaTowaru, "tbEan").Text = "";
+                Scan("5901234123457");
+                Assert.Equal("5901234123457", Get<TextBox>(main.edycjaTowaru, "tbEan").Text);
+                Call(main.edycjaTowaru, "Save");
+            });
             // The next article is edited without opening its extra fields, once the list takes scans again.
             When(() => !main.edycjaTowaru.Visible && Laser.FormAct != null, () => Scan("5900000000017"));
             When(() => main.edycjaTowaru.Visible, () => Call(main.edycjaTowaru, "Save"));
