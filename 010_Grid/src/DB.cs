@@ -255,7 +255,8 @@ namespace Grid
         /// </summary>
         public int SetLastPid(DataTable dt)
         {
-            int iRet = Convert.ToInt32(GetValueSQL("select max(pid) from " + dt.TableName));
+            object max = GetValueSQL("select max(pid) from " + dt.TableName);
+            int iRet = max is DBNull ? 0 : Convert.ToInt32(max);
             string cmd = "select * from " + dt.TableName + " where pid=" + iRet;
             SQLiteDataAdapter da = new SQLiteDataAdapter(cmd, DB.Conn);
             da.Fill(dt);
@@ -265,7 +266,8 @@ namespace Grid
         public int GetLastPid(string table)
         {
             string cmd = "select max(pid) from " + table;
-            return Convert.ToInt32(GetValueSQL(cmd));
+            object max = GetValueSQL(cmd);
+            return max is DBNull ? 0 : Convert.ToInt32(max);
         }
 
 
@@ -337,18 +339,10 @@ namespace Grid
             LastErrorCode = 0;
 
             SQLiteCommand.CommandText = SQLCmd;
-            // The statement runs once as a non-query and again by ExecuteReader, so any side
-            // effect of SQLCmd happens twice. The reader is only created when DR was passed in
-            // non-null.
-            SQLiteCommand.ExecuteNonQuery();
+            // The statement runs once, by ExecuteReader, whatever DR held before.
+            DR = SQLiteCommand.ExecuteReader();
 
-            if (DR != null)
-            {
-                DR = SQLiteCommand.ExecuteReader();
-
-                if (DR.Read()) return true;
-                else return false;
-            }
+            if (DR.Read()) return true;
             else return false;
 
 
@@ -362,9 +356,7 @@ namespace Grid
             try
             {
                 SQLiteCommand.CommandText = SQLCmd;
-                SQLiteCommand.ExecuteNonQuery();
-                // The command is also executed twice here: once by ExecuteNonQuery, once by
-                // ExecuteReader.
+                // The command runs once, by ExecuteReader.
                 DR = SQLiteCommand.ExecuteReader();
             }
             catch

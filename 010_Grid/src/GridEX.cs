@@ -854,6 +854,8 @@ namespace Grid
                     if (t1 == 0)
                     {   // pierwsza iteracja                        
                         t1 = 1;
+                        // A key press is no click after a tap-and-hold, so it is never ignored.
+                        rightClick = false;
                         if (dbItems != 0)
                         { MouseClick(Items[selected], e); }
                     }

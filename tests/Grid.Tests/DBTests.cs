@@ -95,6 +95,31 @@ namespace Grid.Tests
         }
 
         [Fact]
+        public void ExecSQLCmd_RunsTheStatementOnceAndHandsBackItsReader()
+        {
+            db.OpenDB();
+            System.Data.SQLite.SQLiteDataReader dr = null;
+            Assert.True(db.ExecSQLCmd("SELECT opcja FROM konfig WHERE opcja = 'lastVer'", ref dr));
+            Assert.Equal("lastVer", dr.GetString(0));
+            dr.Close();
+
+            Assert.True(db.ExecSQLCmd(out dr, "INSERT INTO jm (ean, nazwa, mnoznik) VALUES ('590', 'kg', 1)"));
+            dr.Close();
+            Assert.False(db.ExecSQLCmd("UPDATE jm SET mnoznik = mnoznik + 1", ref dr));
+            dr.Close();
+            Assert.Equal("1|2", db.GetValueSQL("SELECT count(*) || '|' || mnoznik FROM jm"));
+        }
+
+        [Fact]
+        public void LastPid_OfAnEmptyTableIs0()
+        {
+            db.OpenDB();
+            Assert.Equal(0, db.GetLastPid("opakowania"));
+            Assert.Equal(0, db.SetLastPid(db.raldanex.opakowania));
+            Assert.Empty(db.raldanex.opakowania);
+        }
+
+        [Fact]
         public void RefreshDB_WithoutContractorsReopensTheDatabase()
         {
             db.nieKontrahe = true;
