@@ -447,9 +447,9 @@ namespace MiveRix.SmartDevice
                         oDecodeAssembly.ScanTimeout = m_ScanTimeout;
                         this.mnuitmScanAutomatic.Checked = false;
                         this.mnuitmScanContinuous.Enabled = true;
-                        // Switching to manual subscribes KeyDown again. Each switch adds one more
-                        // subscription, and a duplicate subscription runs the handler twice per
-                        // press until it removes itself.
+                        // Switching to manual subscribes KeyDown again, removed first so that
+                        // it is never subscribed twice.
+                        this.KeyDown -= new System.Windows.Forms.KeyEventHandler(Decode_KeyDown);
                         this.KeyDown += new System.Windows.Forms.KeyEventHandler(Decode_KeyDown);
                     }
                     else
