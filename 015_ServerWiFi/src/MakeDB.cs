@@ -369,7 +369,7 @@ namespace ServerWiFi
                                 string cena = dtProdukty.Rows[j]["cena"].ToString();
 
                                 // Decimal commas are turned into dots so the values can be used as
-                                // SQL numeric literals.
+                                // SQL numeric literals; SqlNumber stores an empty one as null.
                                 ilosc = ilosc.Replace(',', '.');
                                 cena = cena.Replace(',', '.');
 
@@ -389,7 +389,7 @@ namespace ServerWiFi
                                 if (pole2.Length > 50) pole2 = pole2.Substring(0, 50);
                                 if (pole3.Length > 50) pole3 = pole3.Substring(0, 50);
 
-                                db.SqlCmd("INSERT INTO pozycje (id, ean, nazwa, ilosc_gm, cena, status, pole1, pole2, pole3, symbol) values(" + IDDoc + ",'" + SqlText(ean) + "','" + SqlText(nazwa) + "'," + ilosc + "," + cena + ",0,'" + SqlText(pole1) + "','" + SqlText(pole2) + "','" + SqlText(pole3) + "','" + symbol + "')", DB.raldanexConn);
+                                db.SqlCmd("INSERT INTO pozycje (id, ean, nazwa, ilosc_gm, cena, status, pole1, pole2, pole3, symbol) values(" + IDDoc + ",'" + SqlText(ean) + "','" + SqlText(nazwa) + "'," + SqlNumber(ilosc) + "," + SqlNumber(cena) + ",0,'" + SqlText(pole1) + "','" + SqlText(pole2) + "','" + SqlText(pole3) + "','" + symbol + "')", DB.raldanexConn);
                             }
                         }
                     }
@@ -465,9 +465,9 @@ namespace ServerWiFi
 
                                 string ilosc = dtProdukty.Rows[j]["ilosc"].ToString();
                                 string cena = dtProdukty.Rows[j]["cena"].ToString();
-                                // With tylkoMag set, rows with zero or negative stock are skipped.
-                                // They still count toward the demo limit through i.
-                                if (tylkoMag && Convert.ToDecimal(ilosc) <= 0)
+                                // With tylkoMag set, rows with zero, negative or empty stock are
+                                // skipped. They still count toward the demo limit through i.
+                                if (tylkoMag && (ilosc == "" || Convert.ToDecimal(ilosc) <= 0))
                                 { }
                                 else
                                 {

@@ -1428,8 +1428,8 @@ namespace ServerWiFi {
                     // counts those groups, so goods sharing a barcode count once.
                     if (Count)
                         SQL += " GROUP BY tw__Towar.tw_PodstKodKresk) AS d";
-                    else
-                        SQL = SQL + " GROUP BY tw_Id, tw__Towar.tw_PodstKodKresk, tw__Towar.tw_Nazwa, " + value + nazwa + fields;
+                    else // the extra fields are grouped by their expressions, without the alias nazwa20
+                        SQL = SQL + " GROUP BY tw_Id, tw__Towar.tw_PodstKodKresk, tw__Towar.tw_Nazwa, " + value + nazwa + fields.Replace(" AS nazwa20", "");
                 }
                 else
                     if (Count) {
@@ -1997,17 +1997,15 @@ namespace ServerWiFi {
             }
         }
         private string GetFieldName(string funWithAS) {
-            // Splitting on the characters 'A' and 'S' (not the word " AS ") works for
-            // "RIGHT(tw_Nazwa, 20) AS nazwa20": the pieces are "RIGHT(tw_Nazwa, 20) ", "" and "
-            // nazwa20", so index 2 is the alias. Any expression with another capital A or S before
-            // the alias shifts the index.
-            string[] tmp = funWithAS.Split(new char[2] { 'A', 'S' });
-            // A plain column name with no 'A' or 'S' comes back unchanged and is read from the
+            // Splitting on the word " AS " gives "RIGHT(tw_Nazwa, 20)" and "nazwa20" for
+            // "RIGHT(tw_Nazwa, 20) AS nazwa20", so index 1 is the alias.
+            string[] tmp = funWithAS.Split(new string[] { " AS " }, StringSplitOptions.None);
+            // A plain column name, such as tw_Symbol, comes back unchanged and is read from the
             // recordset as is.
             if (tmp.Length == 1) {
                 return funWithAS;
             }
-            return tmp[2].Trim();
+            return tmp[1].Trim();
         }
         #endregion
 

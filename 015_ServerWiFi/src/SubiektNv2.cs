@@ -1218,8 +1218,7 @@ namespace ServerWiFi
                     if (nr_ceny != 20 && nr_ceny != 21)
                     {
                         // jesli jest ponizej 10 to brutto jak wiecej to netto, wig jest odwrotnie dlatego dzielimy na netto i brutto
-                        if (nr_ceny >= 10)
-                            subDokument.PoziomCenyId = nr_ceny % 10;
+                        subDokument.PoziomCenyId = nr_ceny % 10;
                     }
                     else
                     {
@@ -1630,8 +1629,8 @@ namespace ServerWiFi
 
             if (nr_ceny != 20 && nr_ceny != 21)
             {
-                subDokument1.PoziomCenyId = nr_ceny;
-                subDokument2.PoziomCenyId = nr_ceny;
+                subDokument1.PoziomCenyId = nr_ceny % 10;
+                subDokument2.PoziomCenyId = nr_ceny % 10;
             }
             else
             {
@@ -1829,15 +1828,17 @@ namespace ServerWiFi
             int t2 = tmp.GetNoOfExtraField(2, 0);
             int t3 = tmp.GetNoOfExtraField(3, 0);
             
-            if (nr_ceny != 20)
-                subDokument.PoziomCenyId = nr_ceny;
+            // Price numbers of 10 and up are net, so modulo 10 gives the level; the collector's
+            // prices (21) take the template's level, as the default (20) does.
+            if (nr_ceny != 20 && nr_ceny != 21)
+                subDokument.PoziomCenyId = nr_ceny % 10;
             else
             {
                 try
                 {
                     int idBazy = Convert.ToInt32(DT.Rows[0]["id_bazy"]);
                     int tempCen = (int)szablony_baz.GetValueSQL("select cena from konfig_bazy where nr_bazy=" + idBazy);
-                    subDokument.PoziomCenyId = tempCen;
+                    subDokument.PoziomCenyId = tempCen % 10;
                 }
                 catch
                 { }
@@ -2028,7 +2029,9 @@ namespace ServerWiFi
                 if (pole3 != "")
                     extra = extra + (extra == "" ? "" : ",") + pole3;
 
-                query = "SELECT " + extra + " FROM tw__Towar WHERE Tw_Id = ";
+                // Price fields are read per article by GetTwrAttr; with only those, the select
+                // list takes the id so that the recordset still opens.
+                query = "SELECT " + (extra == "" ? "Tw_Id" : extra) + " FROM tw__Towar WHERE Tw_Id = ";
             }
 
             Recordset rRs = new Recordset(), rRsDod = new Recordset();

@@ -37,7 +37,8 @@ namespace ServerWiFi
             if (gm != null)
             {
                 // With gm logged in and creating documents, the handler returns after the gm
-                // attempt even if DokKom throws. The Optima and file export paths are not tried.
+                // attempt; an error of DokKom is shown. The Optima and file export paths are not
+                // tried.
                 if (gm_zalogowany && gm.tworzenieDokumentow)
                 {
                     try
@@ -46,8 +47,8 @@ namespace ServerWiFi
                         queryDB.RefreshKompletHeaderGrid(dgHeaderKompl, dgItemsKompl,cbKomplAll);
                         odswiez_nowe();
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    { MessageBox.Show(ex.Message, Resources.Title); }
                     return;//ma byc return, gdy jest gm                   
                 }
             }

@@ -198,14 +198,18 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
         }
 
         [Fact]
-        public void MakeDok_PriceLevel_NetNumbersGiveTheLevelAndTheContractorsLevelWins()
+        public void MakeDok_PriceLevel_GrossAndNetNumbersGiveTheLevelAndTheContractorsLevelWins()
         {
             SubiektNv2 gm = LoggedIn();
             int pid = HandheldDocument("WZ", false, "WZ", "5900000000011", "1");
             int bez = gm.MakeDokument(TypeId("WZ"), 1, 0, 12, pid, true, false, 0, true, "T1");
             int zKontrahentem = gm.MakeDokument(TypeId("WZ"), 1, 0, 12, pid, true, false, 7, true, "T1");
+            int brutto = gm.MakeDokument(TypeId("WZ"), 1, 0, 1, pid, true, false, 0, true, "T1");
+            int inw = gm.MakeDokument(TypeId("IW"), 1, 0, 12, HandheldDocument("IW", false, "IW", "5900000000011", "4"), true, false, 0, true, "T1");
             Assert.Equal(2, Server.Value(erp, "SELECT dok_PoziomCenyId FROM dok__Dokument WHERE dok_Id = " + bez));
             Assert.Equal(3, Server.Value(erp, "SELECT dok_PoziomCenyId FROM dok__Dokument WHERE dok_Id = " + zKontrahentem));
+            Assert.Equal(1, Server.Value(erp, "SELECT dok_PoziomCenyId FROM dok__Dokument WHERE dok_Id = " + brutto));
+            Assert.Equal(2, Server.Value(erp, "SELECT dok_PoziomCenyId FROM dok__Dokument WHERE dok_Id = " + inw));
         }
 
         [Fact]
@@ -238,10 +242,12 @@ INSERT INTO kh__Kontrahent VALUES (7, 'ABC', 'ABC sp. z o.o.', '1234567890', 3);
             int id = gm.MakeDokument(TypeId("ZK"), 1, 0, 0, pid, true, false, 7, true, "T1");
             string numer = (string)Server.Value(erp, "SELECT dok_NrPelny FROM dok__Dokument WHERE dok_Id = " + id);
             WiFiServer.Main.gm = gm;
+            // the only extra field is a price (gross 1), read for each article
+            Server.Sql("INSERT INTO konfig_bazy (nr_bazy, cena, baza_gm, pole1, pole2, pole3) VALUES (0, 1, 'subiekt', 2, 0, 0)");
             byte[] lista = ImportPickingOrders(gm);
             Assert.Equal(numer, System.Text.Encoding.Unicode.GetString(lista, 4, 80).Trim());
             Assert.Equal(3, BitConverter.ToInt32(lista, 89));
-            Assert.Equal(2.0, Erp.Number("SELECT ilosc FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = '" + numer + "' AND ean = '5900000000011'"));
+            Assert.Equal("2|3.20", Server.Value("SELECT ilosc || '|' || pole1 FROM produkty INNER JOIN bazy ON bazy.id = produkty.id WHERE bazy.nazwa = '" + numer + "' AND ean = '5900000000011'"));
 
             int kompletacja = HandheldDocument("ZK", true, numer, "5900000000011", "5");
             gm.DokKom(kompletacja);
@@ -320,6 +326,33 @@ INSERT INTO dok_Pozycja (ob_DokHanId, ob_Lp, ob_TowId, ob_Ilosc, ob_Jm) VALUES (
             Assert.Equal(5.0, Erp.Number(erp, "SELECT ob_Ilosc FROM dok_Pozycja INNER JOIN dok__Dokument ON dok_Id = ob_DokHanId WHERE dok_Typ = 10 AND dok_PlatnikId = 7"));
             Assert.Equal(40.0, Erp.Number(erp, "SELECT st_Stan FROM tw_Stan WHERE st_TowId = 2 AND st_MagId = 1"));
             Assert.Equal(3, Server.Value("SELECT sum(kosz) FROM dokumenty WHERE pid IN (" + kompletacja + ", " + pz + ", " + iw + ")"));
+
+            // With the ERP's warehouses gone, sending the next picking order shows the error.
+            HandheldDocument("ZK", true, "ZK 7/2026", "5900000000011", "1");
+            Server.Sql(erp, "ALTER TABLE sl_Magazyn RENAME TO sl_Magazyn_stary");
+            WiFiServer.gm_zalogowany = true;
+            try
+            {
+                Server.Get<TabControl>(main, "tabControl1").SelectedTab = Server.Get<TabPage>(main, "tpKompl");
+                Server.Call(main, "timer1_Tick", null, EventArgs.Empty);
+                int shown = Server.Shown;
+                Server.Boxes(DialogResult.OK, () => Server.Get<Button>(main, "btWyslijKompl").PerformClick());
+                Assert.Equal(shown + 1, Server.Shown);
+            }
+            finally
+            {
+                WiFiServer.gm_zalogowany = false;
+            }
+            main.Close();
+        }
+
+        [Fact]
+        public void SubiektNv_SendArticle_CopiesTheChosenWarehousesArticlesWithNameEndAndSymbolFields()
+        {
+            WiFiServer main = LoggedInNv();
+            Server.Sql("INSERT INTO bazy (id, nazwa, status) VALUES (1, 'Subiekt', 1); INSERT INTO konfig_bazy (nr_bazy, zrodlo, stany_ujemne, stany_zerowe, stany_dodatnie, cena, baza_gm, pole1, pole2, pole3) VALUES (1, 0, 1, 1, 1, 1, 'subiekt', 39, 20, 0); INSERT INTO konfig_magazyny VALUES (1, 1);");
+            Assert.True(main.gm.SendArticle(1));
+            Assert.Equal("10|Mleko 1l|MLEKO", Server.Value("SELECT ilosc || '|' || pole1 || '|' || pole2 FROM produkty WHERE id = 1 AND ean = '5900000000011'"));
             main.Close();
         }
     }

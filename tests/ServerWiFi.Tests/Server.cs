@@ -107,6 +107,9 @@ namespace ServerWiFi.Tests
             return b;
         }
 
+        /// <summary>Message boxes answered by Boxes so far.</summary>
+        public static int Shown;
+
         /// <summary>Runs a job on this thread, answering every message box it shows.</summary>
         public static void Boxes(DialogResult answer, Action job)
         {
@@ -115,7 +118,7 @@ namespace ServerWiFi.Tests
                 t.Tick += (s, e) =>
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        if (f.Modal && f.GetType().Name.Contains("MessageBox")) { f.DialogResult = answer; f.Close(); }
+                        if (f.Modal && f.GetType().Name.Contains("MessageBox")) { f.DialogResult = answer; f.Close(); Shown++; }
                 };
                 t.Start();
                 job();

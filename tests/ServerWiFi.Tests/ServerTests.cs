@@ -48,6 +48,9 @@ namespace ServerWiFi.Tests
             string hh = Server.Handheld("INSERT INTO konfig (opcja, wartosc, typ) VALUES ('order', 'getData', 'toServer');" +
                 "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('getDataPid', '1', 'toServer');" +
                 "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('terminal', 'T1', 'toServer');");
+            // every unsent list at once (pid -1) comes as picking lists; a product with no price keeps its line
+            string all = Server.Handheld("INSERT INTO konfig (opcja, wartosc, typ) VALUES ('order', 'getData', 'toServer');" +
+                "INSERT INTO konfig (opcja, wartosc, typ) VALUES ('getDataPid', '-1', 'toServer');");
             main.StartServer();
             try
             {
@@ -57,6 +60,8 @@ namespace ServerWiFi.Tests
                 Assert.Equal(2, BitConverter.ToInt32(lista, 84));
 
                 File.WriteAllBytes(hh, Server.Request(port, 2, File.ReadAllBytes(hh)));
+                Server.Sql("INSERT INTO bazy (nazwa, rodzaj, status, wyslana, typ) VALUES ('Lista B', 3, 0, 0, 'WZ'); INSERT INTO produkty (id, ean, nazwa, ilosc) VALUES (2, '111', 'Cukier', 5)");
+                File.WriteAllBytes(all, Server.Request(port, 2, File.ReadAllBytes(all)));
             }
             finally
             {
@@ -65,6 +70,7 @@ namespace ServerWiFi.Tests
             Assert.Equal("Lista A", Server.Value(hh, "SELECT nazwa FROM dokumenty WHERE id_server = 1 AND rodzaj = 1"));
             Assert.Equal(2, Server.Value(hh, "SELECT COUNT(*) FROM towary"));
             Assert.Equal("fromServer", Server.Value(hh, "SELECT typ FROM konfig WHERE opcja = 'pole1'"));
+            Assert.Equal(5.0, Convert.ToDouble(Server.Value(all, "SELECT ilosc_gm FROM pozycje WHERE ean = '111' AND cena IS NULL")));
         }
 
         [Fact]
