@@ -149,8 +149,8 @@ namespace RaldanexJobs.Tests
                 main.dodatkowe.Pole3.Text = "X3";
                 Call(main.dodatkowe, "Enter");
             });
-            // Back on the edit form, a scan fills the code again.
-            When(() => !main.dodatkowe.Visible, () =>
+            // Back on the edit form, once it takes scans again, a scan fills the code.
+            When(() => !main.dodatkowe.Visible && Laser.FormAct == main.edycjaTowaru, () =>
             {
                 Get<TextBox>(main.edycjaTowaru, "tbEan").Text = "";
                 Scan("5901234123457");
