@@ -255,8 +255,7 @@ namespace Grid
         /// </summary>
         public int SetLastPid(DataTable dt)
         {
-            object max = GetValueSQL("select max(pid) from " + dt.TableName);
-            int iRet = max is DBNull ? 0 : Convert.ToInt32(max);
+            int iRet = GetLastPid(dt.TableName);
             string cmd = "select * from " + dt.TableName + " where pid=" + iRet;
             SQLiteDataAdapter da = new SQLiteDataAdapter(cmd, DB.Conn);
             da.Fill(dt);

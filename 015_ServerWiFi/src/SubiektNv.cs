@@ -1997,15 +1997,9 @@ namespace ServerWiFi {
             }
         }
         private string GetFieldName(string funWithAS) {
-            // Splitting on the word " AS " gives "RIGHT(tw_Nazwa, 20)" and "nazwa20" for
-            // "RIGHT(tw_Nazwa, 20) AS nazwa20", so index 1 is the alias.
-            string[] tmp = funWithAS.Split(new string[] { " AS " }, StringSplitOptions.None);
-            // A plain column name, such as tw_Symbol, comes back unchanged and is read from the
-            // recordset as is.
-            if (tmp.Length == 1) {
-                return funWithAS;
-            }
-            return tmp[1].Trim();
+            // The alias for "RIGHT(tw_Nazwa, 20) AS nazwa20"; a plain column name, such as
+            // tw_Symbol, comes back unchanged and is read from the recordset as is.
+            return GM.GetFieldName(funWithAS, true);
         }
         #endregion
 
